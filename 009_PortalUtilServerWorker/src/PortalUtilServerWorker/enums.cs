@@ -1,0 +1,29 @@
+/// <summary>
+/// Summary description for enums.
+/// </summary>
+/// 
+namespace PortalUtilServerWorker
+{
+	/// <summary>
+	/// Values are stored in saved profiles by number, so keep the existing order.
+	/// </summary>
+	public	enum VIEWTYPE {TAGS,	// = 0
+					HISTORIAN,		// = 1
+					MRE};			// = 2
+
+	/// <summary>
+	/// Values are stored in saved profiles by number, so add new ones only at the end.
+	/// </summary>
+	public	enum ENTRYTYPE {QUICKBUTTON,	// = 0
+					ENTRYBUTTON,			// = 1
+					LINK,					// = 2
+					TAGCONFIG};				// = 3
+
+	public	enum HDMDATATYPE { HOUR,		// = 0
+						DAY,				// = 1
+						MONTH };			// = 2
+	public	enum HDMSORTORDER {BYOBJECT,	// = 0
+						BYTIME,				// = 1
+						BYSOURCE,			// = 2
+						BYREPORTIX};		// = 3
+}
