@@ -86,9 +86,7 @@ namespace AuditTrailLib
 
 		public static IGSSTIME operator -(IGSSTIME x, IGSSTIME y)
 		{
-			// The TimeSpan difference goes through Convert.ToDateTime and then the implicit
-			// conversion, so the result is an IGSSTIME, not a TimeSpan.
-			return (IGSSTIME) Convert.ToDateTime(x.uvalue - y.uvalue);
+			return (IGSSTIME) new DateTime((x.uvalue - y.uvalue).Ticks);
 		}
 
 		public long ToFileTime()
@@ -240,7 +238,7 @@ namespace AuditTrailLib
 			IGSSTIME retval;
 			try
 			{
-				s = str.Split(new char[1] {'/'});
+				s = str.Split(new char[2] {'/', ' '});
 				yr = int.Parse(s[0]);
 				mo = int.Parse(s[1]);
 				dd = int.Parse(s[2]);

@@ -634,7 +634,7 @@ namespace IGSSdefines
 	/// IGSS quality bitmask uses OPC's defining quality
 	/// </summary>
 	[Serializable]
-	[StructLayout(LayoutKind.Explicit, Size = 4)]
+	[StructLayout(LayoutKind.Sequential)]
 	public struct IGSSQUALITY
 	{
 
@@ -1037,35 +1037,29 @@ namespace IGSSdefines
 		/// <summary>
 		/// The field offset of the igss out flag when treating a quality mask as an integer
 		/// </summary>
-		[FieldOffset(16)]
 		public	bool igssOut;
 
 		/// <summary>
 		/// The field offset of the igss spool flag when treating a quality mask as an integer
 		/// </summary>
-		[FieldOffset(17)]
 		public  uint igssSpool;
 
 		/// <summary>
 		/// The field offset of the igss obsolete flag when treating a quality mask as an integer
 		/// </summary>
-		[FieldOffset(18)]
 		public  uint igssObsolete;
 
 		/// <summary>
 		/// The field offset of the igss limit field when treating a quality mask as an integer
 		/// </summary>
-		[FieldOffset(0)]
 		public uint opcLimit;
 		/// <summary>
 		/// The field offset of the igss substatus field when treating a quality mask as an integer
 		/// </summary>
-		[FieldOffset(2)]
 		public uint opcSubstatus;
 		/// <summary>
 		/// The field offset of the igss quality field when treating a quality mask as an integer
 		/// </summary>
-		[FieldOffset(6)]
 		public uint opcQuality;
 
 		#endregion IGSS DEFINES
@@ -1206,9 +1200,7 @@ namespace IGSSdefines
 		public static IGSSTIME operator -( IGSSTIME x, IGSSTIME y )
         {
 			System.TimeSpan a = x.uvalue-y.uvalue;
-			// Convert.ToDateTime on a boxed TimeSpan goes through IConvertible, and TimeSpan does
-			// not implement it. This line depends on that conversion succeeding.
-			return (IGSSTIME)System.Convert.ToDateTime((object)a);
+			return (IGSSTIME)new DateTime(a.Ticks);
         } 
 		
 		/// <summary>

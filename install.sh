@@ -1,0 +1,10 @@
+#!/bin/bash
+# Installs on a fresh Debian machine all that the suite's build, tests and runs need:
+# Mono (the programs' runtime), libgdiplus and Xvfb (WinForms), unixODBC with the SQLite ODBC driver
+# (the SCADA database stand-in), gcc (the native stand-ins), then restores the NuGet packages.
+set -e
+cd "$(dirname "$0")"
+export DEBIAN_FRONTEND=noninteractive
+apt-get update -qq
+apt-get install -y -qq mono-complete libgdiplus xvfb xauth unixodbc unixodbc-dev libsqliteodbc sqlite3 gcc make > /dev/null
+dotnet restore IGSSSuite.sln
