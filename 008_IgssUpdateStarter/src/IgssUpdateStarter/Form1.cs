@@ -114,6 +114,7 @@ namespace IgssUpdateStarter
             callbacks.updatelabel = new UpdateDownloadLabelCallback(InvokeUpdateLabel);
             callbacks.setProgress = new SetProgressBarValCallback(InvokeSetVal);
             callbacks.handleError = new HandleErrorCallback(InvokeHandleError);
+            callbacks.showContent = new ShowContentCallback(InvokeShowContent);
 
             return callbacks;
         }
@@ -191,7 +192,7 @@ namespace IgssUpdateStarter
             progressUpdate.Increment(step);
         }
 
-        public void UpdateLabel(String strName, Int64 size, Int64 bytes, double rate, Int64 retry, LABELINFO labelinfo)
+        public void UpdateLabel(String strName, Int64 size, Int64 bytes, double rate, LABELINFO labelinfo)
         {
             // Integer division truncates. For example, bytes 1536 and size 10240 show "Downloaded
             // 1 of 10KB".
@@ -200,14 +201,14 @@ namespace IgssUpdateStarter
             lblUpdate.Text = "Downloaded " + bytesKB.ToString() + " of " + sizeKB.ToString() + "KB";
         }
 
-        public void InvokeUpdateLabel(String strName, Int64 size, Int64 bytes, double rate, Int64 retry, LABELINFO labelinfo)
+        public void InvokeUpdateLabel(String strName, Int64 size, Int64 bytes, double rate, LABELINFO labelinfo)
         {
             if (lblUpdate.InvokeRequired)
             {
-                lblUpdate.Invoke(new UpdateDownloadLabelCallback(UpdateLabel), new object[] { strName, size, bytes, rate, retry, labelinfo });
+                lblUpdate.Invoke(new UpdateDownloadLabelCallback(UpdateLabel), new object[] { strName, size, bytes, rate, labelinfo });
                 return;
             }
-            UpdateLabel(strName, size, bytes, rate, retry, labelinfo);
+            UpdateLabel(strName, size, bytes, rate, labelinfo);
         }
 
         /// <summary>
@@ -228,6 +229,25 @@ namespace IgssUpdateStarter
         public void HandleError(string msg)
         {
             lblUpdate.Text = msg;
+        }
+
+        /// <summary>
+        /// Files that could not be put in place (read-only, or the overwrite failed) are shown
+        /// with their details; the transfer goes on with the next file once the box is closed.
+        /// </summary>
+        private void InvokeShowContent(string msg, bool bErase)
+        {
+            if (InvokeRequired)
+            {
+                this.Invoke(new ShowContentCallback(ShowContent), msg, bErase);
+                return;
+            }
+            ShowContent(msg, bErase);
+        }
+
+        private void ShowContent(string msg, bool bErase)
+        {
+            ErrorMessageBox.Show("IgssUpdateStarter", IGSS.Update.Core.Properties.Resources.TransferFailed, msg, MessageBoxIcon.Warning);
         }
 
         private void InvokeClose()

@@ -64,7 +64,7 @@ namespace IgssUpdateStarter
             // If the first read fails, the local igssupdateconfig.xml is deleted and the read is
             // retried with true. The relative path resolves against the current working directory,
             // not the install path.
-            if (!config.ReadConfig(false, ref Options, ref bSetup))
+            if (!config.ReadConfig(false, out Options, out bSetup))
             {
                 if (File.Exists("igssupdateconfig.xml"))
                 {
@@ -79,7 +79,7 @@ namespace IgssUpdateStarter
                     }
                 }
 
-                if (!config.ReadConfig(true, ref Options, ref bSetup))
+                if (!config.ReadConfig(true, out Options, out bSetup))
                 {
                     MessageBox.Show(Resources.ConfigFileReadError + " " + config.SharedConfig.ConfigFile + " and " + config.UserOptions.ConfigFile);
 

@@ -3,7 +3,7 @@ using System.IO;
 using System.Collections.Specialized;
 
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 namespace IGSS.Compression
 {
     /// <summary>
@@ -179,7 +179,7 @@ namespace IGSS.Compression
             // Errors are caught and ignored, so this method never throws.
             try
             {
-                ICSharpCode.SharpZipLib.Checksums.Crc32 crc = new ICSharpCode.SharpZipLib.Checksums.Crc32();
+                ICSharpCode.SharpZipLib.Checksum.Crc32 crc = new ICSharpCode.SharpZipLib.Checksum.Crc32();
                 ZipOutputStream s = new ZipOutputStream(File.Create(zipfile));
                 
                 // Compression level 5 sits in the middle of the 0 to 9 range.
@@ -265,7 +265,7 @@ namespace IGSS.Compression
         /// <param name="relPath"></param>
         private static void ZipFile(ZipOutputStream s, string path, DirectoryInfo dirInfo, bool relPath)
         {
-            ICSharpCode.SharpZipLib.Checksums.Crc32 crc = new ICSharpCode.SharpZipLib.Checksums.Crc32();
+            ICSharpCode.SharpZipLib.Checksum.Crc32 crc = new ICSharpCode.SharpZipLib.Checksum.Crc32();
             FileStream fs = File.OpenRead(path);
             int n = 0;
             Utilities.Util util = new Utilities.Util();

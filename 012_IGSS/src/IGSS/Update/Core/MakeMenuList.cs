@@ -200,7 +200,7 @@ namespace IGSS.Update.Core
 						{
 							string srcPath = Reg.GetPath("V7.00.00") + item.path;
 							string targetDir = item.menupath;
-							string[] arrSubDir = targetDir.Split ( Path.DirectorySeparatorChar ); 
+							string[] arrSubDir = targetDir.Split ( '\\', Path.DirectorySeparatorChar ); 
 							if ( arrSubDir != null )
 							{
 								for ( int i = 0;  i < arrSubDir.Length - 1 ; i++ )

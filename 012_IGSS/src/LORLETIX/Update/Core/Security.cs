@@ -4,6 +4,7 @@ using System.IO;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Windows.Forms;
+using IGSS.Update.Core;
 
 namespace LORLETIX.Update.Core
 {

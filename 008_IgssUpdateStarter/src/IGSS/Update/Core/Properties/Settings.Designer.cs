@@ -12,5 +12,15 @@ namespace IGSS.Update.Core.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/UpdateIgssService.asmx")]
+        public string updatecore_localhost_UpdateIgssService {
+            get {
+                return ((string)(this["updatecore_localhost_UpdateIgssService"]));
+            }
+        }
     }
 }
