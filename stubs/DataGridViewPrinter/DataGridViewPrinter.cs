@@ -1,0 +1,115 @@
+// Stand-in for the outside DataGridViewPrinter class (no package served; its callers in
+// 001_AlarmManagementSystem and 002_AuditTrail define it nowhere). It prints the visible columns
+// and rows of a DataGridView page by page inside the margins of a PrintDocument: an optional title,
+// a header row on every page, as many rows as fit, optional page numbers. DrawDataGridView is called
+// from PrintPage and returns true while rows remain; when the last page is done it starts over, so
+// the same printer serves the next print or preview.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+
+public class DataGridViewPrinter
+{
+    private readonly DataGridView m_grid;
+    private readonly bool m_centerOnPage;
+    private readonly bool m_withTitle;
+    private readonly string m_title;
+    private readonly Font m_titleFont;
+    private readonly Color m_titleColor;
+    private readonly bool m_withPaging;
+    private int m_row;
+    private int m_page;
+
+    public PrintDocument ThePrintDocument1;
+
+    public DataGridViewPrinter(DataGridView grid, PrintDocument printDocument, bool centerOnPage, bool withTitle,
+        string title, Font titleFont, Color titleColor, bool withPaging)
+    {
+        m_grid = grid;
+        ThePrintDocument1 = printDocument;
+        m_centerOnPage = centerOnPage;
+        m_withTitle = withTitle;
+        m_title = title;
+        m_titleFont = titleFont;
+        m_titleColor = titleColor;
+        m_withPaging = withPaging;
+    }
+
+    public bool DrawDataGridView(Graphics g)
+    {
+        PageSettings ps = ThePrintDocument1.DefaultPageSettings;
+        Rectangle b = new Rectangle(ps.Margins.Left, ps.Margins.Top,
+            ps.Bounds.Width - ps.Margins.Left - ps.Margins.Right, ps.Bounds.Height - ps.Margins.Top - ps.Margins.Bottom);
+        Font font = m_grid.Font;
+        float rowH = font.GetHeight(g) + 6;
+
+        List<DataGridViewColumn> cols = new List<DataGridViewColumn>();
+        float total = 0;
+        foreach (DataGridViewColumn c in m_grid.Columns)
+            if (c.Visible) { cols.Add(c); total += c.Width; }
+        cols.Sort(delegate(DataGridViewColumn c1, DataGridViewColumn c2) { return c1.DisplayIndex.CompareTo(c2.DisplayIndex); });
+        float scale = total > b.Width ? b.Width / total : 1f;
+        float left = m_centerOnPage ? b.Left + (b.Width - total * scale) / 2 : b.Left;
+        float y = b.Top;
+        m_page++;
+
+        if (m_withTitle && m_page == 1 && !string.IsNullOrEmpty(m_title))
+        {
+            using (Brush tb = new SolidBrush(m_titleColor))
+            {
+                SizeF ts = g.MeasureString(m_title, m_titleFont, b.Width);
+                g.DrawString(m_title, m_titleFont, tb, m_centerOnPage ? b.Left + (b.Width - ts.Width) / 2 : b.Left, y);
+                y += ts.Height + 4;
+            }
+        }
+
+        StringFormat sf = new StringFormat { Trimming = StringTrimming.EllipsisCharacter, FormatFlags = StringFormatFlags.NoWrap, LineAlignment = StringAlignment.Center };
+        float x = left;
+        foreach (DataGridViewColumn c in cols)
+        {
+            RectangleF r = new RectangleF(x, y, c.Width * scale, rowH);
+            g.FillRectangle(Brushes.LightGray, r);
+            g.DrawRectangle(Pens.Black, r.X, r.Y, r.Width, r.Height);
+            g.DrawString(c.HeaderText, font, Brushes.Black, r, sf);
+            x += r.Width;
+        }
+        y += rowH;
+
+        float bottom = b.Bottom - (m_withPaging ? rowH : 0);
+        while (m_row < m_grid.Rows.Count)
+        {
+            DataGridViewRow row = m_grid.Rows[m_row];
+            if (row.IsNewRow || !row.Visible) { m_row++; continue; }
+            if (y + rowH > bottom && y > b.Top + rowH * 2) break;
+            x = left;
+            foreach (DataGridViewColumn c in cols)
+            {
+                RectangleF r = new RectangleF(x, y, c.Width * scale, rowH);
+                DataGridViewCell cell = row.Cells[c.Index];
+                Color back = cell.InheritedStyle.BackColor;
+                if (!back.IsEmpty && back != Color.White)
+                    using (Brush bb = new SolidBrush(back)) g.FillRectangle(bb, r);
+                g.DrawRectangle(Pens.Black, r.X, r.Y, r.Width, r.Height);
+                string text = cell.FormattedValue == null ? "" : cell.FormattedValue.ToString();
+                using (Brush fb = new SolidBrush(cell.InheritedStyle.ForeColor.IsEmpty ? Color.Black : cell.InheritedStyle.ForeColor))
+                    g.DrawString(text, font, fb, r, sf);
+                x += r.Width;
+            }
+            y += rowH;
+            m_row++;
+        }
+
+        if (m_withPaging)
+        {
+            string p = m_page.ToString();
+            SizeF s = g.MeasureString(p, font);
+            g.DrawString(p, font, Brushes.Black, b.Left + (b.Width - s.Width) / 2, b.Bottom - s.Height);
+        }
+
+        bool more = m_row < m_grid.Rows.Count;
+        if (!more) { m_row = 0; m_page = 0; }
+        return more;
+    }
+}
