@@ -2,6 +2,7 @@ namespace IGSSonline
 {
     // Generated from typelib Interop.IGSSonline (3.0)
     using System;
+    using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
@@ -107,6 +108,8 @@ namespace IGSSonline
         [DispId(44)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern int HasAccessRightsUser([In, MarshalAs(UnmanagedType.BStr)] string UserName, [In, ComAliasName("IGSSonline.SYSACCRIGHTS")] SYSACCRIGHTS right);
+        public virtual extern event IEIGSSDB_AfterAlarmChangeEventHandler AfterAlarmChange;
+        public virtual extern event IEIGSSDB_AfterConfigChangeEventHandler AfterConfigChange;
     }
     
     // Interface IGSSonline.IEIGSSDB
@@ -132,12 +135,10 @@ namespace IGSSonline
     
     // Delegate IGSSonline.IEIGSSDB.AfterAlarmChange
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IEIGSSDB_AfterAlarmChangeEventHandler();
     
     // Delegate IGSSonline.IEIGSSDB.AfterConfigChange
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IEIGSSDB_AfterConfigChangeEventHandler();
 
     // Class IGSSonline.IGSSOBJECT
@@ -218,6 +219,8 @@ namespace IGSSonline
         [MethodImpl(MethodImplOptions.InternalCall)]
         [SpecialName]
         public virtual extern object get_ListDigStatesEx([In] int stateBits);
+        public virtual extern event IEIGSSOBJECT_AfterObjectChangeEventHandler AfterObjectChange;
+        public virtual extern event IEIGSSOBJECT_AfterObjectChangeExEventHandler AfterObjectChangeEx;
     }
     
     // Interface IGSSonline.IGSSOBJECT
@@ -302,12 +305,10 @@ namespace IGSSonline
     
     // Delegate IGSSonline.IEIGSSOBJECT.AfterObjectChange
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IEIGSSOBJECT_AfterObjectChangeEventHandler();
     
     // Delegate IGSSonline.IEIGSSOBJECT.AfterObjectChangeEx
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IEIGSSOBJECT_AfterObjectChangeExEventHandler([In] int ObjectIndex, [In] int AtomNo, [In, MarshalAs(UnmanagedType.Struct)] object Value, [In] System.DateTime ChgTime, [In] int OPCQuality, [In] int IGSSQuality);
 
     // Class IGSSonline.IGSSALARMS
@@ -367,6 +368,8 @@ namespace IGSSonline
         [DispId(19)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void UpdateAll([In, MarshalAs(UnmanagedType.Struct)] object Value, [In] int OPCQuality, [In] int IGSSQuality, [In] System.DateTime Time);
+        public virtual extern event IEIGSSATOM_AfterAtomChangeEventHandler AfterAtomChange;
+        public virtual extern event IEIGSSATOM_AfterAtomChangeExEventHandler AfterAtomChangeEx;
     }
     
     // Interface IGSSonline.IEIGSSATOM
@@ -388,12 +391,10 @@ namespace IGSSonline
     
     // Delegate IGSSonline.IEIGSSATOM.AfterAtomChange
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IEIGSSATOM_AfterAtomChangeEventHandler();
     
     // Delegate IGSSonline.IEIGSSATOM.AfterAtomChangeEx
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IEIGSSATOM_AfterAtomChangeExEventHandler([In, MarshalAs(UnmanagedType.Struct)] object Value, [In] System.DateTime ChgTime, [In] int OPCQuality, [In] int IGSSQuality);
 
     // Class IGSSonline.IGSSATOMS

@@ -1,10 +1,10 @@
 using System;
 using System.Collections;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using System.Diagnostics;
 using System.Globalization;
 using Microsoft.Win32;
-using System.Runtime.Serialization.Formatters.Soap;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using System.Threading;
 using System.Timers;
@@ -113,17 +113,17 @@ namespace PortalUtilServerWorker {
     private CAlmInfo getAlmInfo (int almno) {
       string curCfgPath = getCfgMDB(true);
       if (curCfgPath != curConf) {
-        string           conString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+curCfgPath;
+        string           conString = "Driver={Microsoft Access Driver (*.mdb)};DBQ="+curCfgPath;
         string           qString   = "SELECT ATX.AtxNo, ATX.Priority, ATXtext.ShortTxt "+
                                      "FROM   ATX, ATXtext "+
                                      "WHERE  (ATX.AtxNo = ATXtext.AtxNo) ORDER BY ATX.AtxNo ;";
 
-        // now extract that information by using OleDb Data access
-        OleDbConnection con = new OleDbConnection (conString);
-        OleDbCommand    cmd = new OleDbCommand (qString,con);
+        // now extract that information by using Odbc Data access
+        OdbcConnection con = new OdbcConnection (conString);
+        OdbcCommand    cmd = new OdbcCommand (qString,con);
         con.Open();
 
-        OleDbDataReader reader = cmd.ExecuteReader();
+        OdbcDataReader reader = cmd.ExecuteReader();
         try {
           int lastAlmNo = 0;
           almInfos      = new ArrayList();
@@ -153,13 +153,13 @@ namespace PortalUtilServerWorker {
     }
  
 
-    private void extractHDMObjects (ArrayList selList,string query,OleDbConnection con,
+    private void extractHDMObjects (ArrayList selList,string query,OdbcConnection con,
                                     int initSerial,HDMDATATYPE type,DateTime begTime,
-                                    int cnt,int maxCount,params OleDbParameter[] queryParams) {
-      OleDbCommand    cmd    = new OleDbCommand (query,con);    
+                                    int cnt,int maxCount,params OdbcParameter[] queryParams) {
+      OdbcCommand    cmd    = new OdbcCommand (query,con);    
       cmd.Parameters.AddRange (queryParams);
       con.Open();
-      OleDbDataReader reader = cmd.ExecuteReader(); 
+      OdbcDataReader reader = cmd.ExecuteReader(); 
       int             serial = initSerial;
       string          ename;
       string          area;
@@ -237,7 +237,7 @@ namespace PortalUtilServerWorker {
       string    curCfgPath = getCfgMDB(true);
       
       try {
-        string conString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+curCfgPath;
+        string conString = "Driver={Microsoft Access Driver (*.mdb)};DBQ="+curCfgPath;
         string queryStr;
 
         if (fmtType!=-1) {
@@ -249,14 +249,14 @@ namespace PortalUtilServerWorker {
           queryStr = "SELECT FormatID, FormatName, FormatType "+
             "FROM   ReportFormats ";
         }
-        OleDbConnection con = new OleDbConnection (conString);
-        OleDbCommand    cmd = new OleDbCommand (queryStr,con);
+        OdbcConnection con = new OdbcConnection (conString);
+        OdbcCommand    cmd = new OdbcCommand (queryStr,con);
         con.Open();
 
         string         FormatName;
         int            FormatID;
 
-        OleDbDataReader reader = cmd.ExecuteReader();
+        OdbcDataReader reader = cmd.ExecuteReader();
         try {
           while(reader.Read()) {
             FormatName      = reader.GetString(1);
@@ -285,7 +285,7 @@ namespace PortalUtilServerWorker {
       string    curCfgPath = getCfgMDB(true);
 
       try {
-        string    conString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+curCfgPath;
+        string    conString = "Driver={Microsoft Access Driver (*.mdb)};DBQ="+curCfgPath;
         string    queryStr  = "SELECT AreaName, ElemName, TableIndex, Reduction "+
                               "FROM   ReportElements, ReportSections "+
                               "WHERE  ((ReportElements.SectionID = ReportSections.SectionID) AND "+
@@ -296,10 +296,10 @@ namespace PortalUtilServerWorker {
         int            tix, ared;
         int            si     = 0;
       
-        OleDbConnection con    = new OleDbConnection (conString);
-        OleDbCommand    cmd    = new OleDbCommand (queryStr,con);
+        OdbcConnection con    = new OdbcConnection (conString);
+        OdbcCommand    cmd    = new OdbcCommand (queryStr,con);
         con.Open();
-        OleDbDataReader reader = cmd.ExecuteReader(); 
+        OdbcDataReader reader = cmd.ExecuteReader(); 
 
         try {
           while(reader.Read()) {
@@ -589,10 +589,10 @@ namespace PortalUtilServerWorker {
     public bool puthdmData (HDMDATATYPE type,int repIx,DateTime dt,double val) {
       logService();
       string curCfgPath = getHdmMDB();
-      string conString         = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+curCfgPath;
+      string conString         = "Driver={Microsoft Access Driver (*.mdb)};DBQ="+curCfgPath;
       string queryStr;
-      OleDbConnection    con    = new OleDbConnection(conString);
-      OleDbCommand       cmd;
+      OdbcConnection    con    = new OdbcConnection(conString);
+      OdbcCommand       cmd;
       bool               bSucc  = true;
   
       queryStr = "INSERT INTO ";
@@ -614,11 +614,11 @@ namespace PortalUtilServerWorker {
       // Add a new record to Hdm database
       try {
         int gdbq = 0xD8;
-        cmd = new OleDbCommand (queryStr,con);
-        cmd.Parameters.Add (new OleDbParameter ("@ReportIx",repIx));
-        cmd.Parameters.Add (new OleDbParameter ("@DateTime",dt));
-        cmd.Parameters.Add (new OleDbParameter ("@Value",val));
-        cmd.Parameters.Add (new OleDbParameter ("@Quality",gdbq));
+        cmd = new OdbcCommand (queryStr,con);
+        cmd.Parameters.Add (new OdbcParameter ("@ReportIx",repIx));
+        cmd.Parameters.Add (new OdbcParameter ("@DateTime",dt));
+        cmd.Parameters.Add (new OdbcParameter ("@Value",val));
+        cmd.Parameters.Add (new OdbcParameter ("@Quality",gdbq));
         con.Open();
         cmd.ExecuteNonQuery();
       }
@@ -648,7 +648,7 @@ namespace PortalUtilServerWorker {
                    " WHERE ( (ReportIX = "+repIx.ToString()+") AND "+
                    "         (DateTime = "+fmtJetTime(dt)+") )";
         try {
-          cmd = new OleDbCommand (queryStr,con);
+          cmd = new OdbcCommand (queryStr,con);
           con.Open();
           cmd.ExecuteNonQuery();
           bSucc = true;
@@ -679,9 +679,9 @@ namespace PortalUtilServerWorker {
           break;
         }
         queryStr = queryStr + ")";
-        cmd = new OleDbCommand (queryStr,con);
+        cmd = new OdbcCommand (queryStr,con);
         con.Open();
-        OleDbDataReader reader = cmd.ExecuteReader();
+        OdbcDataReader reader = cmd.ExecuteReader();
         try {
           if (reader.Read()) {
             DateTime collUntil = reader.GetDateTime(0);
@@ -702,7 +702,7 @@ namespace PortalUtilServerWorker {
                 break;
               }
               queryStr = queryStr + ")";
-              cmd = new OleDbCommand (queryStr,con);
+              cmd = new OdbcCommand (queryStr,con);
               con.Open();
               cmd.ExecuteNonQuery();
             }
@@ -734,8 +734,8 @@ namespace PortalUtilServerWorker {
       // Build up a list of hdm objects to retrieve
       try {
         string        queryStr        = null;
-        string        conString       = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+curCfgPath;
-        OleDbConnection optCon                = new OleDbConnection(conString);
+        string        conString       = "Driver={Microsoft Access Driver (*.mdb)};DBQ="+curCfgPath;
+        OdbcConnection optCon                = new OdbcConnection(conString);
         int           cnt             = 0;
         string        tableName       = "";
 
@@ -767,8 +767,8 @@ namespace PortalUtilServerWorker {
                      "        ( Ename    LIKE ? )    ) "+
                      "ORDER BY Reduction.ReportIx ";
           extractHDMObjects (selList,queryStr,optCon,0,type,begTime,cnt,maxCount,
-                             new OleDbParameter ("@AreaName",area),
-                             new OleDbParameter ("@Ename",obj));
+                             new OdbcParameter ("@AreaName",area),
+                             new OdbcParameter ("@Ename",obj));
         }
         else if (repFmt>=0) {  // a report sheet
           ArrayList fmtObjects = this.getRepFmtObjects(repFmt);
@@ -781,8 +781,8 @@ namespace PortalUtilServerWorker {
                        "        ( ReductionMethod =  " + item.Reduction + "  ))    ";
 
             extractHDMObjects (selList,queryStr,optCon,item.Serial,type,begTime,cnt,maxCount,
-                               new OleDbParameter ("@AreaName","" + item.Field),
-                               new OleDbParameter ("@Ename","" + item.Value));
+                               new OdbcParameter ("@AreaName","" + item.Field),
+                               new OdbcParameter ("@Ename","" + item.Value));
           }
         }
         else if (objList!=null) { // multiple objects (from browser request or virtual signal group)
@@ -793,8 +793,8 @@ namespace PortalUtilServerWorker {
                        "WHERE ( ( AreaName        = ? ) AND "+
                        "        ( Ename           = ? ))";
             extractHDMObjects (selList,queryStr,optCon,serial,type,begTime,cnt,maxCount,
-                               new OleDbParameter ("@AreaName","" + item.Field),
-                               new OleDbParameter ("@Ename","" + item.Value));
+                               new OdbcParameter ("@AreaName","" + item.Field),
+                               new OdbcParameter ("@Ename","" + item.Value));
             serial+=100;
           }
         }
@@ -802,8 +802,8 @@ namespace PortalUtilServerWorker {
         // get values from database table
         ChdmData.hdmDataSortOrder = HDMSORTORDER.BYREPORTIX;
         selList.Sort();  
-        conString       = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+curCfgPath;
-        optCon          = new OleDbConnection(conString);
+        conString       = "Driver={Microsoft Access Driver (*.mdb)};DBQ="+curCfgPath;
+        optCon          = new OdbcConnection(conString);
 
         int            lastRepIx = -1;
         foreach (ChdmData curObj in selList) {
@@ -815,9 +815,9 @@ namespace PortalUtilServerWorker {
                        "         ( DateTime >= "+fmtJetTime(begTime)+") AND "+
                        "         ( DateTime <= "+fmtJetTime(endTime)+") )";
 
-            OleDbCommand cmd    = new OleDbCommand (queryStr,optCon);
+            OdbcCommand cmd    = new OdbcCommand (queryStr,optCon);
             optCon.Open();
-            OleDbDataReader reader = cmd.ExecuteReader();
+            OdbcDataReader reader = cmd.ExecuteReader();
 
             try {
               double   val;
@@ -867,7 +867,7 @@ namespace PortalUtilServerWorker {
       
       try {
         stream = File.Open(curCfgPath+"portal_"+userName+".xml",FileMode.Create);
-        SoapFormatter formatter = new SoapFormatter();
+        BinaryFormatter formatter = new BinaryFormatter();
         formatter.Serialize (stream,profile);
         stream.Close();
       }
@@ -891,7 +891,7 @@ namespace PortalUtilServerWorker {
       try {
         string fn = curCfgPath+"portal_"+userName+".xml";
         stream = File.Open(fn,FileMode.Open);
-        SoapFormatter formatter = new SoapFormatter();
+        BinaryFormatter formatter = new BinaryFormatter();
         retProfile = (ArrayList)formatter.Deserialize (stream);
         stream.Close();
       }

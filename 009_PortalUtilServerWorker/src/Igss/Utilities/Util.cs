@@ -16,8 +16,8 @@ namespace Igss.Utilities
 	
 		/// <summary>
 		/// Appends a trailing separator matching the one already used: "c:\\data" gives
-		/// "c:\\data\\", "web/root" gives "web/root/". A separator found only at index 0 does not
-		/// count, so "/x" becomes "/x\\". Null gives an empty string, not null.
+		/// "c:\\data\\", "web/root" gives "web/root/", "/x" gives "/x/". Null gives an empty
+		/// string, not null.
 		/// </summary>
 		public string AddSlashes(string str)
 		{
@@ -30,7 +30,7 @@ namespace Igss.Utilities
 						str += "\\";
 					}
 				}
-				else if(str.IndexOf("/") > 0)
+				else if(str.IndexOf("/") >= 0)
 				{
 					if(!str.EndsWith("/"))
 					{
