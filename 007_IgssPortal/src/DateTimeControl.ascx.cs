@@ -11,7 +11,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Resources;
 
-using PortalServerWorker;	
 
 
 	/// <summary>

@@ -415,9 +415,7 @@ namespace IgssPortal
         public static DateTime toLocalTime(DateTime dt)
         {
             DateTime now = System.DateTime.Now;
-            // Now and UtcNow are read separately, so the offset can differ from the true one by a
-            // few ticks.
-            TimeSpan t = now.Subtract(System.DateTime.UtcNow);
+            TimeSpan t = now.Subtract(now.ToUniversalTime());
 
             return dt.Add(t);
         }
@@ -429,7 +427,7 @@ namespace IgssPortal
         public static DateTime toUTCTime(DateTime dt)
         {            
             DateTime now = System.DateTime.Now;
-            TimeSpan t = System.DateTime.UtcNow.Subtract(now);
+            TimeSpan t = now.ToUniversalTime().Subtract(now);
 
             return dt.Add(t);
         }

@@ -8,7 +8,6 @@ using System.Web.UI.MobileControls;
 using System.Data.Odbc;
 using System.Resources;
 
-using IgssPortalServer;
 
 namespace IgssPortal
 {
@@ -334,7 +333,7 @@ public const int iGraphHeight = 590;
 			string fileName=(string) Session["UserName"] +Guid.NewGuid().ToString()+".jpg";
 			
 			// This folder must match the relative ImageUrl set at the end of this method.
-			string fullPath=HttpRuntime.AppDomainAppPath+@"ReportOutput\"+ fileName;
+			string fullPath=HttpRuntime.AppDomainAppPath+"ReportOutput"+System.IO.Path.DirectorySeparatorChar+ fileName;
 
 			Response.Cache.SetCacheability(HttpCacheability.NoCache);
 

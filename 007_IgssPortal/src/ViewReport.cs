@@ -360,7 +360,7 @@ namespace IgssPortal
 			// ReportOutput\op1.html. A later report by the same user overwrites that file.
 			string strRepFile = ((string)this.Session[ "UserName" ] + ".html");
 			string strWebDirectory = System.Web.HttpRuntime.AppDomainAppPath;
-			string strRepFullname = strWebDirectory + "ReportOutput\\" + strRepFile;
+			string strRepFullname = strWebDirectory + "ReportOutput" + System.IO.Path.DirectorySeparatorChar + strRepFile;
 			DateTime qdate;
 
 			// Set cmd args
@@ -504,7 +504,7 @@ namespace IgssPortal
 				cmdArgs ,
 				this );
 
-			this.RedirectToMobilePage( "ReportOutput\\" + strRepFile );
+			this.RedirectToMobilePage( "ReportOutput/" + strRepFile );
 
 		}// end button
 		

@@ -25,16 +25,6 @@ namespace IgssPortal {
 		protected System.Web.UI.MobileControls.Command ButTagListNew;
 		protected System.Web.UI.MobileControls.Form FormTagList;
 
-		protected System.Web.UI.MobileControls.Label LBLAREAINFO;
-		protected System.Web.UI.MobileControls.Label LBLOBJINFO;
-		protected System.Web.UI.MobileControls.Label LBLATOMINFO;
-		protected System.Web.UI.MobileControls.Label LBLVALUETEXT;
-		protected System.Web.UI.MobileControls.Label LBLTIMEINFO;
-		protected System.Web.UI.MobileControls.Label LBLDESCINFO;
-		protected System.Web.UI.MobileControls.Label LblAREAText;
-		protected System.Web.UI.MobileControls.Label LblOBJText;
-		protected System.Web.UI.MobileControls.Label LblATOMText;
-		protected System.Web.UI.MobileControls.Label LblDESCText;
 
 		protected System.Web.UI.MobileControls.Label LblAreaText;
 		protected System.Web.UI.MobileControls.Label LblAreaInfo;

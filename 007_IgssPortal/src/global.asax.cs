@@ -20,6 +20,8 @@ namespace IgssPortal
 		{
 			// Count of logged-in portal users, shared by all sessions; Session_End lowers it.
 			Application["UserCount"] = 0;
+			// The channel to the worker, with its formatter, is set in web.config.
+			System.Runtime.Remoting.RemotingConfiguration.Configure(HttpRuntime.AppDomainAppPath + "web.config", false);
 		}
  
 		protected void Session_Start(Object sender, EventArgs e)

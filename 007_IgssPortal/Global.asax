@@ -1,0 +1,1 @@
+<%@ Application Inherits="IgssPortal.Global" Language="C#" %>
