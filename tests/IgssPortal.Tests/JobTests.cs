@@ -82,6 +82,11 @@ namespace IgssPortal.Tests
 			Assert.Contains("75.25", b.Text);
 			Assert.Equal(75.25, Convert.ToDouble(portal.Scalar("SELECT VALUE FROM ATOM_ONLINE WHERE ENAME = ? AND ATOM = 2", "TT101")));
 
+			// a digital object's commands are those of its SUB_OAN
+			b.Click("Close").Click("P101 - Command").Click("Edit");
+			b.Click("OK", "ComboTagCmd", b.Option("ComboTagCmd", "Stop"));
+			Assert.Equal(2.0, Convert.ToDouble(portal.Scalar("SELECT VALUE FROM ATOM_ONLINE WHERE ENAME = ? AND ATOM = 0", "P101")));
+
 			// FT103's alarm (93, active) is listed under FT103, before PT102's rows
 			b.Click("Close").Click("* - Active alarm");
 			Assert.Contains("Boiler", b.Text);
@@ -113,6 +118,11 @@ namespace IgssPortal.Tests
 				b.Click("Next");
 			}
 			Assert.Contains("Alarm begin", b.Text);
+
+			// user log-ins: LOG rows named LogUserLogin
+			b.Click("Options").Click("OK", "ListOpt", "3", "DateTimeStart$EditYear", from.Year.ToString(),
+				"DateTimeStart$EditMonth", from.Month.ToString(), "DateTimeStart$EditDay", from.Day.ToString());
+			Assert.Contains("User login", b.Text);
 			b.Click("Home").Click("Log out");
 		}
 
@@ -127,13 +137,15 @@ namespace IgssPortal.Tests
 			Assert.Contains("PT102 (Average)", b.Text);
 
 			string row = System.Text.RegularExpressions.Regex.Match(b.Html, "name=\"ListData\" value=\"\\d+\">(PT102[^<]*)</button>").Groups[1].Value;
-			b.Click(System.Web.HttpUtility.HtmlDecode(row)).Click("Save", "EditValue", "42.5");
 			DateTime at = new DateTime(day.Year, day.Month, day.Day, 5, 0, 0).ToUniversalTime();
 			using (OdbcConnection con = new OdbcConnection("Driver={Microsoft Access Driver (*.mdb)};DBQ=" + Path.Combine(portal.Home, "report", "genhdm.MDB")))
 			using (OdbcCommand cmd = new OdbcCommand("SELECT Value FROM HourValues WHERE ReportIx = 2 AND DateTime = ?", con))
 			{
 				con.Open();
 				cmd.Parameters.AddWithValue("?", at);
+				// the row shows the stored value
+				Assert.EndsWith(": " + Convert.ToDouble(cmd.ExecuteScalar()), System.Web.HttpUtility.HtmlDecode(row));
+				b.Click(System.Web.HttpUtility.HtmlDecode(row)).Click("Save", "EditValue", "42.5");
 				Assert.Equal(42.5, Convert.ToDouble(cmd.ExecuteScalar()));
 			}
 			b.Click("Home").Click("Log out");
