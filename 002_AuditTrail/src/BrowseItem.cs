@@ -1,5 +1,6 @@
 using System;
 using AuditTrailLib;
+using IGSS_ATOMIX = IGSSdefines.IGSS_ATOMIX;
 
 namespace AuditTrail
 {

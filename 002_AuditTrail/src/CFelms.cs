@@ -18,8 +18,9 @@ namespace AuditTrail
         /// </summary>
         public CFelms()
         {
-            // m_dbg is only stored in the code shown.
-            m_dbg = MainForm.app.m_dbg;
+            // m_dbg is only stored in the code shown. The dashboard (004) shares this class and has
+            // no audit trail main form.
+            m_dbg = MainForm.app != null ? MainForm.app.m_dbg : null;
         }
         /// <summary> Get element by oan. </summary>
         public new Element this[IGSSOBJOAN oan]

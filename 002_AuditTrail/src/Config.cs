@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using AuditTrailLib;
+using IGSSUSER = IGSSdefines.IGSSUSER;
 
 namespace AuditTrail
 {
@@ -59,7 +60,7 @@ namespace AuditTrail
                 case IGSSUSER.ODBC: user = "_ODBC_"; break;
                 case IGSSUSER.CALC: user = "_CALC_"; break;
                 // Internal changes get an empty name instead of a tag.
-                case IGSSUSER.INTERNAL: user = ""; break;
+                case IGSSUSER.INVALID: user = ""; break;
                 // TryGetValue sets user to null when the id is not in m_users, so an unknown id
                 // returns null rather than an empty string; callers must allow for that.
                 default: m_users.TryGetValue((int)userid, out user); break;

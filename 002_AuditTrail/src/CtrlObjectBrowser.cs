@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 
 using AuditTrailLib;
+using IGSS_ATOMIX = IGSSdefines.IGSS_ATOMIX;
 
 namespace AuditTrail
 {
@@ -308,7 +309,7 @@ namespace AuditTrail
                                 }
                                 else
                                 {
-                                    addCheckFilter(new BrowseItem(m_conf, e, IGSS_ATOMIX.EMPTY));
+                                    addCheckFilter(new BrowseItem(m_conf, e, IGSS_ATOMIX.UNKNOWN));
                                 }
                             }
                             break;

@@ -869,6 +869,7 @@ namespace AuditTrail
             this.statusCancelButton.Name = "statusCancelButton";
             resources.ApplyResources(this.statusCancelButton, "statusCancelButton");
             this.statusCancelButton.Visible = false;
+            this.statusCancelButton.Click += new System.EventHandler(this.statusCancelButton_Click);
             // 
             // statusTextLabel
             // 

@@ -7,6 +7,7 @@ using System.Data.OleDb;
 using System.Data.Odbc;
 
 using AuditTrailLib;
+using IGSS_ATOMIX = IGSSdefines.IGSS_ATOMIX;
 
 namespace AuditTrail
 {
@@ -543,11 +544,11 @@ namespace AuditTrail
             bool ok = false;
             // Users come from a separate Jet database next to the configuration, not from the ODBC
             // source.
-            OleDbDataReader rdr = null;
+            OdbcDataReader rdr = null;
             // database path name.
             string database = Win32.getConfigPath_noExt() + ".MDB";
             // connection object.
-            OleDbConnection con = null;
+            OdbcConnection con = null;
             // status number read elements.
             int elmIx = 0;
             // This connection is local to the method and is not stored in a field like
@@ -556,16 +557,16 @@ namespace AuditTrail
             {
                 // build connection string.
                 string connStr = string.Format(
-                    "Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};", database);
+                    "Driver={{Microsoft Access Driver (*.mdb)}};DBQ={0};", database);
                 // create connection.
-                con = new OleDbConnection(connStr);
+                con = new OdbcConnection(connStr);
                 // open connection.
                 con.Open();
                 // select the data.
                 string select = "SELECT USERID, USERNAME " +
                     "FROM USERS ";
                 // create repeat cmd.
-                OleDbCommand cmdUsers = new OleDbCommand(select, con);
+                OdbcCommand cmdUsers = new OdbcCommand(select, con);
                 // show progress.
                 MainForm.app.showProgress(100, 0,
                     Properties.Resources.IDS_PGRS_USER_START, false, true);

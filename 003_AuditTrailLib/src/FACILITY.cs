@@ -8,11 +8,12 @@ namespace AuditTrailLib
 	{
 		UNKNOWN = 0,
 		AUDITTRAIL,
+		DASHBOARD,
 		/// <summary>
 		/// This marks the highest valid facility and must be updated whenever a facility is added
-		/// after AUDITTRAIL.
+		/// after DASHBOARD.
 		/// </summary>
-		MAXFACILITY = AUDITTRAIL
+		MAXFACILITY = DASHBOARD
 	}
 
 	

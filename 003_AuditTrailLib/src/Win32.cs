@@ -373,6 +373,18 @@ namespace AuditTrailLib
 			string stationName = myGetPrivateProfileString("ENVIRONMENT", "IGSSSTATION", "", REGISTRY_DESTINATION.INI_SYSTEM);
 			return(stationName);
 		}
+
+		/// <summary>
+		/// Brings the program's main form to the front: shown, restored when minimized, activated.
+		/// </summary>
+		public static void ensureMainFormVisible()
+		{
+			if (System.Windows.Forms.Application.OpenForms.Count == 0) return;
+			System.Windows.Forms.Form f = System.Windows.Forms.Application.OpenForms[0];
+			f.Visible = true;
+			if (f.WindowState == System.Windows.Forms.FormWindowState.Minimized) f.WindowState = System.Windows.Forms.FormWindowState.Normal;
+			f.Activate();
+		}
 		#endregion
 	}
 }

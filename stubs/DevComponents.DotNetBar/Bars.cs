@@ -149,7 +149,7 @@ namespace DevComponents.DotNetBar
     }
 
     /// <summary>A bar of items (tool bar or status bar).</summary>
-    public class Bar : ContainerControl
+    public class Bar : ContainerControl, ISupportInitialize
     {
         private readonly ItemToolStrip m_strip;
         private readonly RootItem m_root;
@@ -183,6 +183,9 @@ namespace DevComponents.DotNetBar
         public bool SingleLineColor { get; set; }
         public ElementStyle BackgroundStyle { get; private set; }
         public ColorScheme ColorScheme { get; private set; }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public void RecalcLayout()
         {

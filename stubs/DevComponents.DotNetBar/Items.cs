@@ -206,6 +206,8 @@ namespace DevComponents.DotNetBar
                 HookStrip(m_strip);
                 HookTooltip(m_strip);
                 if (old != null && !(old is ToolStripControlHost)) old.Dispose();
+                // Mono's ToolStripControlHost finalizer disposes the hosted control, which lives on
+                else if (old != null) GC.SuppressFinalize(old);
             }
             Apply(m_strip);
             FillDropDown(m_strip);
