@@ -23,7 +23,7 @@ Language=ENG
 SecLanguage=ENG
 ODBCdsn=IGSS
 LogFile=$IGSS_HOME/igss.log
-CurrentUserID=1
+CurrentUserID=1000
 IGSSSTATION=Station A
 SqlServerAuditConnectString=DSN=IGSS
 [IGSS]

@@ -65,14 +65,13 @@ public class DataGridViewPrinter
             }
         }
 
-        StringFormat sf = new StringFormat { Trimming = StringTrimming.EllipsisCharacter, FormatFlags = StringFormatFlags.NoWrap, LineAlignment = StringAlignment.Center };
         float x = left;
         foreach (DataGridViewColumn c in cols)
         {
             RectangleF r = new RectangleF(x, y, c.Width * scale, rowH);
             g.FillRectangle(Brushes.LightGray, r);
             g.DrawRectangle(Pens.Black, r.X, r.Y, r.Width, r.Height);
-            g.DrawString(c.HeaderText, font, Brushes.Black, r, sf);
+            DrawCellText(g, c.HeaderText, font, Brushes.Black, r);
             x += r.Width;
         }
         y += rowH;
@@ -94,7 +93,7 @@ public class DataGridViewPrinter
                 g.DrawRectangle(Pens.Black, r.X, r.Y, r.Width, r.Height);
                 string text = cell.FormattedValue == null ? "" : cell.FormattedValue.ToString();
                 using (Brush fb = new SolidBrush(cell.InheritedStyle.ForeColor.IsEmpty ? Color.Black : cell.InheritedStyle.ForeColor))
-                    g.DrawString(text, font, fb, r, sf);
+                    DrawCellText(g, text, font, fb, r);
                 x += r.Width;
             }
             y += rowH;
@@ -111,5 +110,14 @@ public class DataGridViewPrinter
         bool more = m_row < m_grid.Rows.Count;
         if (!more) { m_row = 0; m_page = 0; }
         return more;
+    }
+
+    // Mono's printing drops DrawString into a rectangle; the point form clipped to the cell prints.
+    private static void DrawCellText(Graphics g, string text, Font font, Brush brush, RectangleF r)
+    {
+        System.Drawing.Drawing2D.GraphicsState st = g.Save();
+        g.SetClip(r);
+        g.DrawString(text, font, brush, r.X + 1, r.Y + (r.Height - font.GetHeight(g)) / 2);
+        g.Restore(st);
     }
 }

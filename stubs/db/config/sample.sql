@@ -1,6 +1,6 @@
 -- Sample rows for the configuration's Access file stand-in: users, alarm texts and report
 -- formats with their sections and elements (objects of ../sample.sql).
-INSERT INTO USERS VALUES (1, 'Administrator'), (2, 'Operator');
+INSERT INTO USERS VALUES (1000, 'Administrator'), (1001, 'Operator');
 INSERT INTO ATX VALUES (2, 3), (3, 2), (4, 1), (92, 1), (93, 1);
 INSERT INTO ATXtext VALUES (2, 'High alarm'), (3, 'Low alarm'), (4, 'Pump fault'),
   (92, 'Driver warning'), (93, 'Driver error');
