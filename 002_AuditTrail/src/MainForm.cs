@@ -116,7 +116,7 @@ namespace AuditTrail
 
             // Connect to database
 
-            String connectString = Win32.myGetPrivateProfileString("Environment", "SqlServerAuditConnectString", "", Win32.REGISTRY_DESTINATION.INI_SYSTEM);
+            String connectString = Win32.myGetPrivateProfileString("Environment", "SqlServerAuditConnectString", "", Win32.REGISTRY_DESTINATION.CONFIG);
             // Without a connection string the grid has nothing to query, so the form closes.
             // Returning here also leaves m_initialised false, so FormClosing skips saving the
             // window position.
@@ -326,7 +326,7 @@ namespace AuditTrail
         {
             // The theme is read from the shared user configuration and defaults to Blue. Values
             // that match no case below leave the current colours unchanged.
-            m_theme = (APPTHEME) Win32.myGetPrivateProfileInt("IGSS", "Theme", (int) APPTHEME.Blue, Win32.REGISTRY_DESTINATION.INI_USER);
+            m_theme = (APPTHEME) Win32.myGetPrivateProfileInt("IGSS", "Theme", (int) APPTHEME.Blue, Win32.REGISTRY_DESTINATION.USERCONFIG);
 
             switch (m_theme)
             {
@@ -348,15 +348,15 @@ namespace AuditTrail
         {
             // The state is always saved. The bounds are only saved while the window is Normal, so
             // maximizing or minimizing keeps the last restored size.
-            Win32.myWritePrivateProfileInt(helpfile, "WinState", (int) WindowState, Win32.REGISTRY_DESTINATION.INI_USER);
+            Win32.myWritePrivateProfileInt(helpfile, "WinState", (int) WindowState, Win32.REGISTRY_DESTINATION.USERCONFIG);
             if (WindowState == FormWindowState.Normal)
             {
-                Win32.myWritePrivateProfileInt(helpfile, "WinLeft", Left, Win32.REGISTRY_DESTINATION.INI_USER);
-                Win32.myWritePrivateProfileInt(helpfile, "WinTop", Top, Win32.REGISTRY_DESTINATION.INI_USER);
-                Win32.myWritePrivateProfileInt(helpfile, "WinWidth", Width, Win32.REGISTRY_DESTINATION.INI_USER);
+                Win32.myWritePrivateProfileInt(helpfile, "WinLeft", Left, Win32.REGISTRY_DESTINATION.USERCONFIG);
+                Win32.myWritePrivateProfileInt(helpfile, "WinTop", Top, Win32.REGISTRY_DESTINATION.USERCONFIG);
+                Win32.myWritePrivateProfileInt(helpfile, "WinWidth", Width, Win32.REGISTRY_DESTINATION.USERCONFIG);
                 // The key is spelt "WinHeigt". loadPosition reads the same spelling, so both must
                 // change together.
-                Win32.myWritePrivateProfileInt(helpfile, "WinHeigt", Height, Win32.REGISTRY_DESTINATION.INI_USER);
+                Win32.myWritePrivateProfileInt(helpfile, "WinHeigt", Height, Win32.REGISTRY_DESTINATION.USERCONFIG);
             }
         }
 
@@ -381,11 +381,11 @@ namespace AuditTrail
             // saved window at left 3500 with width 800 is moved to left 3040.
             Rectangle combinedBounds = new Rectangle(topLeft.X, topLeft.Y, (bottomRight.X - topLeft.X), (bottomRight.Y - topLeft.Y));
 
-            FormWindowState windowState = (FormWindowState) Win32.myGetPrivateProfileInt(helpfile, "WinState", (int) FormWindowState.Normal, Win32.REGISTRY_DESTINATION.INI_USER);
-            int left = Win32.myGetPrivateProfileInt(helpfile, "WinLeft", -1, Win32.REGISTRY_DESTINATION.INI_USER);
-            int top = Win32.myGetPrivateProfileInt(helpfile, "WinTop", -1, Win32.REGISTRY_DESTINATION.INI_USER);
-            int width = Win32.myGetPrivateProfileInt(helpfile, "WinWidth", -1, Win32.REGISTRY_DESTINATION.INI_USER);
-            int height = Win32.myGetPrivateProfileInt(helpfile, "WinHeigt", -1, Win32.REGISTRY_DESTINATION.INI_USER);
+            FormWindowState windowState = (FormWindowState) Win32.myGetPrivateProfileInt(helpfile, "WinState", (int) FormWindowState.Normal, Win32.REGISTRY_DESTINATION.USERCONFIG);
+            int left = Win32.myGetPrivateProfileInt(helpfile, "WinLeft", -1, Win32.REGISTRY_DESTINATION.USERCONFIG);
+            int top = Win32.myGetPrivateProfileInt(helpfile, "WinTop", -1, Win32.REGISTRY_DESTINATION.USERCONFIG);
+            int width = Win32.myGetPrivateProfileInt(helpfile, "WinWidth", -1, Win32.REGISTRY_DESTINATION.USERCONFIG);
+            int height = Win32.myGetPrivateProfileInt(helpfile, "WinHeigt", -1, Win32.REGISTRY_DESTINATION.USERCONFIG);
 
             // -1 means the key is missing. If any of the four is missing, the designer's default
             // bounds are kept.
@@ -441,7 +441,7 @@ namespace AuditTrail
             {
                 // The fallback here is Black, while setupTheme falls back to Blue. When the key is
                 // missing this compares Black with the loaded theme.
-                APPTHEME currentTheme = (APPTHEME) Win32.myGetPrivateProfileInt("IGSS", "Theme", (int) APPTHEME.Black, Win32.REGISTRY_DESTINATION.INI_USER);
+                APPTHEME currentTheme = (APPTHEME) Win32.myGetPrivateProfileInt("IGSS", "Theme", (int) APPTHEME.Black, Win32.REGISTRY_DESTINATION.USERCONFIG);
                 if (currentTheme != m_theme)
                 {
                     setupTheme();
@@ -569,12 +569,12 @@ namespace AuditTrail
         {
             // Setup from ini
 
-            int size = Win32.myGetPrivateProfileBinarySize(helpfile, "PRINTDEVMODE", Win32.REGISTRY_DESTINATION.INI_USER);
+            int size = Win32.myGetPrivateProfileBinarySize(helpfile, "PRINTDEVMODE", Win32.REGISTRY_DESTINATION.USERCONFIG);
             // A size of zero means nothing was saved, so the system default printer stays in
             // effect.
             if (size > 0)
             {
-                byte[] settings = Win32.myGetPrivateProfileBinary(helpfile, "PRINTDEVMODE", Win32.REGISTRY_DESTINATION.INI_USER);
+                byte[] settings = Win32.myGetPrivateProfileBinary(helpfile, "PRINTDEVMODE", Win32.REGISTRY_DESTINATION.USERCONFIG);
                 if (settings != null)
                 {
                     IntPtr x = Printer.GetHdevIntPtr(settings);
@@ -585,10 +585,10 @@ namespace AuditTrail
                 }
             }
 
-            int namesize = Win32.myGetPrivateProfileBinarySize(helpfile, "PRINTDEVNAMES", Win32.REGISTRY_DESTINATION.INI_USER);
+            int namesize = Win32.myGetPrivateProfileBinarySize(helpfile, "PRINTDEVNAMES", Win32.REGISTRY_DESTINATION.USERCONFIG);
             if (namesize > 0)
             {
-                byte[] settings = Win32.myGetPrivateProfileBinary(helpfile, "PRINTDEVNAMES", Win32.REGISTRY_DESTINATION.INI_USER);
+                byte[] settings = Win32.myGetPrivateProfileBinary(helpfile, "PRINTDEVNAMES", Win32.REGISTRY_DESTINATION.USERCONFIG);
                 if (settings != null)
                 {
                     IntPtr y = Printer.GetHdevIntPtr(settings);
@@ -600,10 +600,10 @@ namespace AuditTrail
 
             // Margins are in hundredths of an inch. The default is (int)(25.4 × 1.5) = 38, which
             // is 0.38 inch when no value is stored.
-            m_pageSettings.Margins.Top = Win32.myGetPrivateProfileInt(helpfile, "PRMARGTOP", (int) (25.4f*1.5), Win32.REGISTRY_DESTINATION.INI_USER);
-            m_pageSettings.Margins.Bottom = Win32.myGetPrivateProfileInt(helpfile, "PRMARGBOT", (int) (25.4f*1.5), Win32.REGISTRY_DESTINATION.INI_USER);
-            m_pageSettings.Margins.Left = Win32.myGetPrivateProfileInt(helpfile, "PRMARGLEFT", (int) (25.4f*1.5), Win32.REGISTRY_DESTINATION.INI_USER);
-            m_pageSettings.Margins.Right = Win32.myGetPrivateProfileInt(helpfile, "PRMARGRIGHT", (int) (25.4f*1.5), Win32.REGISTRY_DESTINATION.INI_USER);
+            m_pageSettings.Margins.Top = Win32.myGetPrivateProfileInt(helpfile, "PRMARGTOP", (int) (25.4f*1.5), Win32.REGISTRY_DESTINATION.USERCONFIG);
+            m_pageSettings.Margins.Bottom = Win32.myGetPrivateProfileInt(helpfile, "PRMARGBOT", (int) (25.4f*1.5), Win32.REGISTRY_DESTINATION.USERCONFIG);
+            m_pageSettings.Margins.Left = Win32.myGetPrivateProfileInt(helpfile, "PRMARGLEFT", (int) (25.4f*1.5), Win32.REGISTRY_DESTINATION.USERCONFIG);
+            m_pageSettings.Margins.Right = Win32.myGetPrivateProfileInt(helpfile, "PRMARGRIGHT", (int) (25.4f*1.5), Win32.REGISTRY_DESTINATION.USERCONFIG);
         }
 
         /// <summary>
@@ -619,10 +619,10 @@ namespace AuditTrail
             {
                 Margins m = pageSetupDialog.PageSettings.Margins;
 
-                Win32.myWritePrivateProfileInt(helpfile, "PRMARGLEFT", m.Left, Win32.REGISTRY_DESTINATION.INI_USER);
-                Win32.myWritePrivateProfileInt(helpfile, "PRMARGTOP", m.Top, Win32.REGISTRY_DESTINATION.INI_USER);
-                Win32.myWritePrivateProfileInt(helpfile, "PRMARGRIGHT", m.Right, Win32.REGISTRY_DESTINATION.INI_USER);
-                Win32.myWritePrivateProfileInt(helpfile, "PRMARGBOT", m.Bottom, Win32.REGISTRY_DESTINATION.INI_USER);
+                Win32.myWritePrivateProfileInt(helpfile, "PRMARGLEFT", m.Left, Win32.REGISTRY_DESTINATION.USERCONFIG);
+                Win32.myWritePrivateProfileInt(helpfile, "PRMARGTOP", m.Top, Win32.REGISTRY_DESTINATION.USERCONFIG);
+                Win32.myWritePrivateProfileInt(helpfile, "PRMARGRIGHT", m.Right, Win32.REGISTRY_DESTINATION.USERCONFIG);
+                Win32.myWritePrivateProfileInt(helpfile, "PRMARGBOT", m.Bottom, Win32.REGISTRY_DESTINATION.USERCONFIG);
 
                 // The printer DEVMODE handle is filled with the page settings before being stored.
                 // initPrinter can then restore both from this one blob.
@@ -632,12 +632,12 @@ namespace AuditTrail
                 {
                     IntPtr x = m_printSettings.GetHdevmode();
                     pageSetupDialog.PageSettings.CopyToHdevmode(x);
-                    Win32.myWritePrivateProfileBinary(helpfile, "PRINTDEVMODE", Printer.GetHdevByteArray(x), Win32.REGISTRY_DESTINATION.INI_USER);
+                    Win32.myWritePrivateProfileBinary(helpfile, "PRINTDEVMODE", Printer.GetHdevByteArray(x), Win32.REGISTRY_DESTINATION.USERCONFIG);
                 }
                 catch (NotImplementedException)
                 {
                 }
-                Win32.myWritePrivateProfileString(helpfile, "PRINTERNAME", m_printSettings.PrinterName, Win32.REGISTRY_DESTINATION.INI_USER);
+                Win32.myWritePrivateProfileString(helpfile, "PRINTERNAME", m_printSettings.PrinterName, Win32.REGISTRY_DESTINATION.USERCONFIG);
             }
         }
 
@@ -768,14 +768,14 @@ namespace AuditTrail
 
             // Stations one by one
 
-            int n = Win32.myGetPrivateProfileInt("CommDrv\\StationDataBase", "NumberOfStations", 0, Win32.REGISTRY_DESTINATION.INI_SYSTEM);
+            int n = Win32.myGetPrivateProfileInt("CommDrv\\StationDataBase", "NumberOfStations", 0, Win32.REGISTRY_DESTINATION.CONFIG);
             for (int i = 0; i < n; i++)
             {
                 // Stations are keyed by letter: i = 0 gives StationA and i = 2 gives StationC.
                 // Stations with an empty name are skipped.
                 string letter = Convert.ToString((char) (65 + i));
                 string s = String.Format("CommDrv\\StationDataBase\\Station{0}", letter);
-                string name = Win32.myGetPrivateProfileString(s, "stationname", "", Win32.REGISTRY_DESTINATION.INI_SYSTEM);
+                string name = Win32.myGetPrivateProfileString(s, "stationname", "", Win32.REGISTRY_DESTINATION.CONFIG);
                 if (name != "")
                 {
                     filterStationCombo.Items.Add(name);

@@ -93,7 +93,9 @@ namespace AuditTrailLib
 		public enum REGISTRY_DESTINATION : int
 		{
 			INI_SYSTEM = 0,
-			INI_USER
+			INI_USER,
+			CONFIG = INI_SYSTEM,
+			USERCONFIG = INI_USER
 		}
 
 		[DllImport("msacsupp8.dll")]
