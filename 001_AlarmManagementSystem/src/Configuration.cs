@@ -2615,8 +2615,8 @@ namespace AlarmManagementSystem
       email += Resources.Priority_ + Alarm.priority.ToString() + linebreak;
       // beg_time is printed as it is on the UTC line and passed through ToLocalTime on the next
       // line. How that converts depends on the DateTime's Kind.
-      email += Resources.UTCTime_ + Alarm.beg_time.ToShortDateString() + " " + Alarm.beg_time.ToShortTimeString() + linebreak;
-      email += Resources.LocalTime_ + Alarm.beg_time.ToLocalTime().ToShortDateString() + " " + Alarm.beg_time.ToLocalTime().ToShortTimeString() + linebreak;
+      email += Resources.UTCTime_ + ((DateTime)Alarm.beg_time).ToShortDateString() + " " + ((DateTime)Alarm.beg_time).ToShortTimeString() + linebreak;
+      email += Resources.LocalTime_ + ((DateTime)Alarm.beg_time).ToLocalTime().ToShortDateString() + " " + ((DateTime)Alarm.beg_time).ToLocalTime().ToShortTimeString() + linebreak;
       email += Resources.ObjectName_ + Alarm.objectname + linebreak;
       email += Resources.Area_ + " " + Alarm.areaname + linebreak;
       email += Resources.WorstValue_ + Alarm.worsttext + linebreak;
@@ -2669,11 +2669,11 @@ namespace AlarmManagementSystem
       if (includeUTCStartTime)
       {
         // Shows only the time of day, with no date, to keep the SMS short.
-        sms += "UTC: " + Alarm.beg_time.ToShortTimeString() + linebreak;
+        sms += "UTC: " + ((DateTime)Alarm.beg_time).ToShortTimeString() + linebreak;
       }
       if (includeLocalStartTime)
       {
-        sms += Resources.TimeSmsText + " " + Alarm.beg_time.ToLocalTime().ToShortTimeString() + linebreak;
+        sms += Resources.TimeSmsText + " " + ((DateTime)Alarm.beg_time).ToLocalTime().ToShortTimeString() + linebreak;
       }
       if (this.IncludeObjectName)
       {

@@ -6,12 +6,10 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Resources;
 
-using Defines;
 using Calendar;
 using DevComponents.DotNetBar;
 using AlarmManagementSystem.Properties;
 using System.Threading;
-using AlarmManagementSystem.Miscellaneous;
 
 namespace AlarmManagementSystem
 {
@@ -151,7 +149,7 @@ namespace AlarmManagementSystem
                 // it, so only this probe file raises events.
                 fileWatcherChecker.Filter = FileMonitorHelper.generateFileName(); ;
 
-                FileMonitorHelper.FileName = AMSConfig.getCurrentFolder() + "\\" + fileWatcherChecker.Filter;
+                FileMonitorHelper.FileName = AMSConfig.getCurrentFolder() + Path.DirectorySeparatorChar + fileWatcherChecker.Filter;
                 System.IO.File.WriteAllText(FileMonitorHelper.FileName, "access ok");
                 // The previous probe is removed only after the new one has been written
                 // successfully; a failed write leaves the old file in place.
@@ -218,7 +216,7 @@ namespace AlarmManagementSystem
 
             // The path always comes from the current configuration; the sender argument is not
             // used as the file to open.
-            string fullPath = AMSConfig.getCurrentFolder() + "\\" + AMSConfig.CurrentFile;
+            string fullPath = AMSConfig.getCurrentFolder() + Path.DirectorySeparatorChar + AMSConfig.CurrentFile;
             OpenFile(fullPath);
             // Clearing the flag and re-enabling the watcher only after OpenFile means a change
             // made during the load itself is not picked up.
@@ -355,7 +353,7 @@ namespace AlarmManagementSystem
             { 
                 if (appointment.m_Recurrence != null)
                 //if the selected appointment has recurrance, is recurring over timespan of days (not weekly/monthly) and has set a recurring starttime
-                if ((appointment.m_Recurrence.RangeType == Recurrence.Range.TIMESPAN_DAYS) && (appointment.m_Recurrence.RangeStartTime != TimeSpan.MinValue) && (appointment.m_Recurrence.RangeStartTime != TimeSpan.Zero))
+                if ((appointment.m_Recurrence.RangeType == Recurrence.Range.EndByDate) && (appointment.m_Recurrence.RangeStartTime != TimeSpan.MinValue) && (appointment.m_Recurrence.RangeStartTime != TimeSpan.Zero))
                 {
                     retVal = true;
                 }

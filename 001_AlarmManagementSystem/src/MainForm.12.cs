@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Security.Principal;
 using DevComponents.DotNetBar;
 using Calendar;
-using Defines;
 
 namespace AlarmManagementSystem
 {
@@ -12,7 +11,7 @@ namespace AlarmManagementSystem
     {
         private TCPServer DualServer;
         private bool DualServerDown;
-        private Configuration AMSConfig;
+        private Configuration AMSConfig = new Configuration();
         private int CalendarMode;
 
         private static dbglog AMSLog;

@@ -8,11 +8,9 @@ using System.Windows.Forms;
 using Calendar;
 using DevComponents.DotNetBar;
 using System.Runtime.InteropServices;
-using IGSSdefinitions;
 using System.Net.Sockets;
 using DevComponents.DotNetBar.Controls;
 using System.Media;
-using Reports;
 
 namespace AlarmManagementSystem
 {
@@ -318,13 +316,13 @@ namespace AlarmManagementSystem
             switch (elem.Tag.ToString())
             {
                 case "operator":
-                    addOperator( elem.Text, OperatorType.OPERATOR);
+                    addOperator( elem.Text, OperatorType.PRIMARY);
                     break;
                 case "backup":
-                    addOperator( elem.Text, OperatorType.BACKUPOPERATOR);
+                    addOperator( elem.Text, OperatorType.BACKUP);
                     break;
                 case "reference":
-                    addOperator( elem.Text, OperatorType.REFERENCEOPERATOR);
+                    addOperator( elem.Text, OperatorType.REFERENCE);
                     break;
                 default:
                     break;
@@ -640,17 +638,17 @@ namespace AlarmManagementSystem
 
         private void buttonItemOperator_Click(object sender, EventArgs e)
         {
-            addOperator(sender.ToString(), OperatorType.OPERATOR);
+            addOperator(sender.ToString(), OperatorType.PRIMARY);
         }
 
         private void buttonItemBackup_Click(object sender, EventArgs e)
         {
-            addOperator(sender.ToString(), OperatorType.BACKUPOPERATOR);
+            addOperator(sender.ToString(), OperatorType.BACKUP);
         }
 
         private void buttonItemReference_Click(object sender, EventArgs e)
         {
-            addOperator(sender.ToString(), OperatorType.REFERENCEOPERATOR);
+            addOperator(sender.ToString(), OperatorType.REFERENCE);
         }
 
         private void addOperator(string operatorName,OperatorType operatorType) 

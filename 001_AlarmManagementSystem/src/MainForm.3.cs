@@ -14,7 +14,6 @@ using DevComponents.Editors;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Rendering;
-using DevComponents.DotNetBar.SuperGrid;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Threading;
 
@@ -127,7 +126,7 @@ namespace AlarmManagementSystem
                     Thread.Sleep(50);
                     AMSEngine.StartEngine();
                     addLogEntry(AlarmManagementSystem.Properties.Resources.MonitorAutoRestarted, null);
-                    AMSLog.logEvent(LogTypes.INFO, "Alarm monitoring autorestarted after unauthorized stop.");
+                    AMSLog.logEvent((int)LoggingLevels.Low, "Alarm monitoring autorestarted after unauthorized stop.");
                 }
                 else
                 {
@@ -142,7 +141,7 @@ namespace AlarmManagementSystem
                     buttonItemStatusActivate.Icon = AlarmManagementSystem.Properties.Resources.activateEngine;
                     buttonItemActivate.Icon = AlarmManagementSystem.Properties.Resources.activateEngine;
                     addLogEntry(AlarmManagementSystem.Properties.Resources.AutoRestartCancelled, null);
-                    AMSLog.logEvent(LogTypes.INFO, "Autorestart of Alarm monitoring cancelled by user.");
+                    AMSLog.logEvent((int)LoggingLevels.Low, "Autorestart of Alarm monitoring cancelled by user.");
                 }
                 restartOpened = false;
                 timer1.Enabled = true;
@@ -181,7 +180,7 @@ namespace AlarmManagementSystem
                 catch (Exception ex)
                 {
                     addLogEntry("No access to Sharedmem DLL: " + ex.Message , null);
-                    AMSLog.logException(LogTypes.INFO, ex,  "No access to Sharedmem DLL." );
+                    AMSLog.logException((int)LoggingLevels.Low, ex,  "No access to Sharedmem DLL." );
                 }
 
                 // Rebuild the window title only when the backup state changed. The title is the
@@ -220,7 +219,7 @@ namespace AlarmManagementSystem
                 if (FileMonitorHelper.MonitorFailsOnThisDrive && dateMinute != dtNow.Minute)
                 {
                     //Check configuration file saved info...
-                    string filePath = AMSConfig.getCurrentFolder() + "\\" + AMSConfig.CurrentFile;
+                    string filePath = AMSConfig.getCurrentFolder() + Path.DirectorySeparatorChar + AMSConfig.CurrentFile;
                     if (File.Exists(filePath))
                     {
                         FileInfo fi = new FileInfo(filePath);
@@ -232,7 +231,7 @@ namespace AlarmManagementSystem
                         // The "access lost" message is written only once, until access returns.
                         FileMonitorHelper.AccessErrorWritten = true;
                         addLogEntry(AlarmManagementSystem.Properties.Resources.AccessLost, null);
-                        AMSLog.logEvent(LogTypes.WARNING, "Warning no access to configuration folder - Subscription not possible.");
+                        AMSLog.logEvent((int)LoggingLevels.Low, "Warning no access to configuration folder - Subscription not possible.");
                     }
                 }
                 else
@@ -262,7 +261,7 @@ namespace AlarmManagementSystem
                                 if (!FileMonitorHelper.AccessOKWritten)
                                 {
                                     addLogEntry(AlarmManagementSystem.Properties.Resources.AccessBack, null);
-                                    AMSLog.logEvent(LogTypes.WARNING, "Access to Save folder re-establised.");
+                                    AMSLog.logEvent((int)LoggingLevels.Low, "Access to Save folder re-establised.");
                                 }
                                 else
                                     FileMonitorHelper.MonitorFailsOnThisDrive = true; //this drive does not allow filewatcher
@@ -274,7 +273,7 @@ namespace AlarmManagementSystem
                                 FileMonitorHelper.AccessErrorWritten = true;
                                 addLogEntry(AlarmManagementSystem.Properties.Resources.AccessLost, null);
                                 FileMonitorHelper.AccessOKWritten = false;
-                                AMSLog.logEvent(LogTypes.WARNING, "Warning no access to configuration folder - Subscription not possible.");
+                                AMSLog.logEvent((int)LoggingLevels.Low, "Warning no access to configuration folder - Subscription not possible.");
                             }
                         }
                         else
@@ -284,7 +283,7 @@ namespace AlarmManagementSystem
                                 FileMonitorHelper.AccessErrorWritten = false;
                                 FileMonitorHelper.AccessOKWritten = false;
                                 addLogEntry(AlarmManagementSystem.Properties.Resources.AccessBack, null);
-                                AMSLog.logEvent(LogTypes.WARNING, "Access to Save folder re-establised.");
+                                AMSLog.logEvent((int)LoggingLevels.Low, "Access to Save folder re-establised.");
                             }
                         }
                     }
@@ -299,12 +298,12 @@ namespace AlarmManagementSystem
                     {
                         saveFile(false);
                         addLogEntry(AlarmManagementSystem.Properties.Resources.Autosaved + ": " + AMSConfig.CurrentFile, null);
-                        AMSLog.logEvent(LogTypes.WARNING, "Autosaved: " + AMSConfig.CurrentFile);
+                        AMSLog.logEvent((int)LoggingLevels.Low, "Autosaved: " + AMSConfig.CurrentFile);
                     }
                     catch (Exception saveException)
                     {
                         addLogEntry(AlarmManagementSystem.Properties.Resources.AccessAutoSave, null);
-                        AMSLog.logException(LogTypes.WARNING, saveException, "Could not autosave file. Check access to your configuration folder.");
+                        AMSLog.logException((int)LoggingLevels.Low, saveException, "Could not autosave file. Check access to your configuration folder.");
                     }
                 }
 
@@ -437,17 +436,17 @@ namespace AlarmManagementSystem
                 string dir = Configuration.MakeAMSApplicationDataDirectory();
 
                 AMSLog.FileName = dtNow.ToString("yyyy-MM-dd") + "_" + AMSConfig.FileName;
-                FileInfo logSize = new FileInfo(dir + "\\" + oldName);
+                FileInfo logSize = new FileInfo(dir + Path.DirectorySeparatorChar + oldName);
                 if (logSize.Exists)
                 {
                     FastZip fastZip = new FastZip();
-                    fastZip.EntryFactory.MakeFileEntry(dir + "\\" + oldName);
-                    fastZip.CreateZip(dir + "\\" + AMSConfig.FileName + "(" + dtNow.AddDays(-1).ToString("yyyy-MM-dd") + ").zip", dir + "\\", false, dtNow.AddDays(-1).ToString("yyyy-MM-dd") + "_");
+                    fastZip.EntryFactory.MakeFileEntry(dir + Path.DirectorySeparatorChar + oldName);
+                    fastZip.CreateZip(dir + Path.DirectorySeparatorChar + AMSConfig.FileName + "(" + dtNow.AddDays(-1).ToString("yyyy-MM-dd") + ").zip", dir + Path.DirectorySeparatorChar, false, dtNow.AddDays(-1).ToString("yyyy-MM-dd") + "_");
                     logSize.Delete();
 
                     // The last three characters of the log name are swapped for "bak", e.g.
                     // "name.log" becomes "name.bak".
-                    FileInfo bakDelete = new FileInfo(dir + "\\" + oldName.Substring(0, oldName.Length - 3) + "bak");
+                    FileInfo bakDelete = new FileInfo(dir + Path.DirectorySeparatorChar + oldName.Substring(0, oldName.Length - 3) + "bak");
                     if (bakDelete.Exists)
                         bakDelete.Delete();
                 }
@@ -622,7 +621,7 @@ namespace AlarmManagementSystem
                     newApp.m_Recurrence.RangeEndDate = newApp.m_Recurrence.RangeStartDate.Add(ClipAppointment.m_Recurrence.RangeEndDate - ClipAppointment.m_Recurrence.RangeStartDate);
                     // For count-limited series with an explicit start time, the shift starts at
                     // midnight of the paste day; the recurrence supplies the time.
-                    if (ClipAppointment.m_Recurrence.RangeType == Recurrence.Range.OCCURRENCES &&
+                    if (ClipAppointment.m_Recurrence.RangeType == Recurrence.Range.EndByDate &&
                         ClipAppointment.m_Recurrence.RangeStartTime != TimeSpan.MinValue &&
                         ClipAppointment.m_Recurrence.RangeStartTime != TimeSpan.Zero)
                             newApp.StartDate = dayView1.SelectionStart.Date;

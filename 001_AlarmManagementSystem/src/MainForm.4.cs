@@ -118,17 +118,17 @@ namespace AlarmManagementSystem
                     // OperatorTypes is read with the same index as the Operators enumeration, so
                     // the two lists must have the same length and order. A shorter OperatorTypes
                     // list throws here.
-                    if (dayView1.SelectedAppointment.OperatorTypes[i] == OperatorType.One)
+                    if (dayView1.SelectedAppointment.OperatorTypes[i] == OperatorType.PRIMARY)
                     {
                         buttonItemOperators[i].Image = imageList1.Images[7];
                         buttonItemOperators[i].Click += buttonItemDeleteOperator_Click;
                     }
-                    else if (dayView1.SelectedAppointment.OperatorTypes[i] == OperatorType.BackUp)
+                    else if (dayView1.SelectedAppointment.OperatorTypes[i] == OperatorType.BACKUP)
                     {
                         buttonItemOperators[i].Image = imageList1.Images[8];
                         buttonItemOperators[i].Click += buttonItemDeleteBackup_Click;
                     }
-                    else if (dayView1.SelectedAppointment.OperatorTypes[i] == OperatorType.Reference)
+                    else if (dayView1.SelectedAppointment.OperatorTypes[i] == OperatorType.REFERENCE)
                     {
                         buttonItemOperators[i].Image = imageList1.Images[9];
                         buttonItemOperators[i].Click += buttonItemDeleteReference_Click;
@@ -578,8 +578,8 @@ namespace AlarmManagementSystem
                     // The file name and the folder are split at the last backslash. The full path
                     // is also stored through setRegistryFilePath, which feeds the recent-file list
                     // below.
-                    AMSConfig.CurrentFile = saveFileDialog1.FileName.Substring(saveFileDialog1.FileName.LastIndexOf("\\") + 1);
-                    AMSConfig.setCurrentFolder(saveFileDialog1.FileName.Substring(0, saveFileDialog1.FileName.LastIndexOf("\\")));
+                    AMSConfig.CurrentFile = saveFileDialog1.FileName.Substring(saveFileDialog1.FileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                    AMSConfig.setCurrentFolder(saveFileDialog1.FileName.Substring(0, saveFileDialog1.FileName.LastIndexOf(Path.DirectorySeparatorChar)));
                     AMSConfig.setRegistryFilePath(saveFileDialog1.FileName);
                 }
                 Configuration.isDirty = false;

@@ -159,7 +159,7 @@ namespace AlarmManagementSystem
           // application data directory, e.g. "C:\cfg\plant.ams" gives "\plantbackup". The leading
           // backslash stays in the substring and serves as the path separator.
           string backupFile = fileLocation;
-          var backupFilenameStart = backupFile.LastIndexOf('\\');
+          var backupFilenameStart = backupFile.LastIndexOf(Path.DirectorySeparatorChar);
           var backupFilenameEnd = backupFile.LastIndexOf('.');
           // When there is no dot after the last backslash (no extension), the full path is kept
           // unchanged.
@@ -212,7 +212,7 @@ namespace AlarmManagementSystem
       {
         string location = fileLocation;
         string filename = fileLocation;
-        var filenameStart = filename.LastIndexOf('\\');
+        var filenameStart = filename.LastIndexOf(Path.DirectorySeparatorChar);
         var filenameEnd = filename.LastIndexOf('.');
         if(filenameStart < filenameEnd)
           filename = filename.Substring(filenameStart, (filenameEnd - filenameStart));
@@ -233,8 +233,8 @@ namespace AlarmManagementSystem
       // The stored file path points at the primary location even when the backup was loaded, so a
       // later save writes back to the original file.
       Configuration.isDirty = false;
-      AMSConfig.CurrentFile = fileLocation.Substring(fileLocation.LastIndexOf("\\") + 1);
-      AMSConfig.setCurrentFolder(fileLocation.Substring(0, fileLocation.LastIndexOf("\\")));
+      AMSConfig.CurrentFile = fileLocation.Substring(fileLocation.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+      AMSConfig.setCurrentFolder(fileLocation.Substring(0, fileLocation.LastIndexOf(Path.DirectorySeparatorChar)));
       AMSConfig.setRegistryFilePath(fileLocation);  //save to remember
 
       if(Configuration.getRegistrySubscribe())
@@ -316,7 +316,7 @@ namespace AlarmManagementSystem
       foreach(Calendar.Appointment a in AMSAppointments)
       {
         //when loading in monitoring version, block any setup change events!
-        if(CalendarMode == (int)Mode.MODE.MONITOR) a.MoveAble = false;
+        if(CalendarMode == (int)ActiveMode.Playback) a.MoveAble = false;
 
         //next operators
         var opNames = a.OperatorNames;
@@ -554,7 +554,7 @@ namespace AlarmManagementSystem
       }
     }
     
-    public void addLogEntry(Object sender, EventArgs e)
+    public void addLogEntry(Object sender, EventArgs e = null)
     {
       //invoke form
       if(InvokeRequired)
@@ -661,7 +661,7 @@ namespace AlarmManagementSystem
         // Save
         else if(dialogResultSL == DialogResult.Yes)
         {
-          var filepath = AMSConfig.getCurrentFolder() + "\\" + AMSConfig.CurrentFile;
+          var filepath = AMSConfig.getCurrentFolder() + Path.DirectorySeparatorChar + AMSConfig.CurrentFile;
           // A current file that no longer exists is treated as "save as", which starts in the
           // user's documents folder.
           if(!File.Exists(filepath))

@@ -11,7 +11,6 @@ using ICSharpCode.SharpZipLib.Zip;	/* Library for compression */
 using IGSSdefines;
 using Calendar;
 
-using dbg;
 
 
 namespace AlarmManagementSystem
@@ -446,20 +445,20 @@ namespace AlarmManagementSystem
                 RowValues[2] = newA.description;
                 // A timestamp in 1999 or earlier is treated as unset, and its date and time cells
                 // are left null. Set times are shown in local time.
-                if (newA.beg_time.Value.Year > 1999)
+                if (((DateTime)newA.beg_time).Year > 1999)
                 {
-                    RowValues[3] = newA.beg_time.Value.ToLocalTime().ToShortDateString();
-                    RowValues[4] = newA.beg_time.Value.ToLocalTime().ToLongTimeString();
+                    RowValues[3] = ((DateTime)newA.beg_time).ToLocalTime().ToShortDateString();
+                    RowValues[4] = ((DateTime)newA.beg_time).ToLocalTime().ToLongTimeString();
                 }
-                if (newA.ack_time.Value.Year > 1999)
+                if (((DateTime)newA.ack_time).Year > 1999)
                 {
-                    RowValues[5] = newA.ack_time.Value.ToLocalTime().ToShortDateString();
-                    RowValues[6] = newA.ack_time.Value.ToLocalTime().ToLongTimeString();
+                    RowValues[5] = ((DateTime)newA.ack_time).ToLocalTime().ToShortDateString();
+                    RowValues[6] = ((DateTime)newA.ack_time).ToLocalTime().ToLongTimeString();
                 }
-                if (newA.end_time.Value.Year > 1999)
+                if (((DateTime)newA.end_time).Year > 1999)
                 {
-                    RowValues[7] = newA.end_time.Value.ToLocalTime().ToShortDateString();
-                    RowValues[8] = newA.end_time.Value.ToLocalTime().ToLongTimeString();
+                    RowValues[7] = ((DateTime)newA.end_time).ToLocalTime().ToShortDateString();
+                    RowValues[8] = ((DateTime)newA.end_time).ToLocalTime().ToLongTimeString();
                 }
                 RowValues[9] = newA.valuetext;
                 RowValues[10] = newA.value.ToString();
@@ -482,7 +481,7 @@ namespace AlarmManagementSystem
 
                 // Only acknowledged alarms get the alarm's own colour. Other rows keep the grid's
                 // default colour.
-                if (newA.state == AlmMask.ACKED)
+                if (newA.state == AlmMask.ALMMASK_ACK)
                 {
                     DataGridViewCellCollection collec = dataGridAlarms.Rows[dataGridAlarms.Rows.Count - 1].Cells;
                     foreach (DataGridViewCell cell in collec)

@@ -8,8 +8,8 @@ using Calendar;  // dayview
 using DevComponents.DotNetBar; //controls
 using DevComponents.Editors;//controls
 using IGSSdefines;//controls
+using ComboItem = DevComponents.Editors.ComboItem;
 
-using InvokeOPCSample;
 using System.Text.RegularExpressions;
 
 namespace AlarmManagementSystem
@@ -24,7 +24,7 @@ namespace AlarmManagementSystem
                 // An SMS alarm received within the last 30 seconds takes precedence, so a click
                 // right after an SMS notice opens the SMS tab. Older SMS alarms, or none at all,
                 // open the IGSS tab.
-                if (SmsAlarms[SmsAlarms.Count - 1].Received.AddSeconds(30) > DateTime.Now)
+                if (SmsAlarms[SmsAlarms.Count - 1].Sent.AddSeconds(30) > DateTime.Now)
                     tabStrip1.SelectedTab = tabItemSmsAlarms;
                 else
                     tabStrip1.SelectedTab = tabItemIGSSAlarms;
@@ -94,7 +94,7 @@ namespace AlarmManagementSystem
                 int almCounter = 0;
                 int smsAlmCounter = 0;
 
-                string activeIGSS = AlmMask.Alarm.ToString();
+                string activeIGSS = AlmMask.ALMMASK_UNACK_SUPPRESS.ToString();
                 foreach (DataGridViewRow row in dataGridAlarms.Rows)
                 {
                     // Only rows whose state text equals the Alarm mask name are counted as active
@@ -450,7 +450,7 @@ namespace AlarmManagementSystem
         public OperatorType theTypeIsOperatorOnDuty(string OperatorName)
         {
             if (!AMSEngine.IsEngineActive())
-            return OperatorType.Info;
+            return OperatorType.UNKNOWN;
             List<Appointment> currentAppointments = getAppointmentsNow();
 
             int i = 0;
@@ -466,7 +466,7 @@ namespace AlarmManagementSystem
                     i++;
                 }
             }
-            return OperatorType.Info;
+            return OperatorType.UNKNOWN;
         }
 
         public bool wasOperatorOnDuty(Operator op)
@@ -491,7 +491,7 @@ namespace AlarmManagementSystem
         public OperatorType theTypeWasOperatorOnDuty(Operator op)
         {
             if (!AMSEngine.IsEngineActive())
-                return OperatorType.Info;
+                return OperatorType.UNKNOWN;
 
             int i = 0;
             List<Appointment> wasAppointments = getAppointmentsAt(DateTime.Now.AddMinutes(-15));   //  look 15 minutes back
@@ -506,7 +506,7 @@ namespace AlarmManagementSystem
                     i++;
                 }
             }
-            return OperatorType.Info;
+            return OperatorType.UNKNOWN;
         }
 
         private void buttonPrint_Click(object sender, EventArgs e)
@@ -555,7 +555,7 @@ namespace AlarmManagementSystem
             catch (Exception ex)
             {
                 MessageBox.Show("Printer error: " + ex.Message.ToString());
-                AMSLog.logException((int)DebugPrio.Error, ex, "Printer error");
+                AMSLog.logException((int)LoggingLevels.Minimal, ex, "Printer error");
             }
         }
 
@@ -777,7 +777,7 @@ namespace AlarmManagementSystem
             catch (Exception ex)
             {
                 MessageBox.Show("Printer error: " + ex.Message.ToString());
-                AMSLog.logException((int)DebugPrio.Error, ex, "Printer error");
+                AMSLog.logException((int)LoggingLevels.Minimal, ex, "Printer error");
             }
         }
 
@@ -795,7 +795,7 @@ namespace AlarmManagementSystem
             {
                 printPreviewDialog1.Close();
                 MessageBox.Show("Printer error: " + ex.Message.ToString());
-                AMSLog.logException((int)DebugPrio.Error, ex, "Printer error");
+                AMSLog.logException((int)LoggingLevels.Minimal, ex, "Printer error");
             }
         }
 

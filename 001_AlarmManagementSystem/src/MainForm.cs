@@ -12,13 +12,7 @@ using Microsoft.Win32;
 using Calendar;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
-using DevComponents.AdvTree;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.SuperGrid.Style;
-using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.DotNetBar.Schedule;
-using DevComponents.DotNetBar.PlannerElements;
-using DevComponents.DotNetBar.Metro;
 using AlarmManagementSystem.Properties;
 
 namespace AlarmManagementSystem {

@@ -4,19 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Text;
-using AlarmManagementSystem.Center;
-using AlarmManagementSystem.Classes;
-using AlarmManagementSystem.SystemObjects;
-using AlarmManagementSystem.SharedClasses;
-using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
-using DevComponents.Instrumentation;
-using AlarmManagementSystem.Classes.GraphicTools;
-using AlarmManagementSystem.SystemObjects.Empreses;
-using AlarmManagementSystem.Center.Explorer;
-using Calendar.DayView.Drawing.SkinItems;
-using AlarmManagementSystem.Center.Sales;
-using ProcessDefines;
 using System.Net.Mail;
 namespace AlarmManagementSystem
 {
@@ -182,10 +170,7 @@ namespace AlarmManagementSystem
             this.tabPageExtended.Controls.Add(this.label15);
             this.tabPageExtended.Controls.Add(this.panel6);
             this.tabPageExtended.Controls.Add(this.panelEx10);
-            this.errorProvider1.SetError(this.tabPageExtended, resources.GetString("tabPageExtended.Error"));
             this.tabPageExtended.Font = null;
-            this.errorProvider1.SetIconAlignment(this.tabPageExtended, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageExtended.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabPageExtended, ((int)(resources.GetObject("tabPageExtended.IconPadding"))));
             this.tabPageExtended.Name = "tabPageExtended";
             this.tabPageExtended.UseVisualStyleBackColor = true;
             //
@@ -655,10 +640,7 @@ namespace AlarmManagementSystem
             this.tabPageServiceProviders.Controls.Add(this.label6);
             this.tabPageServiceProviders.Controls.Add(this.panel5);
             this.tabPageServiceProviders.Controls.Add(this.panelEx8);
-            this.errorProvider1.SetError(this.tabPageServiceProviders, resources.GetString("tabPageServiceProviders.Error"));
             this.tabPageServiceProviders.Font = null;
-            this.errorProvider1.SetIconAlignment(this.tabPageServiceProviders, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageServiceProviders.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabPageServiceProviders, ((int)(resources.GetObject("tabPageServiceProviders.IconPadding"))));
             this.tabPageServiceProviders.Name = "tabPageServiceProviders";
             this.tabPageServiceProviders.UseVisualStyleBackColor = true;
             //

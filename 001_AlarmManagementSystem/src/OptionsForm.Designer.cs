@@ -839,10 +839,7 @@ namespace AlarmManagementSystem
             this.tabPageSMSAlarms.Controls.Add(this.label37);
             this.tabPageSMSAlarms.Controls.Add(this.panelEx19);
             this.tabPageSMSAlarms.Controls.Add(this.panel9);
-            this.errorProvider1.SetError(this.tabPageSMSAlarms, resources.GetString("tabPageSMSAlarms.Error"));
             this.tabPageSMSAlarms.Font = null;
-            this.errorProvider1.SetIconAlignment(this.tabPageSMSAlarms, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageSMSAlarms.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabPageSMSAlarms, ((int)(resources.GetObject("tabPageSMSAlarms.IconPadding"))));
             this.tabPageSMSAlarms.Name = "tabPageSMSAlarms";
             this.tabPageSMSAlarms.UseVisualStyleBackColor = true;
             // 

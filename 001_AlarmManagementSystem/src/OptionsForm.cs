@@ -5,10 +5,7 @@ using Microsoft.Win32;
 
 using Calendar;
 using DevComponents.DotNetBar;
-using AlarmManagementSystem.Localization;
 using AlarmManagementSystem.Properties;
-using AlarmManagementSystem.Communication;
-using AlarmManagementSystem.Communication.OpcComm;
 
 namespace AlarmManagementSystem
 {
@@ -869,7 +866,7 @@ namespace AlarmManagementSystem
                     #endregion
 
                     theForm.addLogEntry(Resources.InitModemTest, null);
-                    Program.Log.logEvent(Category.Event, "Initialising modem for test.");
+                    Program.Log.logEvent((int)LoggingLevels.Low, "Initialising modem for test.");
 
                     if (SmsSender.InitializeModem(theForm))
                     {

@@ -12,6 +12,12 @@ namespace IGSSdefines
         DBALSET=0x01,  // alarm started at this time
         DBALEND=0x02, // alarm ended at this time
         DBALACK=0x03, // alarm was acknowledged at this time
-        DBALILLGL=0x04 //only used by C-sdi utilities for calulation
+        DBALILLGL=0x04, //only used by C-sdi utilities for calulation
+        // States of an alarm in an alarm list.
+        ALMMASK_NORMAL=0x10, // alarm has ended
+        ALMMASK_ACTIVE=0x11, // alarm raised by the list's owner itself
+        ALMMASK_UNACK_SUPPRESS=0x12, // alarm came and waits for acknowledgement
+        ALMMASK_ACK=0x13, // alarm was acknowledged at its station
+        ALMMASK_ACK_SUPPRESS=0x14 // alarm was acknowledged through the list
     };
 }

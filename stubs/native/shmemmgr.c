@@ -5,6 +5,7 @@
  * The product's "private profile" settings (system and user destination alike) live in the one
  * INI file of ini.c; binary values are stored as hex text. IGSSWORK, the all-users folder and the
  * current user id are read from its [Environment] section; app states are kept in [AppStatus].
+ * The licence reader of shmemmgr8 always refuses.
  */
 #include <stdio.h>
 #include <stdlib.h>
@@ -125,4 +126,12 @@ int getCurrentUserIDEx(void)
 {
 	return myGetPrivateProfileInt("Environment", "CurrentUserID", 0, 0);
 }
+
+/* 001's licence and backup-mode reader (win32 in its Support.cs): no shared memory of a licensed
+ * host here, so the licence always refuses and this station is never a backup or distributed. */
+void AttachSharedMemoryRo(void *hwnd) { }
+int getAMSmodule(int option) { return 0; }
+int IsDistributedDriver(void) { return 0; }
+int StartAsSingleUserBackup(void) { return 0; }
+void DetachSharedMemory(void) { }
 #endif
