@@ -44,6 +44,7 @@ namespace AlarmManagementSystem {
 						if (now >= lastAlarmCheck) {
 							lastAlarmCheck = now.AddSeconds(Math.Max(1, secInterval));
 							ReadServers();
+							ReadCalendarObject();
 						}
 						if (pleaseHandleServerAcknowledge) {
 							pleaseHandleServerAcknowledge = false;
@@ -76,6 +77,18 @@ namespace AlarmManagementSystem {
 			}
 		}
 
+		private static string Key(ALREC_AMS alarm) {
+			return alarm.alno + "/" + alarm.areaname + "/" + alarm.objectname;
+		}
+
+		/// <summary>
+		/// Takes the alarm out of the grid and, before any alarm read after it, out of the list.
+		/// </summary>
+		private void Drop(ALREC_AMS alarm) {
+			TheForm.removeAlarmEntry(alarm.ListID, EventArgs.Empty);
+			TheForm.BeginInvoke((System.Windows.Forms.MethodInvoker)delegate { TheForm.getAlarmList().Remove(alarm); });
+		}
+
 		/// <summary>
 		/// Reads each enabled server's alarms into the form. A server that cannot be read raises (or
 		/// updates) its server alarm once it has failed ServerAlarmErrorCountLimit times; the alarm
@@ -85,6 +98,9 @@ namespace AlarmManagementSystem {
 
 		private void ReadServers() {
 			long newAlarms = 0;
+			// Alarms sent while a duty that cycles alarms is on are dropped after CycleAlarms minutes,
+			// though they have not ended; one still at its server comes again as new.
+			bool cycle = theCfg.CycleAlarms > 0 && TheForm.getAppointmentsNow().Exists(a => a.CycleAlarms || (a.AppointmentDaddy != null && a.AppointmentDaddy.CycleAlarms));
 			foreach (IGSSServer server in theServers.ToArray()) {
 				if (server.Disable) continue;
 				try {
@@ -92,9 +108,15 @@ namespace AlarmManagementSystem {
 					// form, so an alarm removed from the list stays away until it changes.
 					Dictionary<string, string> seen;
 					if (!lastRead.TryGetValue(server.ServerName, out seen)) lastRead[server.ServerName] = seen = new Dictionary<string, string>();
+					foreach (ALREC_AMS alarm in TheForm.getAlarmList().ToArray()) {
+						if (cycle && alarm.stationname == server.ServerName && alarm.FirstSent != DateTime.MaxValue && alarm.FirstSent.AddMinutes(theCfg.CycleAlarms) <= DateTime.Now) {
+							Drop(alarm);
+							seen.Remove(Key(alarm));
+						}
+					}
 					Dictionary<string, string> now = new Dictionary<string, string>();
 					foreach (ALREC_AMS alarm in server.ReadAlarms()) {
-						string key = alarm.alno + "/" + alarm.areaname + "/" + alarm.objectname;
+						string key = Key(alarm);
 						string change = alarm.state + "/" + ((DateTime)alarm.beg_time).Ticks + "/" + ((DateTime)alarm.ack_time).Ticks;
 						now[key] = change;
 						string before;
@@ -104,6 +126,10 @@ namespace AlarmManagementSystem {
 						}
 					}
 					lastRead[server.ServerName] = now;
+					// Old alarms, those the server no longer holds, are removed when so set.
+					if (theCfg.RemoveOldAlarms)
+						foreach (ALREC_AMS alarm in TheForm.getAlarmList().ToArray())
+							if (alarm.stationname == server.ServerName && seen.ContainsKey(Key(alarm)) && !now.ContainsKey(Key(alarm))) Drop(alarm);
 					if (TheForm.isAlarmOnServer(server.ServerName)) {
 						foreach (ALREC_AMS alarm in TheForm.getAlarmList().ToArray()) {
 							if (alarm.alno != 0 || alarm.objectname != server.ServerName || alarm.state != AlmMask.ALMMASK_ACTIVE) continue;
@@ -121,6 +147,20 @@ namespace AlarmManagementSystem {
 			// The pop-up tells of the alarms that came in this round.
 			if (newAlarms > 0)
 				TheForm.popNewAlarmsNotifier(newAlarms, EventArgs.Empty);
+		}
+
+		private bool calendarObjectMissing;
+
+		/// <summary>
+		/// When so set, the calendars follow the set-up whose key is the value of the SCADA calendar
+		/// object; an object the server does not know is told once.
+		/// </summary>
+		private void ReadCalendarObject() {
+			if (!theCfg.UseIgssCalendarObject || theCfg.CalendarServer == null) return;
+			string key = theCfg.CalendarServer.ReadObjectText(theCfg.IgssCalendarObject);
+			if (key != null) TheForm.setCalendarKey(key, EventArgs.Empty);
+			else if (!calendarObjectMissing) TheForm.badCalendarKey(null, EventArgs.Empty);
+			calendarObjectMissing = key == null;
 		}
 
 		private void AcknowledgeAtServers() {

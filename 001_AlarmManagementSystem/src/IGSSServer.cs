@@ -131,6 +131,22 @@ namespace AlarmManagementSystem {
 		}
 
 		/// <summary>
+		/// The text (else the value) of the object "name" or "name@area" in the server's online
+		/// values ATOM_ONLINE; null when the server has no such object.
+		/// </summary>
+		public string ReadObjectText(string name) {
+			string[] part = name.Split('@');
+			string area = part.Length > 1 ? part[1] : "";
+			using (OdbcCommand cmd = new OdbcCommand("SELECT STRING, VALUE FROM ATOM_ONLINE WHERE ENAME = ? AND (AREA = ? OR ? = '')", Open())) {
+				cmd.Parameters.AddWithValue("e", part[0]);
+				cmd.Parameters.AddWithValue("a", area);
+				cmd.Parameters.AddWithValue("b", area);
+				using (OdbcDataReader r = cmd.ExecuteReader())
+					return !r.Read() ? null : r["STRING"] is DBNull ? Convert.ToString(r["VALUE"]) : r["STRING"].ToString();
+			}
+		}
+
+		/// <summary>
 		/// Acknowledges the alarm at the server, as acknowledged by an operator.
 		/// </summary>
 		public bool Acknowledge(ALREC_AMS alarm) {

@@ -619,7 +619,7 @@ namespace AlarmManagementSystem
                     // range from day 1 to day 31, pasted on day 40, covers day 40 to day 70.
                     newApp.m_Recurrence.RangeStartDate = newApp.m_Recurrence.RangeStartDate.Add(newApp.StartDate.Date - newApp.m_Recurrence.RangeStartDate.Date);
                     newApp.m_Recurrence.RangeEndDate = newApp.m_Recurrence.RangeStartDate.Add(ClipAppointment.m_Recurrence.RangeEndDate - ClipAppointment.m_Recurrence.RangeStartDate);
-                    // For count-limited series with an explicit start time, the shift starts at
+                    // For series ending by date with an explicit start time, the shift starts at
                     // midnight of the paste day; the recurrence supplies the time.
                     if (ClipAppointment.m_Recurrence.RangeType == Recurrence.Range.EndByDate &&
                         ClipAppointment.m_Recurrence.RangeStartTime != TimeSpan.MinValue &&

@@ -575,7 +575,7 @@ namespace AlarmManagementSystem
                 cfgStream.Close();
                 if (SaveAs)
                 {
-                    // The file name and the folder are split at the last backslash. The full path
+                    // The file name and the folder are split at the last separator. The full path
                     // is also stored through setRegistryFilePath, which feeds the recent-file list
                     // below.
                     AMSConfig.CurrentFile = saveFileDialog1.FileName.Substring(saveFileDialog1.FileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
@@ -711,7 +711,7 @@ namespace AlarmManagementSystem
         #region file
         /// <summary>
         /// Fills the four recent-file entries from stored paths 1 to 4. The tooltip gets the full
-        /// path, and the text gets the name after the last backslash.
+        /// path, and the text gets the name after the last separator.
         /// </summary>
         private void updateRecentFileList()
         {
@@ -722,28 +722,28 @@ namespace AlarmManagementSystem
             // its earlier text.
             if (tempFile.Length > 6)
             {
-                buttonItemFile1.Text = tempFile.Substring(tempFile.LastIndexOf("\\") + 1);
+                buttonItemFile1.Text = tempFile.Substring(tempFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             }
 
             tempFile = AMSConfig.getRegistryFilePath(2);
             buttonItemFile2.Tooltip = tempFile;
             if (tempFile.Length > 6)
             {
-                buttonItemFile2.Text = tempFile.Substring(tempFile.LastIndexOf("\\") + 1);
+                buttonItemFile2.Text = tempFile.Substring(tempFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             }
 
             tempFile = AMSConfig.getRegistryFilePath(3);
             buttonItemFile3.Tooltip = tempFile;
             if (tempFile.Length > 6)
             {
-                buttonItemFile3.Text = tempFile.Substring(tempFile.LastIndexOf("\\") + 1);
+                buttonItemFile3.Text = tempFile.Substring(tempFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             }
 
             tempFile = AMSConfig.getRegistryFilePath(4);
             buttonItemFile4.Tooltip = tempFile;
             if (tempFile.Length > 6)
             {
-                buttonItemFile4.Text = tempFile.Substring(tempFile.LastIndexOf("\\") + 1);
+                buttonItemFile4.Text = tempFile.Substring(tempFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             }
         }
 

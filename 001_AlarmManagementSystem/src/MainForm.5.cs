@@ -157,11 +157,11 @@ namespace AlarmManagementSystem
         {
           // The backup name is the bare file name without its extension, plus "backup", in the
           // application data directory, e.g. "C:\cfg\plant.ams" gives "\plantbackup". The leading
-          // backslash stays in the substring and serves as the path separator.
+          // separator stays in the substring and serves as the path separator.
           string backupFile = fileLocation;
           var backupFilenameStart = backupFile.LastIndexOf(Path.DirectorySeparatorChar);
           var backupFilenameEnd = backupFile.LastIndexOf('.');
-          // When there is no dot after the last backslash (no extension), the full path is kept
+          // When there is no dot after the last separator (no extension), the full path is kept
           // unchanged.
           if(backupFilenameStart < backupFilenameEnd)
             backupFile = backupFile.Substring(backupFilenameStart, (backupFilenameEnd - backupFilenameStart));

@@ -152,7 +152,10 @@ namespace AlarmManagementSystem
 			this.tabPageSMS.Controls.Add(this.panelEx1);
 			this.tabPageSMS.Controls.Add(this.tBSMSTitle);
 			this.tabPageSMS.Controls.Add(this.checkSMSTitle);
+			this.errorProvider1.SetError(this.tabPageSMS, resources.GetString("tabPageSMS.Error"));
 			this.tabPageSMS.Font = null;
+			this.errorProvider1.SetIconAlignment(this.tabPageSMS, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageSMS.IconAlignment"))));
+			this.errorProvider1.SetIconPadding(this.tabPageSMS, ((int)(resources.GetObject("tabPageSMS.IconPadding"))));
 			this.tabPageSMS.Name = "tabPageSMS";
 			this.tabPageSMS.UseVisualStyleBackColor = true;
 			// 
@@ -272,7 +275,10 @@ namespace AlarmManagementSystem
 			this.tabPageEventLog.Controls.Add(this.panel2);
 			this.tabPageEventLog.Controls.Add(this.panelEx2);
 			this.tabPageEventLog.Controls.Add(this.tBFileSize);
+			this.errorProvider1.SetError(this.tabPageEventLog, resources.GetString("tabPageEventLog.Error"));
 			this.tabPageEventLog.Font = null;
+			this.errorProvider1.SetIconAlignment(this.tabPageEventLog, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageEventLog.IconAlignment"))));
+			this.errorProvider1.SetIconPadding(this.tabPageEventLog, ((int)(resources.GetObject("tabPageEventLog.IconPadding"))));
 			this.tabPageEventLog.Name = "tabPageEventLog";
 			this.tabPageEventLog.UseVisualStyleBackColor = true;
 			// 
@@ -468,7 +474,10 @@ namespace AlarmManagementSystem
 			this.tabPageAlarm.Controls.Add(this.tBMessageToBackupAfter);
 			this.tabPageAlarm.Controls.Add(this.tBIgnoreHandledAfter);
 			this.tabPageAlarm.Controls.Add(this.tBNewAlarmsEvery);
+			this.errorProvider1.SetError(this.tabPageAlarm, resources.GetString("tabPageAlarm.Error"));
 			this.tabPageAlarm.Font = null;
+			this.errorProvider1.SetIconAlignment(this.tabPageAlarm, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageAlarm.IconAlignment"))));
+			this.errorProvider1.SetIconPadding(this.tabPageAlarm, ((int)(resources.GetObject("tabPageAlarm.IconPadding"))));
 			this.tabPageAlarm.Name = "tabPageAlarm";
 			this.tabPageAlarm.UseVisualStyleBackColor = true;
 			this.tabPageAlarm.Scroll += new System.Windows.Forms.ScrollEventHandler(this.tabPageAlarm_Scroll);

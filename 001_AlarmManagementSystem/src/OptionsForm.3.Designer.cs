@@ -139,6 +139,9 @@ namespace AlarmManagementSystem
             this.tabPagePersonalize.Controls.Add(this.panelEx7);
             this.tabPagePersonalize.Controls.Add(this.label1);
             this.tabPagePersonalize.Controls.Add(this.cbColorScheme);
+            this.errorProvider1.SetError(this.tabPagePersonalize, resources.GetString("tabPagePersonalize.Error"));
+            this.errorProvider1.SetIconAlignment(this.tabPagePersonalize, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPagePersonalize.IconAlignment"))));
+            this.errorProvider1.SetIconPadding(this.tabPagePersonalize, ((int)(resources.GetObject("tabPagePersonalize.IconPadding"))));
             this.tabPagePersonalize.Name = "tabPagePersonalize";
             this.tabPagePersonalize.UseVisualStyleBackColor = true;
             this.checkDutyToolTip.AccessibleDescription = null;
@@ -533,7 +536,10 @@ namespace AlarmManagementSystem
             this.tabPageSMSRemote.Controls.Add(this.checkEnableRemoteControl);
             this.tabPageSMSRemote.Controls.Add(this.label42);
             this.tabPageSMSRemote.Controls.Add(this.panel11);
+            this.errorProvider1.SetError(this.tabPageSMSRemote, resources.GetString("tabPageSMSRemote.Error"));
             this.tabPageSMSRemote.Font = null;
+            this.errorProvider1.SetIconAlignment(this.tabPageSMSRemote, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageSMSRemote.IconAlignment"))));
+            this.errorProvider1.SetIconPadding(this.tabPageSMSRemote, ((int)(resources.GetObject("tabPageSMSRemote.IconPadding"))));
             this.tabPageSMSRemote.Name = "tabPageSMSRemote";
             this.groupBoxGetValues.AccessibleDescription = null;
             this.groupBoxGetValues.AccessibleName = null;

@@ -170,7 +170,10 @@ namespace AlarmManagementSystem
             this.tabPageExtended.Controls.Add(this.label15);
             this.tabPageExtended.Controls.Add(this.panel6);
             this.tabPageExtended.Controls.Add(this.panelEx10);
+            this.errorProvider1.SetError(this.tabPageExtended, resources.GetString("tabPageExtended.Error"));
             this.tabPageExtended.Font = null;
+            this.errorProvider1.SetIconAlignment(this.tabPageExtended, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageExtended.IconAlignment"))));
+            this.errorProvider1.SetIconPadding(this.tabPageExtended, ((int)(resources.GetObject("tabPageExtended.IconPadding"))));
             this.tabPageExtended.Name = "tabPageExtended";
             this.tabPageExtended.UseVisualStyleBackColor = true;
             //
@@ -640,7 +643,10 @@ namespace AlarmManagementSystem
             this.tabPageServiceProviders.Controls.Add(this.label6);
             this.tabPageServiceProviders.Controls.Add(this.panel5);
             this.tabPageServiceProviders.Controls.Add(this.panelEx8);
+            this.errorProvider1.SetError(this.tabPageServiceProviders, resources.GetString("tabPageServiceProviders.Error"));
             this.tabPageServiceProviders.Font = null;
+            this.errorProvider1.SetIconAlignment(this.tabPageServiceProviders, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageServiceProviders.IconAlignment"))));
+            this.errorProvider1.SetIconPadding(this.tabPageServiceProviders, ((int)(resources.GetObject("tabPageServiceProviders.IconPadding"))));
             this.tabPageServiceProviders.Name = "tabPageServiceProviders";
             this.tabPageServiceProviders.UseVisualStyleBackColor = true;
             //

@@ -196,7 +196,7 @@ namespace AlarmManagementSystem
             this.panelEx7 = new DevComponents.DotNetBar.PanelEx();
             this.label1 = new System.Windows.Forms.Label();
             this.cbColorScheme = new System.Windows.Forms.ComboBox();
-            this.tabControlOptions = new System.Windows.Forms.TabControl();
+            this.tabControlOptions = new OptionsTabControl();
             this.tabPageSMSRemote = new System.Windows.Forms.TabPage();
             this.groupBoxGetValues = new System.Windows.Forms.GroupBox();
             this.label48 = new System.Windows.Forms.Label();
@@ -839,7 +839,10 @@ namespace AlarmManagementSystem
             this.tabPageSMSAlarms.Controls.Add(this.label37);
             this.tabPageSMSAlarms.Controls.Add(this.panelEx19);
             this.tabPageSMSAlarms.Controls.Add(this.panel9);
+            this.errorProvider1.SetError(this.tabPageSMSAlarms, resources.GetString("tabPageSMSAlarms.Error"));
             this.tabPageSMSAlarms.Font = null;
+            this.errorProvider1.SetIconAlignment(this.tabPageSMSAlarms, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageSMSAlarms.IconAlignment"))));
+            this.errorProvider1.SetIconPadding(this.tabPageSMSAlarms, ((int)(resources.GetObject("tabPageSMSAlarms.IconPadding"))));
             this.tabPageSMSAlarms.Name = "tabPageSMSAlarms";
             this.tabPageSMSAlarms.UseVisualStyleBackColor = true;
             // 

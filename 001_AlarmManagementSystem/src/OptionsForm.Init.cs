@@ -296,6 +296,8 @@ namespace AlarmManagementSystem
             tBMessageToBackupAfter.Text = tempConfig.MessageToBackupAfter.ToString();
             tBRestartAlarmAfter.Text = tempConfig.RestartAlarmAfter.ToString();
             tBCycleAlarms.Text = tempConfig.CycleAlarms.ToString();
+            checkBoxCycleAlarms.Checked = tempConfig.CycleAlarms > 0;
+            checkBoxCycleAlarms_CheckedChanged(null, null);
             checkRestartAlarmProcess.Checked = tempConfig.RestartAlarmActive;
             checkSendOnAcknowledge.Checked = tempConfig.SendOnAcknowledge;
             tbIgssAlarmObject.Text = tempConfig.IgssAlarmObjectName;
@@ -415,6 +417,36 @@ namespace AlarmManagementSystem
         private void OptionsForm_Resize(object sender, EventArgs e)
         {
             panel14.Invalidate();
+        }
+
+        /// <summary>
+        /// The options' tab control. Mono's ErrorProvider puts its icon window into the parent of each
+        /// control it is set on, and a tab page's parent takes tab pages only: the icon window of a
+        /// tab page is left out (and not ordered) instead of throwing.
+        /// </summary>
+        private class OptionsTabControl : System.Windows.Forms.TabControl
+        {
+            protected override Control.ControlCollection CreateControlsInstance()
+            {
+                return new TabPages(this);
+            }
+
+            private class TabPages : ControlCollection
+            {
+                public TabPages(OptionsTabControl owner) : base(owner) { }
+
+                public override void Add(Control value)
+                {
+                    if (value is TabPage)
+                        base.Add(value);
+                }
+
+                public override void SetChildIndex(Control child, int newIndex)
+                {
+                    if (Contains(child))
+                        base.SetChildIndex(child, newIndex);
+                }
+            }
         }
     }
 }

@@ -53,6 +53,7 @@ namespace AlarmManagementSystem.Tests
             Call(g, "OpenFile", file);
             Assert.Equal("plant.ams", g.getConguration().CurrentFile);
             Assert.Equal(file, g.getConguration().getRegistryFilePath(1));
+            Assert.Equal("plant.ams", Get<ButtonItem>(g, "buttonItemFile1").Text);
             Appointment loaded = g.AMSAppointments.Single();
             Assert.Same(g.AMSOperators.Single(), loaded.Operators.Single());
             Assert.Equal(OperatorType.BACKUP, loaded.OperatorTypes.Single());

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using System.Windows.Forms;
 using Calendar;
+using DevComponents.DotNetBar;
 using IGSSdefines;
 using Xunit;
 using static AlarmManagementSystem.Tests.TestEnv;
@@ -196,6 +198,97 @@ namespace AlarmManagementSystem.Tests
             Assert.Equal("Main", back.AmsCalendarSetups.Single().Scheme.Single().PeriodName);
             Assert.Equal("Main", back.SpecialDates.Single().CalendarName);
             Assert.Equal(1234, back.IgssServers.Single().Port);
+        }
+
+        [Fact]
+        public void MonitoringCyclesAlarmsDropsOldOnesAndFollowsTheCalendarObject()
+        {
+            string begin = DateTime.UtcNow.AddMinutes(-2).ToString("yyyy-MM-dd HH:mm:ss");
+            NewAlarmDatabase("INSERT INTO ALM_ONLINE VALUES (11, 2, 'Boiler', 'PT102', '" + begin + "', 0, NULL, NULL, NULL, NULL, 9.5, 1, 1, 3)",
+                "CREATE TABLE ATOM_ONLINE (OAN INTEGER, ATOM INTEGER, AREA VARCHAR(32), ENAME VARCHAR(32), VALUE DOUBLE, STRING VARCHAR(255))",
+                "INSERT INTO ATOM_ONLINE VALUES (20, 1, 'Plant', 'Shift', 0, 'winter')");
+            SmtpSink.SmtpSink sink = new SmtpSink.SmtpSink(0, Path.Combine(Temp, "mails3"));
+            sink.Start();
+            MainForm f = NewMainForm();
+            Configuration cfg = f.getConguration();
+            cfg.CheckAlarmsEvery = 1;
+            cfg.EmailSenderActive = true;
+            cfg.SmtpServer = "127.0.0.1:" + sink.Port;
+            cfg.SenderEmail = "ams@example.com";
+            IGSSServer station = new IGSSServer { ServerName = "Station A" };
+            f.IGSS_Servers.Add(station);
+            Appointment duty = new Appointment { Title = "Now", StartDate = DateTime.Now.AddHours(-1), EndDate = DateTime.Now.AddHours(1), CycleAlarms = true };
+            duty.addOperator(new Operator { Name = "Ann", EmailAddress = "ann@example.com" }, OperatorType.PRIMARY);
+            f.AMSAppointments.Add(duty);
+            cfg.CycleAlarms = 5;
+            Period winter = new Period("Winter") { Active = false };
+            f.AMSCalendars.Add(winter);
+            CalendarSetup setup = new CalendarSetup { key = "winter" };
+            setup.Scheme.Add(new CalendarState { Period = winter, State = true });
+            Get<List<CalendarSetup>>(f, "AMSCalendarSets").Add(setup);
+            cfg.UseIgssCalendarObject = true;
+            cfg.IgssCalendarObject = "Shift@Plant";
+            cfg.CalendarServer = station;
+
+            Call(f, "buttonItemActivate_Click", null, EventArgs.Empty);
+            try
+            {
+                Assert.True(PumpUntil(() => winter.Active, 20), "the calendar object's set-up is not followed");
+                Assert.True(PumpUntil(() => sink.Mails.Count == 1, 20), "the alarm is not sent");
+                ALREC_AMS first = f.getAlarmList().Single();
+
+                // Sent CycleAlarms minutes ago under a cycling duty: dropped, read again as new and sent again.
+                first.FirstSent = DateTime.Now.AddMinutes(-6);
+                Assert.True(PumpUntil(() => sink.Mails.Count == 2, 20), "the alarm is not cycled");
+                Assert.NotSame(first, f.getAlarmList().Single());
+
+                // Gone from the server: kept, unless old alarms are removed.
+                cfg.RemoveOldAlarms = true;
+                Sql("DELETE FROM ALM_ONLINE");
+                Assert.True(PumpUntil(() => f.getAlarmList().Count == 0 && Get<DataGridView>(f, "dataGridAlarms").Rows.Count == 0, 20), "the old alarm stays");
+            }
+            finally
+            {
+                Call(f, "buttonItemActivate_Click", "forceStop", EventArgs.Empty);
+                sink.Stop();
+            }
+        }
+
+        [Fact]
+        public void AutosaveKeepsTheChangesAndActiveStatusTellsWhichMachineMonitors()
+        {
+            MainForm f = NewMainForm();
+            string folder = Path.Combine(Temp, "cfg2");
+            Directory.CreateDirectory(folder);
+            f.getConguration().setCurrentFolder(folder);
+            f.getConguration().CurrentFile = "auto.ams";
+            Configuration.setRegistryAutoSave(true);
+            try
+            {
+                Configuration.isDirty = true;
+                Assert.True(PumpUntil(() => File.Exists(Path.Combine(folder, "auto.ams")), 35), "not autosaved");
+                Assert.False(Configuration.isDirty);
+            }
+            finally
+            {
+                Configuration.setRegistryAutoSave(false);
+            }
+
+            Call(f, "buttonItemActivate_Click", null, EventArgs.Empty);
+            try
+            {
+                string status = Path.Combine(folder, "ActiveStatus");
+                Assert.True(PumpUntil(() => File.Exists(status), 10), "no ActiveStatus");
+                // Another instance on the same configuration folder (a registry setting) sees it.
+                MainForm other = NewMainForm();
+                ButtonItem button = Get<ButtonItem>(other, "buttonStatus");
+                Assert.True(PumpUntil(() => button.Checked, 10), "the other instance does not see the monitoring one");
+                Assert.Contains(Environment.MachineName, button.Tooltip);
+            }
+            finally
+            {
+                Call(f, "buttonItemActivate_Click", "forceStop", EventArgs.Empty);
+            }
         }
 
         [Fact]

@@ -40,6 +40,8 @@ namespace AlarmManagementSystem.Tests
             ModifyRegistry.Write("CalendarMode", "0");
             ModifyRegistry.Write("ActionRequirePassword", "");
             ModifyRegistry.subKeyRestore();
+            // Files the program keeps beside the configuration (ActiveStatus) go to the run's folder.
+            new Configuration().setCurrentFolder(temp);
             // The shared-memory licence stand-in must be there, or the main window stops at a message box.
             try
             {
