@@ -29,7 +29,7 @@ namespace RMS
         /// When false, m_TimeReduction converts the typed local times to UTC text. When true, the
         /// typed times are used unchanged.
         /// </summary>
-        public static bool UseUtcTime = false;
+        public static bool UTC = false;
         /// <summary>
         /// Culture-formatted text written by m_TimeReduction and parsed again with
         /// Convert.ToDateTime by the reduction code.
@@ -2089,7 +2089,7 @@ namespace RMS
          /// <summary>
          /// Pairs starts and stops by index and keeps only positive spans. Each span is formatted
          /// as h:m:s from the TimeSpan parts, next to its start time. The start time is converted
-         /// to local time unless UseUtcTime is set. Example: start 08:00:00, stop 09:30:15 gives
+         /// to local time unless UTC is set. Example: start 08:00:00, stop 09:30:15 gives
          /// "1:30:15".
          /// </summary>
          private static DataRow[] GetDurationPeriod(DataTable dtTemp,DataRow[] objDataRowIntervalValue,string strFilter,string strIntervalDate)
@@ -2123,7 +2123,7 @@ namespace RMS
                         if (ts.TotalSeconds > 0)
                         {
                             DataRow durationValues = dt.NewRow();
-                            if (!UseUtcTime)
+                            if (!UTC)
                                 dStart = dStart.ToLocalTime();
                             durationValues["DVAL"] = ts.Hours + ":" + ts.Minutes + ":" + ts.Seconds;
                             durationValues["DATE"] = dStart.ToString();
@@ -2366,7 +2366,7 @@ namespace RMS
             strUTCStopDayTime = dtUTCtime.ToUniversalTime().ToShortDateString() + " " + dtUTCtime.ToUniversalTime().ToLongTimeString();
             // With the UTC box unchecked, the typed local times are replaced by their UTC
             // equivalents. With it checked, the typed times are used as they are.
-            if (UseUtcTime == false)
+            if (UTC == false)
             {
                 strStartDayTime = strUTCStartDayTime;
                 strStopDayTime = strUTCStopDayTime;
@@ -2419,7 +2419,7 @@ namespace RMS
 
                 // Must be read before m_TimeReduction, which decides from it whether to convert to
                 // UTC.
-                UseUtcTime = UTCtime.Checked;
+                UTC = UTCtime.Checked;
 
                 m_TimeReduction();
 
@@ -2627,7 +2627,7 @@ namespace RMS
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                UseUtcTime = UTCtime.Checked;
+                UTC = UTCtime.Checked;
                 m_TimeReduction();
                 if (m_DateTimeValidate())
                 {
@@ -2661,7 +2661,7 @@ namespace RMS
         /// </summary>
         private void ExportRep_Click(object sender, EventArgs e)
         {
-            UseUtcTime = UTCtime.Checked;
+            UTC = UTCtime.Checked;
             m_TimeReduction();
             if (m_DateTimeValidate())
             {

@@ -3,7 +3,6 @@ using System.Text;
 using Excel = Microsoft.Office.Interop.Excel;
 using Office = Microsoft.Office.Core;
 using System.Windows.Forms;
-using DataMoveLibrary;
 using System.Xml;
 using System.Data;
 using System.Resources;
@@ -206,7 +205,7 @@ namespace RMS
                         if (CheckObjectIsValid())
                         {
                         ObjectProperties objProperties = new ObjectProperties();
-                        objProperties.xl = ThisApplication;
+                        objProperties.ExcelApp = ThisApplication;
                         objProperties.ShowDialog();
                         }
                     }
@@ -215,7 +214,7 @@ namespace RMS
                         // "NonIGSS" objects open the AddOther dialog in property mode, bound to
                         // the actions pane's list view.
                         AddOther objAddOther = new AddOther(ObjAction.Exp_listView);
-                        objAddOther.xl1 = ThisApplication;
+                        objAddOther.ExcelApplication = ThisApplication;
                         objAddOther.PropertyClicked = true;
                         objAddOther.ShowDialog();
                     }
@@ -347,6 +346,22 @@ namespace RMS
             }
         }
                
+        private void ThisWorkbook_Startup(object sender, System.EventArgs e)
+        {
+            RM = new ResourceManager("RMS.RMSDefines", Assembly.GetExecutingAssembly());
+            // The culture in force at start-up is the one ResetTheCurrentCulture restores.
+            if (Utilities.currentCulture == null)
+                Utilities.currentCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            ObjAction = new ActionsPane1();
+            ObjAction.ExcelApp = ThisApplication;
+            ActionsPane.Controls.Add(ObjAction);
+            ActionsPane.SizeChanged += new EventHandler(ActionsPane_SizeChanged);
+            m_CellProperty();
+            Properties.Click += new Office._CommandBarButtonEvents_ClickEventHandler(Properties_Click);
+            AssociateEvent.Click += new Office._CommandBarButtonEvents_ClickEventHandler(AssociateEvent_Click);
+            ThisApplication.WorkbookActivate += new Excel.AppEvents_WorkbookActivateEventHandler(ThisApplication_WorkbookActivate);
+        }
+
         private void ThisWorkbook_Shutdown(object sender, EventArgs e)
         {
             // The forced collection runs before the command bar reset, to release interop

@@ -7,10 +7,8 @@ using Microsoft.Office.Interop.Excel;
 using System.Xml;
 using System.Web;
 using System.Web.UI.WebControls;
-using OPUS.Data;
 using System.ComponentModel;
 using RMS.Properties;
-using DBOperations;
 
 namespace RMS
 {

@@ -1,0 +1,198 @@
+// Stand-in for Excel's main window: the active sheet's cells in a grid, one button per visible sheet, the
+// document actions pane beside the grid and the "Cell" command bar as the grid's right-click menu.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Microsoft.Office.Core;
+
+namespace Microsoft.Office.Interop.Excel
+{
+    internal class HostWindow : Form
+    {
+        readonly Application app;
+        readonly DataGridView grid = new DataGridView();
+        readonly ToolStrip sheetTabs = new ToolStrip();
+        readonly Panel paneHost = new Panel();
+        readonly Splitter splitter = new Splitter();
+        readonly Timer timer = new Timer();
+        bool filling;
+        internal bool Dirty = true;
+
+        internal HostWindow(Application app)
+        {
+            this.app = app;
+            Text = "Excel";
+            Size = new Size(1000, 700);
+
+            grid.Dock = DockStyle.Fill;
+            grid.AllowUserToAddRows = false;
+            grid.AllowUserToDeleteRows = false;
+            grid.RowHeadersWidth = 50;
+            grid.SelectionMode = DataGridViewSelectionMode.CellSelect;
+            grid.CellEndEdit += Grid_CellEndEdit;
+            grid.SelectionChanged += Grid_SelectionChanged;
+            grid.CellMouseDown += Grid_CellMouseDown;
+
+            sheetTabs.Dock = DockStyle.Bottom;
+            sheetTabs.GripStyle = ToolStripGripStyle.Hidden;
+
+            paneHost.Dock = DockStyle.Right;
+            paneHost.Width = 300;
+            paneHost.Visible = false;
+            splitter.Dock = DockStyle.Right;
+            splitter.Visible = false;
+
+            Controls.Add(grid);
+            Controls.Add(splitter);
+            Controls.Add(paneHost);
+            Controls.Add(sheetTabs);
+
+            timer.Interval = 300;
+            timer.Tick += delegate { if (Dirty) Refill(); };
+            timer.Start();
+            PlaceActionsPane();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            timer.Stop();
+            base.OnFormClosed(e);
+            if (app.Window == this)
+                app.Quit();
+        }
+
+        internal void PlaceActionsPane()
+        {
+            Control pane = app.DocumentActionsPane;
+            bool show = pane != null && !pane.IsDisposed && app.DisplayDocumentActionTaskPane;
+            if (show && pane.Parent != paneHost)
+            {
+                pane.Dock = DockStyle.Fill;
+                paneHost.Controls.Add(pane);
+            }
+            paneHost.Visible = show;
+            splitter.Visible = show;
+        }
+
+        Worksheet Sheet
+        {
+            get
+            {
+                Workbook b = app.ActiveWorkbook;
+                return b == null || !b.WindowVisible ? null : b.ActiveSheetObject;
+            }
+        }
+
+        /// <summary>Shows the active sheet again: its used cells plus a margin.</summary>
+        internal void Refill()
+        {
+            Dirty = false;
+            filling = true;
+            try
+            {
+                Workbook book = app.ActiveWorkbook;
+                Text = book == null ? "Excel" : "Excel - " + book.Name;
+                Worksheet s = Sheet;
+
+                sheetTabs.Items.Clear();
+                if (book != null && book.WindowVisible)
+                    foreach (Worksheet ws in book.SheetList)
+                    {
+                        if (ws.Visible != XlSheetVisibility.xlSheetVisible)
+                            continue;
+                        Worksheet target = ws;
+                        ToolStripButton tab = new ToolStripButton(ws.Name);
+                        tab.Checked = ws == s;
+                        tab.Click += delegate { target.Activate(); };
+                        sheetTabs.Items.Add(tab);
+                    }
+
+                int rows = 0, cols = 0;
+                if (s != null)
+                    s.UsedExtent(out rows, out cols);
+                rows = Math.Max(rows + 10, 30);
+                cols = Math.Max(cols + 3, 10);
+                if (grid.ColumnCount != cols)
+                {
+                    grid.Columns.Clear();
+                    for (int c = 1; c <= cols; c++)
+                    {
+                        DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn();
+                        col.HeaderText = Worksheet.ColumnName(c);
+                        col.SortMode = DataGridViewColumnSortMode.NotSortable;
+                        grid.Columns.Add(col);
+                    }
+                }
+                grid.RowCount = rows;
+                for (int r = 1; r <= rows; r++)
+                {
+                    DataGridViewRow row = grid.Rows[r - 1];
+                    row.HeaderCell.Value = r.ToString();
+                    for (int c = 1; c <= cols; c++)
+                    {
+                        CellData d = s == null ? null : s.GetCell(r, c, false);
+                        DataGridViewCell cell = row.Cells[c - 1];
+                        cell.Value = d == null ? "" : CellFormat.Format(d.Value, d.NumberFormat);
+                        cell.ToolTipText = d == null || d.Comment == null ? "" : d.Comment;
+                        cell.Style.BackColor = d != null && d.Comment != null ? Color.LightYellow : Color.Empty;
+                        cell.Style.Font = d != null && (d.Bold || d.Italic)
+                            ? new System.Drawing.Font(grid.Font, (d.Bold ? FontStyle.Bold : FontStyle.Regular) | (d.Italic ? FontStyle.Italic : FontStyle.Regular))
+                            : null;
+                    }
+                }
+                if (s != null && s.ActiveRow <= rows && s.ActiveCol <= cols)
+                    grid.CurrentCell = grid.Rows[s.ActiveRow - 1].Cells[s.ActiveCol - 1];
+            }
+            finally
+            {
+                filling = false;
+            }
+        }
+
+        void Grid_SelectionChanged(object sender, EventArgs e)
+        {
+            Worksheet s = Sheet;
+            if (filling || s == null || grid.CurrentCell == null)
+                return;
+            int r1 = int.MaxValue, c1 = int.MaxValue, r2 = 0, c2 = 0;
+            foreach (DataGridViewCell cell in grid.SelectedCells)
+            {
+                r1 = Math.Min(r1, cell.RowIndex + 1); r2 = Math.Max(r2, cell.RowIndex + 1);
+                c1 = Math.Min(c1, cell.ColumnIndex + 1); c2 = Math.Max(c2, cell.ColumnIndex + 1);
+            }
+            s.ActiveRow = grid.CurrentCell.RowIndex + 1;
+            s.ActiveCol = grid.CurrentCell.ColumnIndex + 1;
+            if (r2 == 0) { r1 = r2 = s.ActiveRow; c1 = c2 = s.ActiveCol; }
+            s.SelR1 = r1; s.SelC1 = c1; s.SelR2 = r2; s.SelC2 = c2;
+        }
+
+        void Grid_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            Worksheet s = Sheet;
+            if (filling || s == null)
+                return;
+            new Range(s, e.RowIndex + 1, e.ColumnIndex + 1, e.RowIndex + 1, e.ColumnIndex + 1).Value2 =
+                Convert.ToString(grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
+        }
+
+        /// <summary>Right-click: selects the cell and opens the "Cell" command bar as a menu.</summary>
+        void Grid_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Right || e.RowIndex < 0 || e.ColumnIndex < 0)
+                return;
+            grid.CurrentCell = grid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            ContextMenuStrip menu = new ContextMenuStrip();
+            foreach (CommandBarControl control in app.CommandBars["Cell"].Controls)
+            {
+                CommandBarButton button = control as CommandBarButton;
+                if (button == null || !button.Visible)
+                    continue;
+                ToolStripItem item = menu.Items.Add(button.Caption);
+                item.Enabled = button.Enabled;
+                item.Click += delegate { button.Execute(); };
+            }
+            if (menu.Items.Count > 0)
+                menu.Show(grid, grid.PointToClient(Cursor.Position));
+        }
+    }
+}
