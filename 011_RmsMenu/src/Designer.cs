@@ -324,8 +324,10 @@ namespace RmsMenu
 		private bool m_InputFileNameValidation(string strinputfilename)
 		{
 			bool bValid=false;
-			// Forward slashes are removed, not converted, before the checks.
-			strinputfilename = strinputfilename.Replace("/", "");
+			// Forward slashes are removed, not converted, before the checks, where they are no
+			// folder separator.
+			if (Path.DirectorySeparatorChar != '/')
+				strinputfilename = strinputfilename.Replace("/", "");
 			// The empty test runs before Trim. Input of only spaces passes it, trims to "", and
 			// ends in the "file does not exist" message.
 			if (strinputfilename != "")
@@ -2019,7 +2021,7 @@ namespace RmsMenu
                                 string path = "";
                                 if (bStandard == true && bPrintView == false)
                                 {
-                                    path = RmsMenuUtilities.m_getReportDirectory() + this.ObjOutput1.FileName.Text + ".xls";
+                                    path = RmsMenuUtilities.m_getReportDirectory() + ObjOutput1.FileName.Text + ".xls";
                                     // Existing files in the report directory are deleted without
                                     // asking. The user-folder case was confirmed in
                                     // wizard1_FinishButtonClick.
@@ -2031,13 +2033,13 @@ namespace RmsMenu
                                 else if (bPrintView == false)
                                 {
 									if(Designer.m_strFolderPath.EndsWith("\\"))
-										path = Designer.m_strFolderPath + this.ObjOutput1.FileName.Text + ".xls";
+										path = Designer.m_strFolderPath + ObjOutput1.FileName.Text + ".xls";
 									else
-										path = Designer.m_strFolderPath +"\\"+ this.ObjOutput1.FileName.Text+".xls";
+										path = Designer.m_strFolderPath +"\\"+ ObjOutput1.FileName.Text+".xls";
                                 }
                                 else if (bPrintView == true)
                                 {
-                                    path = RmsMenuUtilities.m_getReportDirectory() + "PrintAndPreview " + this.ObjOutput1.FileName.Text + ".xls";
+                                    path = RmsMenuUtilities.m_getReportDirectory() + "PrintAndPreview " + ObjOutput1.FileName.Text + ".xls";
                                     if (File.Exists(path))
                                     {
                                         File.Delete(path);
@@ -2057,7 +2059,7 @@ namespace RmsMenu
                                 {
                                     // A preview build leaves the recorded file name as it was.
                                     if(!bPrintView)
-                                        RMS_ControlPanel.strFilePath = this.ObjOutput1.FileName.Text;
+                                        RMS_ControlPanel.strFilePath = ObjOutput1.FileName.Text;
 
                                     if (bPrintView == true)
                                     {
@@ -2516,8 +2518,9 @@ namespace RmsMenu
             bool bValid = false;
             string strFileName = txtFileName.Text;
             string strFilePath = txtFileLocation.Text;
-            // Forward slashes are removed, not converted.
-            strFilePath = strFilePath.Replace("/", "");
+            // Forward slashes are removed, not converted, where they are no folder separator.
+            if (Path.DirectorySeparatorChar != '/')
+                strFilePath = strFilePath.Replace("/", "");
             if (strFilePath != "")
             {
                 if (strFilePath.IndexOfAny(Path.GetInvalidPathChars()) == -1)
@@ -2529,15 +2532,15 @@ namespace RmsMenu
                         // Rebuilds the path from its non-empty parts, which collapses repeated
                         // backslashes and ends it with one. For example, "C:\Data\\Reports"
                         // becomes "C:\Data\Reports\".
-                        string[] words = strText.Split((char)'\\');
+                        string[] words = strText.Split(Path.DirectorySeparatorChar);
 
-                        strFilePath = "";
+                        strFilePath = Path.DirectorySeparatorChar == '/' && Path.IsPathRooted(strText) ? "/" : "";
 
                         for (int j = 0; j < words.Length; j++)
                         {
                             if (words[j] != "")
                             {
-                                strFilePath = strFilePath + words[j] + "\\";
+                                strFilePath = strFilePath + words[j] + Path.DirectorySeparatorChar;
                             }
                         }
                         bValid = true;
@@ -2584,7 +2587,7 @@ namespace RmsMenu
 			bool bFinish=false;
 			string strFocus="";
 			// Focus moves only on failure; this handler never sets e.Cancel.
-			if(PageValidation(this.ObjOutput1.FileName,this.ObjOutput1.FileLocation,ref strFocus))
+			if(PageValidation(ObjOutput1.FileName,ObjOutput1.FileLocation,ref strFocus))
 				bFinish=true;
 			else
 				bFinish=false;
@@ -2592,11 +2595,11 @@ namespace RmsMenu
 			{
 				if(strFocus=="FileName")
 				{
-					this.ObjOutput1.FileName.Focus();
+					ObjOutput1.FileName.Focus();
 				}
 				else if(strFocus=="FilePath")
 				{
-					this.ObjOutput1.FileLocation.Focus();
+					ObjOutput1.FileLocation.Focus();
                }
 			}
 			if(this.strCallType=="UsingUserDefinedReport")
@@ -2615,9 +2618,9 @@ namespace RmsMenu
 				{	
 					string path="";
 					if(Designer.m_strFolderPath.EndsWith("\\"))
-						path = Designer.m_strFolderPath +this.ObjOutput1.FileName.Text+".xls";
+						path = Designer.m_strFolderPath +ObjOutput1.FileName.Text+".xls";
 					else
-						path = Designer.m_strFolderPath +"\\"+this.ObjOutput1.FileName.Text+".xls";
+						path = Designer.m_strFolderPath +"\\"+ObjOutput1.FileName.Text+".xls";
 					try
 					{
 						// Yes deletes the existing file so the build can save under the same path.
@@ -2637,7 +2640,7 @@ namespace RmsMenu
 							}
 							else
 							{
-								this.ObjOutput1.FileName.Focus();
+								ObjOutput1.FileName.Focus();
 							}
 						}
 						else

@@ -18,9 +18,10 @@ namespace RmsMenu
             {
                 RmsMenuUtilities.currentCulture = Thread.CurrentThread.CurrentCulture;
             }
+            if (RMS.Utilities.currentCulture == null)
+                RMS.Utilities.currentCulture = Thread.CurrentThread.CurrentCulture;
 
             string[] args;
-            bool bSaveModify = false;
 
             args = Environment.GetCommandLineArgs();
 
@@ -33,7 +34,7 @@ namespace RmsMenu
                 {
                     Console.WriteLine("RmsMenu Start");
 
-                    bool bShowExcel = false;
+                    bool bUtcTime = false;
                     bool bHidden = false;
                     string strFromDate = "";
                     string strToDate = "";
@@ -67,10 +68,10 @@ namespace RmsMenu
                             case "-k":
                                 break;
                             case "-lt":
-                                bShowExcel = false;
+                                bUtcTime = false;
                                 break;
                             case "-ut":
-                                bShowExcel = true;
+                                bUtcTime = true;
                                 break;
                             case "-sd":
                                 strFromDate = Validation.GetArgString(strArg);
@@ -258,14 +259,14 @@ namespace RmsMenu
                             Console.Write("Please wait few minutes..");
 
                             // The report argument is made of fields joined by "@": mode, from
-                            // date, to date, the show-Excel flag and the save flag. Booleans are
-                            // written as "True" or "False".
-                            strReportArgument = "Print@" + strCmdLnArgument + "@" + bShowExcel + "@" + bSaveModify;
+                            // date, to date, the UTC flag (-ut) and the standard-report flag.
+                            // Booleans are written as "True" or "False".
+                            strReportArgument = "Print@" + strCmdLnArgument + "@" + bUtcTime + "@" + ReportType.bStandardReport;
                             clsStatus.PrintExcel(strRmsPath, strReportArgument);
                         }
                         else if (strOutPut == "Preview")
                         {
-                            strReportArgument = "Preview@" + strCmdLnArgument + "@" + bShowExcel + "@" + bSaveModify;
+                            strReportArgument = "Preview@" + strCmdLnArgument + "@" + bUtcTime + "@" + ReportType.bStandardReport;
                             try
                             {
                                 Console.WriteLine("Generating Report for preview");
@@ -281,14 +282,14 @@ namespace RmsMenu
                         {
                             Console.WriteLine("Generating Report in HTML format");
                             Console.Write("Please wait few minutes..");
-                            strReportArgument = "HTML@" + strCmdLnArgument + "@" + bShowExcel + "@" + bSaveModify;
+                            strReportArgument = "HTML@" + strCmdLnArgument + "@" + bUtcTime + "@" + ReportType.bStandardReport;
                             clsStatus.GenerateHTML(strRmsPath, strReportArgument);
                         }
                         else if (strOutPut == "Show")
                         {
                             Console.WriteLine("Generating Report in Direct to Excel");
                             Console.Write("Please wait few minutes..");
-                            strReportArgument = "Show@" + strCmdLnArgument + "@" + bShowExcel + "@" + bSaveModify;
+                            strReportArgument = "Show@" + strCmdLnArgument + "@" + bUtcTime + "@" + ReportType.bStandardReport;
                             clsStatus.ShowExcel(strRmsPath, strReportArgument, bHidden);
                         }
                         // This line is reached after any of the output branches. If Preview

@@ -81,6 +81,7 @@ namespace RmsMenu
 
                 string strTemp = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
                 string strDir = "\\zenriza\\igss32\\v8.0\\rms\\";
+                strDir = strDir.Replace('\\', Path.DirectorySeparatorChar);
                 strReportsDir = strTemp + strDir;
 
                 // The folder under the roaming application data is created on first use, so

@@ -253,9 +253,9 @@ namespace RmsMenu
 			XmlDocumentRptDir.XmlResolver = null;
 
 
-			if(System.IO.File.Exists(RmsMenuUtilities.m_getReportDirectory()+"\\RmsConfigure.xml") == true)
+			if(System.IO.File.Exists(RmsMenuUtilities.m_getReportDirectory()+"RmsConfigure.xml") == true)
 			{
-				XmlDocumentRptDir.Load(RmsMenuUtilities.m_getReportDirectory()+"\\RmsConfigure.xml");
+				XmlDocumentRptDir.Load(RmsMenuUtilities.m_getReportDirectory()+"RmsConfigure.xml");
 
 				XmlNode xmlRmsChild = XmlDocumentRptDir.FirstChild;
 

@@ -493,9 +493,13 @@ namespace DevComponents.DotNetBar
     }
 
     /// <summary>Tabs above panels: the selected tab's TabControlPanel shows.</summary>
-    public class TabControl : Panel
+    public class TabControl : Panel, System.ComponentModel.ISupportInitialize
     {
         private readonly TabStrip m_strip = new TabStrip();
+
+        // designer code (010 ActionsPane1) wraps the control's set-up in BeginInit/EndInit
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
 
         public TabControl()
         {
