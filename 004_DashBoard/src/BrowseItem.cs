@@ -1,4 +1,7 @@
 using System;
+using AuditTrailLib;
+using AuditTrail;
+using IGSS_ATOMIX = IGSSdefines.IGSS_ATOMIX;
 
 namespace DashBoard
 {

@@ -4,6 +4,7 @@ namespace DashBoard
 	using System.Collections.Generic;
 	using System.Drawing;
 	using Iocomp.Types;
+	using AuditTrail;
 
 	[Serializable()]
 	public class CurveInfo

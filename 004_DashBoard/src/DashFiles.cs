@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Soap;
+using AuditTrailLib;
+using AuditTrail;
 
 
 namespace DashBoard

@@ -9,6 +9,9 @@ namespace DashBoard
 	using System.IO;
 	using System.Windows.Forms;
 	using DevComponents.DotNetBar;
+	using AuditTrailLib;
+	using AuditTrail;
+	using APPTHEME = IGSSdefines.APPTHEME;
 
 	public partial class MainForm : Office2007RibbonForm, IMessageFilter
 	{
@@ -623,7 +626,7 @@ namespace DashBoard
 
 		private void butOptions_Click(object sender, EventArgs e)
 		{
-			Settings s = new Settings();
+			SettingsForm s = new SettingsForm();
 			if (DialogResult.OK == s.ShowDialog())
 			{
 				setupTheme();

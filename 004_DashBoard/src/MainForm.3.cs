@@ -5,6 +5,9 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
 using DevComponents.DotNetBar.Controls;
+using AuditTrailLib;
+using AuditTrail;
+using APPTHEME = IGSSdefines.APPTHEME;
 
 namespace DashBoard
 {
@@ -223,13 +226,20 @@ namespace DashBoard
                 Win32.myWritePrivateProfileInt("DashBoard", "PRMARGRIGHT", margins.Right, Win32.REGISTRY_DESTINATION.INI_USER);
                 Win32.myWritePrivateProfileInt("DashBoard", "PRMARGBOT", margins.Bottom, Win32.REGISTRY_DESTINATION.INI_USER);
 
-                IntPtr p = m_printSettings.GetHdevmode();
-                // Copying the page settings into the printer's DEVMODE makes the saved blob hold
-                // paper and orientation as well as the printer setup.
-                pageSetupDialog1.PageSettings.CopyToHdevmode(p);
-                byte[] tmpBytes = Printer.GetHdevByteArray(p);
-                Win32.myWritePrivateProfileBinary("DashBoard", "PRINTDEVMODE", tmpBytes, Win32.REGISTRY_DESTINATION.INI_USER);
                 Win32.myWritePrivateProfileString("DashBoard", "PRINTERNAME", m_printSettings.PrinterName, Win32.REGISTRY_DESTINATION.INI_USER);
+                try
+                {
+                    IntPtr p = m_printSettings.GetHdevmode();
+                    // Copying the page settings into the printer's DEVMODE makes the saved blob hold
+                    // paper and orientation as well as the printer setup.
+                    pageSetupDialog1.PageSettings.CopyToHdevmode(p);
+                    byte[] tmpBytes = Printer.GetHdevByteArray(p);
+                    Win32.myWritePrivateProfileBinary("DashBoard", "PRINTDEVMODE", tmpBytes, Win32.REGISTRY_DESTINATION.INI_USER);
+                }
+                catch (NotImplementedException)
+                {
+                    // Mono has no DEVMODE: the margins and the printer name are kept without it.
+                }
             }
         }
 
@@ -253,6 +263,7 @@ namespace DashBoard
                     Printer.GlobalFree(p);
                 }
             }
+            m_printSettings.PrinterName = Win32.myGetPrivateProfileString("DashBoard", "PRINTERNAME", m_printSettings.PrinterName, Win32.REGISTRY_DESTINATION.INI_USER);
             int size2 = Win32.myGetPrivateProfileBinarySize("DashBoard", "PRINTDEVNAMES", Win32.REGISTRY_DESTINATION.INI_USER);
             if (size2 > 0)
             {
@@ -391,8 +402,8 @@ namespace DashBoard
             themeTimer.Stop();
             try
             {
-                // If no theme is stored, XP_BLUE is used.
-                APPTHEME theme = (APPTHEME) Win32.myGetPrivateProfileInt("IGSS", "Theme", (int) APPTHEME.XP_BLUE, Win32.REGISTRY_DESTINATION.INI_USER);
+                // If no theme is stored, Black is used, as at start-up.
+                APPTHEME theme = (APPTHEME) Win32.myGetPrivateProfileInt("IGSS", "Theme", (int) APPTHEME.Black, Win32.REGISTRY_DESTINATION.INI_USER);
                 if (theme != m_theme)
                     setupTheme();
             }

@@ -4,6 +4,9 @@ using System.Collections.Generic;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
+using AuditTrailLib;
+using AuditTrail;
+using APPTHEME = IGSSdefines.APPTHEME;
 
 namespace DashBoard
 {

@@ -10,6 +10,9 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using GDLib;
 using DashBoard.Properties;
+using AuditTrailLib;
+using AuditTrail;
+using APPTHEME = IGSSdefines.APPTHEME;
 
 namespace DashBoard
 {

@@ -6,6 +6,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
+using AuditTrail;
+using IGSSUSER = IGSSdefines.IGSSUSER;
 
 namespace DashBoard
 {

@@ -8,6 +8,9 @@ using System.Drawing.Printing;
 using DevComponents.DotNetBar;
 using System.Collections.Generic;
 using DashBoard.Properties;
+using AuditTrailLib;
+using AuditTrail;
+using APPTHEME = IGSSdefines.APPTHEME;
 
 namespace DashBoard
 {
@@ -114,11 +117,11 @@ namespace DashBoard
 					m_deSerialized = true;
 				}
 				else
-					m_dbg.logEvent(dbglog.LOGLEVEL.EVENT_ERROR, "WidgetBase: Unexpected revision {0}", rev);
+					m_dbg.logEvent(0, "WidgetBase: Unexpected revision {0}", rev);
 			}
 			catch( Exception e)
 			{
-				m_dbg.logException(dbglog.LOGLEVEL.EVENT_ERROR, e, "Failed to deserialise WidgetBase");
+				m_dbg.logException(0, e, "Failed to deserialise WidgetBase");
 			}
 		}
 

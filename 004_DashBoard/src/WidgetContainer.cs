@@ -8,8 +8,9 @@ using System.Runtime.Serialization;
 
 using DevComponents.DotNetBar;
 
-using Iocomp.Instrumentation.WF.Win.Charting;
 using AuditTrailLib;
+using AuditTrail;
+using APPTHEME = IGSSdefines.APPTHEME;
 
 namespace DashBoard
 {
@@ -29,7 +30,7 @@ namespace DashBoard
         private bool m_editMode = false;
         private bool m_autoUpdate = true;
         private bool m_dirty = false;
-        private APPTHEME m_theme = null;
+        private APPTHEME m_theme;
 
         private Boolean m_autoStart;
 

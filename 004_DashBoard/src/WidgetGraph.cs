@@ -13,6 +13,9 @@ using Iocomp.Classes;
 using Iocomp.Types;
 using DevComponents.DotNetBar;
 using System.Drawing.Printing;
+using AuditTrailLib;
+using AuditTrail;
+using APPTHEME = IGSSdefines.APPTHEME;
 
 namespace DashBoard
 {
@@ -2161,6 +2164,11 @@ namespace DashBoard
         #endregion
 
         #region Drag-Drop events
+        private void WidgetGraph_DragOver(object sender, DragEventArgs e)
+        {
+            e.Effect = (m_editMode && ClipFmt_ObjBrowse.isFmtSupported(e)) ? DragDropEffects.Copy : DragDropEffects.None;
+        }
+
         private void WidgetGraph_DragDrop(object sender, DragEventArgs e)
         {
             OBJBROWSE_DRAGHEAD dh = ClipFmt_ObjBrowse.getData(e);
@@ -2708,6 +2716,7 @@ namespace DashBoard
             this.Name = "WidgetGraph";
             this.Padding = new System.Windows.Forms.Padding(5, 32, 5, 5);
             this.Size = new System.Drawing.Size(297, 289);
+            this.DragOver += new System.Windows.Forms.DragEventHandler(this.WidgetGraph_DragOver);
             this.DragDrop += new System.Windows.Forms.DragEventHandler(this.WidgetGraph_DragDrop);
             this.Controls.SetChildIndex(this.panelGraphSlide, 0);
             this.Controls.SetChildIndex(this.plot1, 0);

@@ -8,6 +8,11 @@ using System.Text;
 using System.Windows.Forms;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Soap;
+using AuditTrailLib;
+using AuditTrail;
+using APPTHEME = IGSSdefines.APPTHEME;
+using IGSS_ATOMIX = IGSSdefines.IGSS_ATOMIX;
+using IGSSUSER = IGSSdefines.IGSSUSER;
 
 namespace DashBoard
 {
@@ -973,15 +978,15 @@ namespace DashBoard
 			Element elm2 = m_curElms[oan2].e;
 			double diff = 0d;
 			int ret = 0;
-			if ((elm1.type & (ETYPE.ANA | ETYPE.ANA_QUAL | ETYPE.CTR)) != 0 && (elm2.type & (ETYPE.ANA | ETYPE.ANA_QUAL | ETYPE.CTR)) != 0)
+			if ((elm1.type & (ETYPE.MANA | ETYPE.MCNT)) != 0 && (elm2.type & (ETYPE.MANA | ETYPE.MCNT)) != 0)
 			{
 				diff = val1 - val2;
 				ret = (diff > 0d) ? 1 : (diff < 0d) ? -1 : 0;
 			}
 			else
 			{
-				string str1 = ((elm1.type & (ETYPE.ANA | ETYPE.ANA_QUAL | ETYPE.CTR)) != 0) ? fmtVal(val1, elm1.decimals) : sval1;
-				string str2 = ((elm2.type & (ETYPE.ANA | ETYPE.ANA_QUAL | ETYPE.CTR)) != 0) ? fmtVal(val2, elm2.decimals) : sval2;
+				string str1 = ((elm1.type & (ETYPE.MANA | ETYPE.MCNT)) != 0) ? fmtVal(val1, elm1.decimals) : sval1;
+				string str2 = ((elm2.type & (ETYPE.MANA | ETYPE.MCNT)) != 0) ? fmtVal(val2, elm2.decimals) : sval2;
 				ret = String.Compare(str1, str2);
 			}
 			return ret;

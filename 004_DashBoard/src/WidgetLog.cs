@@ -6,6 +6,8 @@ using System.Security.Permissions;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Soap;
+using AuditTrailLib;
+using AuditTrail;
 
 namespace DashBoard
 {
@@ -202,7 +204,7 @@ namespace DashBoard
                     {
                         bool dir;
                         field = getSortColNo(i, out dir);
-                        if (field != LISTCOL.NONE)
+                        if (field != LISTCOL.UNKNOWN)
                         {
                             result = compareLogField(field, l1, l2);
                             if (dir)

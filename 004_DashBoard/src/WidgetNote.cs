@@ -8,6 +8,9 @@ using System.Drawing.Printing;
 using DevComponents.DotNetBar;
 using System.ComponentModel;
 using System.Runtime.Serialization;
+using AuditTrailLib;
+using AuditTrail;
+using APPTHEME = IGSSdefines.APPTHEME;
 
 namespace DashBoard
 {

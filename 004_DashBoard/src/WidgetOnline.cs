@@ -2,13 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
-using Iocomp.Instrumentation.WF.Mscl;
-using Iocomp.Instrumentation.WF.Plot;
-using Iocomp.Instrumentation.WF.TimeSpanPicker;
-using Iocomp.Instrumentation.WF.Advanced;
-using Iocomp.Instrumentation.WF.Value1D;
-using Iocomp.Instrumentation.WF.Common;
-using Iocomp.Instrumentation.WF.ValueBase;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
@@ -17,6 +10,10 @@ using DashBoard.Properties;
 
 using System.Windows.Forms;
 using System.Drawing;
+using AuditTrailLib;
+using AuditTrail;
+using APPTHEME = IGSSdefines.APPTHEME;
+using IGSS_ATOMIX = IGSSdefines.IGSS_ATOMIX;
 
 namespace DashBoard
 {
@@ -95,11 +92,11 @@ namespace DashBoard
 					m_atom = (IGSS_ATOMIX)info.GetInt32("Atom");
 				}
 				else {
-					m_dbg.logEvent(DebugLib.DebugType.DEB_NORMAL, "WidgetOnline: Unexpected revision {0}", rval);
+					m_dbg.logEvent(0, "WidgetOnline: Unexpected revision {0}", rval);
 				}
 			}
 			catch (Exception e) {
-				m_dbg.logException(DebugLib.DebugType.DEB_NORMAL, e, "Failed to deserialise WidgetOnline");
+				m_dbg.logException(0, e, "Failed to deserialise WidgetOnline");
 			}
 		}
 

@@ -5,6 +5,8 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 using DevComponents.DotNetBar;
 using System.Diagnostics.CodeAnalysis;
+using AuditTrailLib;
+using AuditTrail;
 
 namespace DashBoard
 {
@@ -307,7 +309,7 @@ namespace DashBoard
                     {
                         bool reverse;
                         field = getSortColNo(i, out reverse);
-                        if (field != LISTCOL.NONE)
+                        if (field != LISTCOL.UNKNOWN)
                         {
                             retval = compareHistField(field, l1, l2);
                             if (reverse)
@@ -322,7 +324,7 @@ namespace DashBoard
             }
             catch (Exception e)
             {
-                m_dbg.logException(LogSeverity.ERR, e, "bcl_cmp failed: compare field: {0} l1: {1} l2: {2}",
+                m_dbg.logException(0, e, "bcl_cmp failed: compare field: {0} l1: {1} l2: {2}",
                                    field,
                                    (l1 != null ) ? (int)l1.oan: -1,
                                    (l2 != null)? (int) l2.oan: -1);

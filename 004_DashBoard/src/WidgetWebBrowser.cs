@@ -6,6 +6,8 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 using DevComponents.DotNetBar;
 using System.Diagnostics.CodeAnalysis;
+using AuditTrailLib;
+using AuditTrail;
 
 namespace DashBoard
 {
@@ -89,11 +91,11 @@ namespace DashBoard
                     m_AlternateSettings = info.GetBoolean("AlternateSettings");
                 }
                 else
-                    m_dbg.logEvent(LogSeverity.ERR, "WidgetWebBrowser: Unexpected revision {0}", revision);
+                    m_dbg.logEvent(0, "WidgetWebBrowser: Unexpected revision {0}", revision);
             }
             catch (Exception e)
             {
-                m_dbg.logException(LogSeverity.ERR, e, "Failed to deserialise WidgetWebBrowser");
+                m_dbg.logException(0, e, "Failed to deserialise WidgetWebBrowser");
             }
         }
 

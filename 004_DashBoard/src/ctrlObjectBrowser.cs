@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
+using AuditTrailLib;
+using AuditTrail;
+using IGSS_ATOMIX = IGSSdefines.IGSS_ATOMIX;
 
 namespace DashBoard
   {
@@ -564,9 +567,9 @@ namespace DashBoard
       {
       BrowseItem bi = m_items[ listView1.SelectedIndices[ 0 ] ];
 
-      // The object name goes out as string data with the Copy effect.
+      // The object goes out in the widgets' drag format with the Copy effect.
       if ( dragDrop )
-        listView1.DoDragDrop( bi.objName, DragDropEffects.Copy );
+        listView1.DoDragDrop( new DataObject( ClipFmt_ObjBrowse.format, new OBJBROWSE_DRAGHEAD( bi, dataSource ) ), DragDropEffects.Copy );
       }
 
 

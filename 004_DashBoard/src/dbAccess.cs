@@ -4,6 +4,10 @@ using System.Data.Odbc;
 using System.Collections.Generic;
 using System.Data.OleDb;
 using DashBoard.Properties;
+using AuditTrailLib;
+using AuditTrail;
+using IGSS_ATOMIX = IGSSdefines.IGSS_ATOMIX;
+using IGSSUSER = IGSSdefines.IGSSUSER;
 
 namespace DashBoard
 {
@@ -15,7 +19,7 @@ namespace DashBoard
         private dbglog m_dbg;
         private string m_conStr;
         private OdbcConnection m_dbConnection;
-        private OleDbConnection m_hdmConnection;
+        private OdbcConnection m_hdmConnection;
 
         /// <summary>
         /// ctor
@@ -63,13 +67,13 @@ namespace DashBoard
         /// Lazily opens the report database genhdm.MDB in the report folder. This connection is
         /// never reset after an error, unlike the ODBC one.
         /// </summary>
-        private OleDbConnection getHdmConnection()
+        private OdbcConnection getHdmConnection()
         {
             if (m_hdmConnection==null)
             {
                 string reportPath=Win32.getReportPath() + "genhdm.MDB";
-                string conStr = String.Format(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};", reportPath);
-                m_hdmConnection=new OleDbConnection(conStr);
+                string conStr = String.Format(@"Driver={{Microsoft Access Driver (*.mdb)}};DBQ={0};", reportPath);
+                m_hdmConnection=new OdbcConnection(conStr);
             }
 
             if (m_hdmConnection.State==ConnectionState.Broken || m_hdmConnection.State==ConnectionState.Closed)
@@ -496,25 +500,25 @@ namespace DashBoard
             lock (this)
             {
                 bool bRes=false;
-                OleDbDataReader rdr=null;
+                OdbcDataReader rdr=null;
 
                 // User names come from the configuration's own .MDB file, which sits beside the
                 // configuration with the extension replaced.
                 string filePath=Win32.getConfigPath_noExt() + ".MDB";
 
-                OleDbConnection conn=null;
+                OdbcConnection conn=null;
                 int progress=0;
 
                 try
                 {
-                    string conStr = String.Format(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};", filePath);
+                    string conStr = String.Format(@"Driver={{Microsoft Access Driver (*.mdb)}};DBQ={0};", filePath);
                     // This connection is opened per call and not kept in a field, and the finally
                     // block closes only the reader.
-                    conn=new OleDbConnection(conStr);
+                    conn=new OdbcConnection(conStr);
                     conn.Open();
 
                     string sql="SELECT USERID, USERNAME FROM USERS ";
-                    OleDbCommand cmd=new OleDbCommand(sql, conn);
+                    OdbcCommand cmd=new OdbcCommand(sql, conn);
 
                     MainForm.app.showProgress(100, 0, Resources.IDS_PGRS_USER_START, false, true);
                     rdr=cmd.ExecuteReader();
@@ -785,7 +789,7 @@ namespace DashBoard
         /// Builds one parameterised query per report table. The table name is spliced into the SQL
         /// text, so only the fixed names passed by getHdmData reach it.
         /// </summary>
-        private OleDbCommand formatHdmCmd(string table)
+        private OdbcCommand formatHdmCmd(string table)
         {
             string sql=String.Format("SELECT DateTime, Value, Quality "
                                   +"FROM   {0} INNER JOIN Reduction ON {0}.ReportIx = Reduction.ReportIx "
@@ -796,16 +800,16 @@ namespace DashBoard
                                   +"       AND         DateTime>=@startTime " 
                                   +"       And DateTime<@endTime)", table);
 
-            OleDbCommand cmd=new OleDbCommand(sql, getHdmConnection());
+            OdbcCommand cmd=new OdbcCommand(sql, getHdmConnection());
 
             // OLE DB binds parameters by position, not by name, so these Adds must stay in the
             // same order as the placeholders in the SQL above.
-            cmd.Parameters.Add(new OleDbParameter("@area", OleDbType.VarChar));
-            cmd.Parameters.Add(new OleDbParameter("@ename", OleDbType.VarChar));
-            cmd.Parameters.Add(new OleDbParameter("@tabix", OleDbType.Integer));
-            cmd.Parameters.Add(new OleDbParameter("@red", OleDbType.Integer));
-            cmd.Parameters.Add(new OleDbParameter("@startTime", OleDbType.Date));
-            cmd.Parameters.Add(new OleDbParameter("@endTime", OleDbType.Date));
+            cmd.Parameters.Add(new OdbcParameter("@area", OdbcType.VarChar));
+            cmd.Parameters.Add(new OdbcParameter("@ename", OdbcType.VarChar));
+            cmd.Parameters.Add(new OdbcParameter("@tabix", OdbcType.Int));
+            cmd.Parameters.Add(new OdbcParameter("@red", OdbcType.Int));
+            cmd.Parameters.Add(new OdbcParameter("@startTime", OdbcType.DateTime));
+            cmd.Parameters.Add(new OdbcParameter("@endTime", OdbcType.DateTime));
 
             return cmd;
         }
@@ -819,7 +823,7 @@ namespace DashBoard
             {
                 List<HISTREC> recs=new List<HISTREC>();
 
-                OleDbDataReader rdr=null;
+                OdbcDataReader rdr=null;
                 int totMin=(int)itEnd.Subtract(itStart).TotalMinutes;
                 int progressMax=totMin*oans.Count;
                 string pgrsMsg=String.Format(Resources.IDS_PGRS_HDM, pgrsPrefix);
@@ -828,16 +832,16 @@ namespace DashBoard
                 {
                     // All three commands share the single report-file connection, and each is
                     // reused for every element that uses its table.
-                    OleDbCommand hour=formatHdmCmd("HourValues");
-                    OleDbCommand day=formatHdmCmd("DayValues");
-                    OleDbCommand month=formatHdmCmd("MonthValues");
+                    OdbcCommand hour=formatHdmCmd("HourValues");
+                    OdbcCommand day=formatHdmCmd("DayValues");
+                    OdbcCommand month=formatHdmCmd("MonthValues");
 
                     int cnt=0;
                     foreach (ELMSELITEM i in oans.Values)
                     {
                         MainForm.app.showProgress(progressMax, cnt*totMin, pgrsMsg, false, true);
 
-                        OleDbCommand cmd=null;
+                        OdbcCommand cmd=null;
                         switch (i.src)
                         {
                             case DATASOURCE.HDM_HOUR:

@@ -312,7 +312,12 @@ namespace DevComponents.DotNetBar
         private BaseItem FindItem(string name)
         {
             foreach (BaseItem i in m_qat.SubItems) if (i.Name == name) return i;
-            return Find(m_root.SubItems, name);
+            BaseItem found = Find(m_root.SubItems, name);
+            // the items of the ribbon bars on the tabs' panels
+            foreach (Control p in Controls)
+                foreach (Control b in p.Controls)
+                    if (found == null && b is RibbonBar) found = Find(((RibbonBar)b).Items, name);
+            return found;
         }
 
         private static BaseItem Find(SubItemsCollection items, string name)
