@@ -15,6 +15,5 @@ namespace RmsMenu
         public static string HELP_SELECT_SEC = "Select sections.htm";
         public static string HELP_SELECT_DESIGN = "Select design.htm";
         public static string HELP_REPORT_FORMAT = "Report format.htm";
-        public static string HELP_REPORTTYPE = "Run report.htm";
     }
 }

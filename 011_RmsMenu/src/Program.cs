@@ -22,6 +22,7 @@ namespace RmsMenu
                 RMS.Utilities.currentCulture = Thread.CurrentThread.CurrentCulture;
 
             string[] args;
+            bool bSaveModify = false;
 
             args = Environment.GetCommandLineArgs();
 
@@ -34,7 +35,7 @@ namespace RmsMenu
                 {
                     Console.WriteLine("RmsMenu Start");
 
-                    bool bUtcTime = false;
+                    bool bShowExcel = false;
                     bool bHidden = false;
                     string strFromDate = "";
                     string strToDate = "";
@@ -68,10 +69,10 @@ namespace RmsMenu
                             case "-k":
                                 break;
                             case "-lt":
-                                bUtcTime = false;
+                                bShowExcel = false;
                                 break;
                             case "-ut":
-                                bUtcTime = true;
+                                bShowExcel = true;
                                 break;
                             case "-sd":
                                 strFromDate = Validation.GetArgString(strArg);
@@ -259,14 +260,14 @@ namespace RmsMenu
                             Console.Write("Please wait few minutes..");
 
                             // The report argument is made of fields joined by "@": mode, from
-                            // date, to date, the UTC flag (-ut) and the standard-report flag.
-                            // Booleans are written as "True" or "False".
-                            strReportArgument = "Print@" + strCmdLnArgument + "@" + bUtcTime + "@" + ReportType.bStandardReport;
+                            // date, to date, the show-Excel flag and the save flag. Booleans are
+                            // written as "True" or "False".
+                            strReportArgument = "Print@" + strCmdLnArgument + "@" + bShowExcel + "@" + bSaveModify;
                             clsStatus.PrintExcel(strRmsPath, strReportArgument);
                         }
                         else if (strOutPut == "Preview")
                         {
-                            strReportArgument = "Preview@" + strCmdLnArgument + "@" + bUtcTime + "@" + ReportType.bStandardReport;
+                            strReportArgument = "Preview@" + strCmdLnArgument + "@" + bShowExcel + "@" + bSaveModify;
                             try
                             {
                                 Console.WriteLine("Generating Report for preview");
@@ -282,14 +283,14 @@ namespace RmsMenu
                         {
                             Console.WriteLine("Generating Report in HTML format");
                             Console.Write("Please wait few minutes..");
-                            strReportArgument = "HTML@" + strCmdLnArgument + "@" + bUtcTime + "@" + ReportType.bStandardReport;
+                            strReportArgument = "HTML@" + strCmdLnArgument + "@" + bShowExcel + "@" + bSaveModify;
                             clsStatus.GenerateHTML(strRmsPath, strReportArgument);
                         }
                         else if (strOutPut == "Show")
                         {
                             Console.WriteLine("Generating Report in Direct to Excel");
                             Console.Write("Please wait few minutes..");
-                            strReportArgument = "Show@" + strCmdLnArgument + "@" + bUtcTime + "@" + ReportType.bStandardReport;
+                            strReportArgument = "Show@" + strCmdLnArgument + "@" + bShowExcel + "@" + bSaveModify;
                             clsStatus.ShowExcel(strRmsPath, strReportArgument, bHidden);
                         }
                         // This line is reached after any of the output branches. If Preview

@@ -1,5 +1,5 @@
 // Stand-in for the ASP.NET MobileControls (see MobilePage.cs): Form, Panel, Label, Command,
-// TextBox, Link, Image, StyleSheet, DeviceSpecific with its templates, Calendar. Each renders
+// TextBox, Image, StyleSheet, DeviceSpecific with its templates, Calendar. Each renders
 // plain HTML and raises the events the portal's code handles.
 using System;
 using System.Collections;
@@ -277,31 +277,6 @@ namespace System.Web.UI.MobileControls
 			WriteAttr(writer, "name", UniqueID);
 			WriteAttr(writer, "value", Password ? "" : Text);
 			writer.Write(" />");
-			WriteBreak(writer);
-		}
-	}
-
-	public class Link : MobileControl
-	{
-		public string Text
-		{
-			get { return (string)ViewState["Text"] ?? ""; }
-			set { ViewState["Text"] = value; }
-		}
-
-		public string NavigateUrl
-		{
-			get { return (string)ViewState["NavigateUrl"] ?? ""; }
-			set { ViewState["NavigateUrl"] = value; }
-		}
-
-		protected override void Render(HtmlTextWriter writer)
-		{
-			writer.Write("<a");
-			WriteAttr(writer, "href", NavigateUrl);
-			writer.Write(">");
-			writer.WriteEncodedText(Text);
-			writer.Write("</a>");
 			WriteBreak(writer);
 		}
 	}

@@ -60,14 +60,12 @@ namespace System.Web.UI.MobileControls
 
 	public class ListCommandEventArgs : EventArgs
 	{
-		public ListCommandEventArgs(MobileListItem item, object commandSource)
+		public ListCommandEventArgs(MobileListItem item)
 		{
 			ListItem = item;
-			CommandSource = commandSource;
 		}
 
 		public MobileListItem ListItem { get; private set; }
-		public object CommandSource { get; private set; }
 	}
 
 	public delegate void ListCommandEventHandler(object sender, ListCommandEventArgs e);
@@ -167,7 +165,7 @@ namespace System.Web.UI.MobileControls
 		{
 			ListCommandEventHandler h = (ListCommandEventHandler)Events[EventItemCommand];
 			if (h != null)
-				h(this, new ListCommandEventArgs(Items[clicked], this));
+				h(this, new ListCommandEventArgs(Items[clicked]));
 		}
 
 		protected override void Render(HtmlTextWriter writer)

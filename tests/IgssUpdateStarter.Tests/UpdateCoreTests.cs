@@ -109,32 +109,43 @@ namespace IgssUpdateStarter.Tests
         }
 
         [Fact]
-        public void CheckFindsTheChangedAndTheMissingFileButNotTheUnchanged()
+        public void StarterInstallsTheUpdatesAndRunsTheClient()
         {
             ServeChangedMissingAndUnchanged();
-            object[] updates = StartService().GetUpdateList("V8.00.00Client");
+            // the README's start command, with IGSSWORK and the served folder of this test
+            System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo("bash",
+                "\"" + Path.Combine(RepoRoot(), "008_IgssUpdateStarter", "start.sh") + "\" --quiet");
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            psi.RedirectStandardError = true;
+            psi.EnvironmentVariables["IGSSWORK"] = gss;
+            psi.EnvironmentVariables["UPDATE_FILES"] = served;
+            psi.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(root, "appdata");
+            string output;
+            int rc;
+            using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(psi))
+            {
+                System.Threading.Tasks.Task<string> err = p.StandardError.ReadToEndAsync();
+                output = p.StandardOutput.ReadToEnd() + err.Result;
+                p.WaitForExit();
+                rc = p.ExitCode;
+            }
 
-            Updater updater = Check(updates);
-
-            Assert.Equal(new[] { "changed.txt", "missing.txt" }, updater.UpdateList.Select(u => u.name).OrderBy(n => n));
-            Assert.Equal("de\\", updater.UpdateList.Single(u => u.name == "missing.txt").path);
-        }
-
-        [Fact]
-        public void TransferInstallsTheFilesAndBacksUpTheReplacedOne()
-        {
-            ServeChangedMissingAndUnchanged();
-            UpdateIgssService service = StartService();
-            Updater updater = Check(service.GetUpdateList("V8.00.00Client"));
-
-            Assert.True(Transfer(service, updater.UpdateList));
-
-            Assert.Empty(errors);
+            Assert.True(rc == 0, output);
             Assert.Equal("new text", File.ReadAllText(Path.Combine(gss, "changed.txt")));
             Assert.Equal("german text", File.ReadAllText(Path.Combine(gss, "de", "missing.txt")));
+            Assert.False(File.Exists(Path.Combine(gss, "updates", "de", "same.txt.zip")));
             string backup = Directory.GetDirectories(Path.Combine(gss, "backup")).Single();
             Assert.Equal("old text", File.ReadAllText(Path.Combine(backup, "changed.txt")));
-            Assert.True(File.Exists(Path.Combine(gss, "updates", "de", "missing.txt.zip")));
+            Assert.True(File.Exists(Path.Combine(gss, "UpdateIGSSClient.ran")), output);
+        }
+
+        private static string RepoRoot()
+        {
+            string repo = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(repo, "stubs")))
+                repo = Path.GetDirectoryName(repo.TrimEnd(Path.DirectorySeparatorChar));
+            return repo;
         }
 
         [Fact]
@@ -167,10 +178,7 @@ namespace IgssUpdateStarter.Tests
             // A downloaded .reg file is imported by regedit.exe, whose stand-in is put on PATH.
             string key = @"SOFTWARE\dalroRa\IGSS32\UpdateTest" + Guid.NewGuid().ToString("N");
             Write(served, "settings.reg", "Windows Registry Editor Version 5.00\r\n\r\n[HKEY_CURRENT_USER\\" + key + "]\r\n\"Imported\"=\"yes\"\r\n");
-            string repo = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(repo, "stubs")))
-                repo = Path.GetDirectoryName(repo.TrimEnd(Path.DirectorySeparatorChar));
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(repo, "stubs", "regedit", "path") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(RepoRoot(), "stubs", "regedit", "path") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             UpdateIgssService service = StartService();
             Write(gss, "igssupdateconfig.xml", "<SharedConfig><WebserviceUrl>" + service.Url + "</WebserviceUrl></SharedConfig>");
             bool? done = null;

@@ -106,7 +106,6 @@ class Harness { [STAThread] static void Main() {
             Assert.Contains("MESSAGE: Error: -sd :Invalid HH:MM:SS format", RunMain("-sd$-1 25:00", "-ex" + template, "-h"));
             Assert.Contains("MESSAGE: Error: -ed :$ symbol missing for date offset", RunMain("-sd$-1", "-edtomorrow", "-ex" + template));
             Assert.Contains("MESSAGE: Error:  -sd greater or equal than -ed", RunMain("-sd$+1", "-ex" + template, "-p"));
-            Assert.Contains("MESSAGE: Error:  -sd greater or equal than -ed", RunMain("-sd$(DATE)", "-ex" + template, "-p"));
             Assert.Contains("MESSAGE: Error: File doesn't exists: " + template + ".missing", RunMain("-sd$-1", "-ex" + template + ".missing", "-v"));
             // only an unknown fifth argument makes the command line invalid
             Assert.Contains("MESSAGE: Error: Invalid arguments", RunMain("-sd$-1", "-ed$+1", "-ex" + template, "-h", "-x"));

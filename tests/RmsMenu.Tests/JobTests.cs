@@ -65,16 +65,20 @@ namespace RmsMenu.Tests
         public void ControlPanel_OpensWithRecentReports()
         {
             RmsHost.Init();
-            File.WriteAllText(RmsHost.ReportDir + "RmsConfigure.xml", "<RmsConfigure><UserDefinedReport><History1>/plant/reports/Boiler week</History1>"
-                + "<History2></History2><History3></History3></UserDefinedReport><StandardReport><History1>Periodical_Report Daily</History1>"
+            string longPath = @"C:\Documents and Settings\operator\Application Data\plant reports\boiler house\weekly\Boiler pressures of the week";
+            File.WriteAllText(RmsHost.ReportDir + "RmsConfigure.xml", "<RmsConfigure><UserDefinedReport><History1>" + longPath + "</History1>"
+                + "<History2>/plant/reports/Boiler week</History2><History3></History3></UserDefinedReport><StandardReport><History1>" + longPath + "</History1>"
                 + "<History2></History2><History3></History3></StandardReport><DefaultLocation></DefaultLocation></RmsConfigure>");
             RMS_ControlPanel panel = Panel();
             try
             {
                 Assert.True(panel.Visible);
-                Assert.Equal("     /plant/reports/Boiler week", RmsHost.Field<LinkLabel>(panel, "history1").Text);
-                Assert.Equal("     UserDefinedReport2", RmsHost.Field<LinkLabel>(panel, "history2").Text);
-                Assert.Equal("     Periodical_Report Daily", RmsHost.Field<LinkLabel>(panel, "StdHistory1").Text);
+                // user-defined paths over 80 characters keep their root and last two parts
+                Assert.Equal(@"     C:\...weekly\Boiler pressures of the week", RmsHost.Field<LinkLabel>(panel, "history1").Text);
+                Assert.Equal("     /plant/reports/Boiler week", RmsHost.Field<LinkLabel>(panel, "history2").Text);
+                Assert.Equal("     UserDefinedReport3", RmsHost.Field<LinkLabel>(panel, "history3").Text);
+                // standard entries are shown in full
+                Assert.Equal("     " + longPath, RmsHost.Field<LinkLabel>(panel, "StdHistory1").Text);
             }
             finally
             {
