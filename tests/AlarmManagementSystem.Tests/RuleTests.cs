@@ -266,8 +266,7 @@ namespace AlarmManagementSystem.Tests
             try
             {
                 Configuration.isDirty = true;
-                Assert.True(PumpUntil(() => File.Exists(Path.Combine(folder, "auto.ams")), 35), "not autosaved");
-                Assert.False(Configuration.isDirty);
+                Assert.True(PumpUntil(() => File.Exists(Path.Combine(folder, "auto.ams")) && !Configuration.isDirty, 35), "not autosaved");
             }
             finally
             {
