@@ -303,7 +303,7 @@ namespace AlarmManagementSystem {
 			nMonthDay = Row("Day of month", new NumericUpDown { Minimum = 1, Maximum = 31 });
 			dStart = Row("Start", new DateTimePicker { Format = DateTimePickerFormat.Short });
 			cBRange = Row("End", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
-			cBRange.Items.AddRange(Enum.GetNames(typeof(Recurrence.Range)));
+			cBRange.Items.AddRange(new object[] { "NoEndDate", "EndAfter", "EndByDate" });
 			nCount = Row("Occurrences", new NumericUpDown { Minimum = 1, Maximum = 999 });
 			dEnd = Row("End date", new DateTimePicker { Format = DateTimePickerFormat.Short });
 			cBHowOften.SelectedIndex = (int)rec.HowOften;

@@ -353,7 +353,7 @@ namespace AlarmManagementSystem
             { 
                 if (appointment.m_Recurrence != null)
                 //if the selected appointment has recurrance, is recurring over timespan of days (not weekly/monthly) and has set a recurring starttime
-                if ((appointment.m_Recurrence.RangeType == Recurrence.Range.EndByDate) && (appointment.m_Recurrence.RangeStartTime != TimeSpan.MinValue) && (appointment.m_Recurrence.RangeStartTime != TimeSpan.Zero))
+                if ((appointment.m_Recurrence.RangeType == Recurrence.Range.TIMESPAN_DAYS) && (appointment.m_Recurrence.RangeStartTime != TimeSpan.MinValue) && (appointment.m_Recurrence.RangeStartTime != TimeSpan.Zero))
                 {
                     retVal = true;
                 }

@@ -368,7 +368,7 @@ namespace AlarmManagementSystem
                             // A recurrence that ends by time and has a real RangeStartTime makes
                             // the first day begin at that time instead of at the appointment's own
                             // start.
-                            if (appointment.m_Recurrence.RangeType == Recurrence.Range.EndByDate && appointment.m_Recurrence.RangeStartTime != TimeSpan.MinValue && appointment.m_Recurrence.RangeStartTime != TimeSpan.Zero)
+                            if (appointment.m_Recurrence.RangeType == Recurrence.Range.EndByTime && appointment.m_Recurrence.RangeStartTime != TimeSpan.MinValue && appointment.m_Recurrence.RangeStartTime != TimeSpan.Zero)
                             {
                                 if (!IsDateSpecialInCalendar(appointment.StartDate, appointment.InCalendar))
                                 {
@@ -406,7 +406,7 @@ namespace AlarmManagementSystem
                                         // On the last day of an end-by-time recurrence, the
                                         // occurrence ends at RangeEndTime instead of the usual end
                                         // time.
-                                        if (appointment3.m_Recurrence.RangeStartTime != TimeSpan.Zero && appointment3.m_Recurrence.RangeType == Recurrence.Range.EndByDate && appointment3.m_Recurrence.RangeEndDate == time.Date)
+                                        if (appointment3.m_Recurrence.RangeStartTime != TimeSpan.Zero && appointment3.m_Recurrence.RangeType == Recurrence.Range.EndByTime && appointment3.m_Recurrence.RangeEndDate == time.Date)
                                         {
                                             appointment3.EndDate = time.Date.AddTicks(appointment3.m_Recurrence.RangeEndTime.Ticks);
                                         }
@@ -487,7 +487,7 @@ namespace AlarmManagementSystem
                             op.StartTimeCurrentWatch = appo.StartDate;
                             setOperatorMessageTime = false;
                         }
-                        OperatorType operatorType = OperatorType.PRIMARY;
+                        OperatorType operatorType = OperatorType.primary;
                         int i = 0;
                         foreach (var o in appo.Operators)
                         {
@@ -509,13 +509,13 @@ namespace AlarmManagementSystem
 
                         switch (operatorType)
                         {
-                            case OperatorType.PRIMARY:
+                            case OperatorType.primary:
                                 primeBackupReference = Resources.shortPrimary;
                                 break;
-                            case OperatorType.BACKUP:
+                            case OperatorType.backup:
                                 primeBackupReference = Resources.shortBackup;
                                 break;
-                            case OperatorType.REFERENCE:
+                            case OperatorType.reference:
                                 primeBackupReference = Resources.shortReference;
                                 break;
                         }
@@ -726,9 +726,9 @@ namespace AlarmManagementSystem
                                 alarm.state = IGSSdefines.AlmMask.ALMMASK_ACTIVE;
                                 // The sending state is reset so that the re-raised alarm is
                                 // notified again from the beginning.
-                                alarm.MessageState = SMSState.Sms_New_Alarm;
+                                alarm.MessageState = SMSState.undefined;
                                 alarm.FirstSent = DateTime.MaxValue;
-                                alarm.LevelSent = SMSSendLevel.Sent_Never;
+                                alarm.LevelSent = SMSSendLevel.none;
                                 addLogEntry(Resources.Station_ + alarm.stationname + Resources._ReRaisesAlarm_ + "(" + alarm.alno + ") - " + alarm.objectname + Resources._in_ + alarm.areaname, null);
                                 Log.logEvent(2, "Station: " + alarm.stationname + " re-raises the server alarm: (" + alarm.alno + ") - " + alarm.objectname + Resources._in_ + alarm.areaname, new object[0]);
                                 updateAlarmInAlarmLog(alarm);

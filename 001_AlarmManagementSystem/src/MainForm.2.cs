@@ -316,13 +316,13 @@ namespace AlarmManagementSystem
             switch (elem.Tag.ToString())
             {
                 case "operator":
-                    addOperator( elem.Text, OperatorType.PRIMARY);
+                    addOperator( elem.Text, OperatorType.OPERATOR);
                     break;
                 case "backup":
-                    addOperator( elem.Text, OperatorType.BACKUP);
+                    addOperator( elem.Text, OperatorType.BACKUPOPERATOR);
                     break;
                 case "reference":
-                    addOperator( elem.Text, OperatorType.REFERENCE);
+                    addOperator( elem.Text, OperatorType.REFERENCEOPERATOR);
                     break;
                 default:
                     break;
@@ -638,17 +638,17 @@ namespace AlarmManagementSystem
 
         private void buttonItemOperator_Click(object sender, EventArgs e)
         {
-            addOperator(sender.ToString(), OperatorType.PRIMARY);
+            addOperator(sender.ToString(), OperatorType.OPERATOR);
         }
 
         private void buttonItemBackup_Click(object sender, EventArgs e)
         {
-            addOperator(sender.ToString(), OperatorType.BACKUP);
+            addOperator(sender.ToString(), OperatorType.BACKUPOPERATOR);
         }
 
         private void buttonItemReference_Click(object sender, EventArgs e)
         {
-            addOperator(sender.ToString(), OperatorType.REFERENCE);
+            addOperator(sender.ToString(), OperatorType.REFERENCEOPERATOR);
         }
 
         private void addOperator(string operatorName,OperatorType operatorType) 

@@ -126,7 +126,7 @@ namespace AlarmManagementSystem
                     Thread.Sleep(50);
                     AMSEngine.StartEngine();
                     addLogEntry(AlarmManagementSystem.Properties.Resources.MonitorAutoRestarted, null);
-                    AMSLog.logEvent((int)LoggingLevels.Low, "Alarm monitoring autorestarted after unauthorized stop.");
+                    AMSLog.logEvent(LogTypes.INFO, "Alarm monitoring autorestarted after unauthorized stop.");
                 }
                 else
                 {
@@ -141,7 +141,7 @@ namespace AlarmManagementSystem
                     buttonItemStatusActivate.Icon = AlarmManagementSystem.Properties.Resources.activateEngine;
                     buttonItemActivate.Icon = AlarmManagementSystem.Properties.Resources.activateEngine;
                     addLogEntry(AlarmManagementSystem.Properties.Resources.AutoRestartCancelled, null);
-                    AMSLog.logEvent((int)LoggingLevels.Low, "Autorestart of Alarm monitoring cancelled by user.");
+                    AMSLog.logEvent(LogTypes.INFO, "Autorestart of Alarm monitoring cancelled by user.");
                 }
                 restartOpened = false;
                 timer1.Enabled = true;
@@ -180,7 +180,7 @@ namespace AlarmManagementSystem
                 catch (Exception ex)
                 {
                     addLogEntry("No access to Sharedmem DLL: " + ex.Message , null);
-                    AMSLog.logException((int)LoggingLevels.Low, ex,  "No access to Sharedmem DLL." );
+                    AMSLog.logException(LogTypes.INFO, ex,  "No access to Sharedmem DLL." );
                 }
 
                 // Rebuild the window title only when the backup state changed. The title is the
@@ -231,7 +231,7 @@ namespace AlarmManagementSystem
                         // The "access lost" message is written only once, until access returns.
                         FileMonitorHelper.AccessErrorWritten = true;
                         addLogEntry(AlarmManagementSystem.Properties.Resources.AccessLost, null);
-                        AMSLog.logEvent((int)LoggingLevels.Low, "Warning no access to configuration folder - Subscription not possible.");
+                        AMSLog.logEvent(LogTypes.WARNING, "Warning no access to configuration folder - Subscription not possible.");
                     }
                 }
                 else
@@ -261,7 +261,7 @@ namespace AlarmManagementSystem
                                 if (!FileMonitorHelper.AccessOKWritten)
                                 {
                                     addLogEntry(AlarmManagementSystem.Properties.Resources.AccessBack, null);
-                                    AMSLog.logEvent((int)LoggingLevels.Low, "Access to Save folder re-establised.");
+                                    AMSLog.logEvent(LogTypes.WARNING, "Access to Save folder re-establised.");
                                 }
                                 else
                                     FileMonitorHelper.MonitorFailsOnThisDrive = true; //this drive does not allow filewatcher
@@ -273,7 +273,7 @@ namespace AlarmManagementSystem
                                 FileMonitorHelper.AccessErrorWritten = true;
                                 addLogEntry(AlarmManagementSystem.Properties.Resources.AccessLost, null);
                                 FileMonitorHelper.AccessOKWritten = false;
-                                AMSLog.logEvent((int)LoggingLevels.Low, "Warning no access to configuration folder - Subscription not possible.");
+                                AMSLog.logEvent(LogTypes.WARNING, "Warning no access to configuration folder - Subscription not possible.");
                             }
                         }
                         else
@@ -283,7 +283,7 @@ namespace AlarmManagementSystem
                                 FileMonitorHelper.AccessErrorWritten = false;
                                 FileMonitorHelper.AccessOKWritten = false;
                                 addLogEntry(AlarmManagementSystem.Properties.Resources.AccessBack, null);
-                                AMSLog.logEvent((int)LoggingLevels.Low, "Access to Save folder re-establised.");
+                                AMSLog.logEvent(LogTypes.WARNING, "Access to Save folder re-establised.");
                             }
                         }
                     }
@@ -298,12 +298,12 @@ namespace AlarmManagementSystem
                     {
                         saveFile(false);
                         addLogEntry(AlarmManagementSystem.Properties.Resources.Autosaved + ": " + AMSConfig.CurrentFile, null);
-                        AMSLog.logEvent((int)LoggingLevels.Low, "Autosaved: " + AMSConfig.CurrentFile);
+                        AMSLog.logEvent(LogTypes.WARNING, "Autosaved: " + AMSConfig.CurrentFile);
                     }
                     catch (Exception saveException)
                     {
                         addLogEntry(AlarmManagementSystem.Properties.Resources.AccessAutoSave, null);
-                        AMSLog.logException((int)LoggingLevels.Low, saveException, "Could not autosave file. Check access to your configuration folder.");
+                        AMSLog.logException(LogTypes.WARNING, saveException, "Could not autosave file. Check access to your configuration folder.");
                     }
                 }
 
@@ -619,9 +619,9 @@ namespace AlarmManagementSystem
                     // range from day 1 to day 31, pasted on day 40, covers day 40 to day 70.
                     newApp.m_Recurrence.RangeStartDate = newApp.m_Recurrence.RangeStartDate.Add(newApp.StartDate.Date - newApp.m_Recurrence.RangeStartDate.Date);
                     newApp.m_Recurrence.RangeEndDate = newApp.m_Recurrence.RangeStartDate.Add(ClipAppointment.m_Recurrence.RangeEndDate - ClipAppointment.m_Recurrence.RangeStartDate);
-                    // For series ending by date with an explicit start time, the shift starts at
+                    // For count-limited series with an explicit start time, the shift starts at
                     // midnight of the paste day; the recurrence supplies the time.
-                    if (ClipAppointment.m_Recurrence.RangeType == Recurrence.Range.EndByDate &&
+                    if (ClipAppointment.m_Recurrence.RangeType == Recurrence.Range.OCCURRENCES &&
                         ClipAppointment.m_Recurrence.RangeStartTime != TimeSpan.MinValue &&
                         ClipAppointment.m_Recurrence.RangeStartTime != TimeSpan.Zero)
                             newApp.StartDate = dayView1.SelectionStart.Date;

@@ -118,17 +118,17 @@ namespace AlarmManagementSystem
                     // OperatorTypes is read with the same index as the Operators enumeration, so
                     // the two lists must have the same length and order. A shorter OperatorTypes
                     // list throws here.
-                    if (dayView1.SelectedAppointment.OperatorTypes[i] == OperatorType.PRIMARY)
+                    if (dayView1.SelectedAppointment.OperatorTypes[i] == OperatorType.One)
                     {
                         buttonItemOperators[i].Image = imageList1.Images[7];
                         buttonItemOperators[i].Click += buttonItemDeleteOperator_Click;
                     }
-                    else if (dayView1.SelectedAppointment.OperatorTypes[i] == OperatorType.BACKUP)
+                    else if (dayView1.SelectedAppointment.OperatorTypes[i] == OperatorType.BackUp)
                     {
                         buttonItemOperators[i].Image = imageList1.Images[8];
                         buttonItemOperators[i].Click += buttonItemDeleteBackup_Click;
                     }
-                    else if (dayView1.SelectedAppointment.OperatorTypes[i] == OperatorType.REFERENCE)
+                    else if (dayView1.SelectedAppointment.OperatorTypes[i] == OperatorType.Reference)
                     {
                         buttonItemOperators[i].Image = imageList1.Images[9];
                         buttonItemOperators[i].Click += buttonItemDeleteReference_Click;

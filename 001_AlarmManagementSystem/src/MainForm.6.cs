@@ -481,7 +481,7 @@ namespace AlarmManagementSystem
 
                 // Only acknowledged alarms get the alarm's own colour. Other rows keep the grid's
                 // default colour.
-                if (newA.state == AlmMask.ALMMASK_ACK)
+                if (newA.state == AlmMask.ACKED)
                 {
                     DataGridViewCellCollection collec = dataGridAlarms.Rows[dataGridAlarms.Rows.Count - 1].Cells;
                     foreach (DataGridViewCell cell in collec)

@@ -657,8 +657,8 @@ namespace AlarmManagementSystem
 
             foreach (Calendar.ALREC_AMS alRec in AMSAlarms)
             {
-                if ((alRec.state == IGSSdefines.AlmMask.ALMMASK_UNACK_SUPPRESS ||
-                     alRec.state == IGSSdefines.AlmMask.ALMMASK_UNACK_SUPPRESS))
+                if ((alRec.state == IGSSdefines.AlmMask.ALMMASK_TLARM ||
+                     alRec.state == IGSSdefines.AlmMask.ALMMASK_STARM))
                 {
                     if (text.Length > 20)
                     {
@@ -678,7 +678,7 @@ namespace AlarmManagementSystem
                         }
 
                     }
-                    if (AMSConfig.AcknowledgeType == Acknowledgetypes.AlarmNumber || AMSConfig.AcknowledgeType == Acknowledgetypes.Both)
+                    if (AMSConfig.AcknowledgeType == Acknowledgetypes.AlarmType || AMSConfig.AcknowledgeType == Acknowledgetypes.Both)
                     {
                         if (alRec.alno.ToString().Equals(text))
                         {
@@ -720,7 +720,7 @@ namespace AlarmManagementSystem
 
                 foreach (Calendar.ALREC_AMS alRec in AMSAlarms)
                 {
-                    if (alRec.state == IGSSdefines.AlmMask.ALMMASK_UNACK_SUPPRESS)
+                    if (alRec.state == IGSSdefines.AlmMask.ALMMASK_REA)
                     {
                         String compareAS;
                         if (alRec.SmsAlarmMessage != null && alRec.SmsAlarmMessage.Length > 1)
@@ -740,17 +740,17 @@ namespace AlarmManagementSystem
                 }
             }
 
-            if (AMSConfig.AcknowledgeType == Acknowledgetypes.AlarmNumber)
+            if (AMSConfig.AcknowledgeType == Acknowledgetypes.AlarmType)
             {
                 foreach (Calendar.ALREC_AMS alRec in AMSAlarms)
                 {
-                    if (alRec.state == IGSSdefines.AlmMask.ALMMASK_UNACK_SUPPRESS)
+                    if (alRec.state == IGSSdefines.AlmMask.ALMMASK_REA)
                     {
                         string tS = alRec.alno.ToString();
                         if (tS.Equals(text))
                         {
-                            if (alRec.MessageState == SMSState.Sms_New_Alarm || alRec.MessageState == SMSState.Sms_Unacknowledged
-                                || alRec.MessageState == SMSState.Sms_Queued)
+                            if (alRec.MessageState == SMSState.warning || alRec.MessageState == SMSState.critical
+                                || alRec.MessageState == SMSState.verycritical)
                             {
                                 return alRec;
                             }
@@ -768,10 +768,10 @@ namespace AlarmManagementSystem
             {
                 foreach (ALREC_AMS alRec in AMSAlarms)
                 {
-                    if (alRec.state == IGSSdefines.AlmMask.ALMMASK_UNACK_SUPPRESS && alRec.description.Contains(text))
+                    if (alRec.state == IGSSdefines.AlmMask.ALMMASK_REA && alRec.description.Contains(text))
                     {
-                        if (alRec.MessageState == SMSState.Sms_New_Alarm || alRec.MessageState == SMSState.Sms_Unacknowledged
-                            || alRec.MessageState == SMSState.Sms_Queued)
+                        if (alRec.MessageState == SMSState.warning || alRec.MessageState == SMSState.critical
+                            || alRec.MessageState == SMSState.verycritical)
                         {
                             return alRec;
                         }
@@ -797,13 +797,13 @@ namespace AlarmManagementSystem
                 {
                     foreach (ALREC_AMS alRec in AMSAlarms)
                     {
-                        if (alRec.state == IGSSdefines.AlmMask.ALMMASK_UNACK_SUPPRESS)
+                        if (alRec.state == IGSSdefines.AlmMask.ALMMASK_REA)
                         {
                             string tS = alRec.alno.ToString();
                             if (tS.Equals(list[0]) && alRec.description.Contains(list[1]))
                             {
-                                if (alRec.MessageState == SMSState.Sms_New_Alarm || alRec.MessageState == SMSState.Sms_Unacknowledged
-                                    || alRec.MessageState == SMSState.Sms_Queued)
+                                if (alRec.MessageState == SMSState.warning || alRec.MessageState == SMSState.critical
+                                    || alRec.MessageState == SMSState.verycritical)
                                 {
                                     return alRec;
                                 }
@@ -814,13 +814,13 @@ namespace AlarmManagementSystem
                             }
                         }
 
-                        if (alRec.state == IGSSdefines.AlmMask.ALMMASK_UNACK_SUPPRESS)
+                        if (alRec.state == IGSSdefines.AlmMask.ALMMASK_REA)
                         {
                             string tS = alRec.alno.ToString();
                             if (tS.Equals(list[1]) && alRec.description.Contains(list[0]))
                             {
-                                if (alRec.MessageState == SMSState.Sms_New_Alarm || alRec.MessageState == SMSState.Sms_Unacknowledged
-                                    || alRec.MessageState == SMSState.Sms_Queued)
+                                if (alRec.MessageState == SMSState.warning || alRec.MessageState == SMSState.critical
+                                    || alRec.MessageState == SMSState.verycritical)
                                 {
                                     return alRec;
                                 }
@@ -840,10 +840,10 @@ namespace AlarmManagementSystem
                 // match then overwrites a lower-severity description match.
                 foreach (ALREC_AMS alRec in AMSAlarms)
                 {
-                    if (alRec.state == IGSSdefines.AlmMask.ALMMASK_UNACK_SUPPRESS && alRec.description.Contains(text))
+                    if (alRec.state == IGSSdefines.AlmMask.ALMMASK_REA && alRec.description.Contains(text))
                     {
-                        if (alRec.MessageState == SMSState.Sms_New_Alarm || alRec.MessageState == SMSState.Sms_Unacknowledged
-                            || alRec.MessageState == SMSState.Sms_Queued)
+                        if (alRec.MessageState == SMSState.warning || alRec.MessageState == SMSState.critical
+                            || alRec.MessageState == SMSState.verycritical)
                         {
                             return alRec;
                         }
@@ -856,13 +856,13 @@ namespace AlarmManagementSystem
 
                 foreach (ALREC_AMS alRec in AMSAlarms)
                 {
-                    if (alRec.state == IGSSdefines.AlmMask.ALMMASK_UNACK_SUPPRESS)
+                    if (alRec.state == IGSSdefines.AlmMask.ALMMASK_REA)
                     {
                         string tS = alRec.alno.ToString();
                         if (tS.Equals(text))
                         {
-                            if (alRec.MessageState == SMSState.Sms_New_Alarm || alRec.MessageState == SMSState.Sms_Unacknowledged
-                                || alRec.MessageState == SMSState.Sms_Queued)
+                            if (alRec.MessageState == SMSState.warning || alRec.MessageState == SMSState.critical
+                                || alRec.MessageState == SMSState.verycritical)
                             {
                                 return alRec;
                             }

@@ -239,7 +239,7 @@ namespace AlarmManagementSystem
            
             // Only alarms that came or were deleted use the alarm's own color; every other state
             // shows in black.
-            if (Alarm.state == AlmMask.ALMMASK_UNACK_SUPPRESS || Alarm.state == AlmMask.ALMMASK_NORMAL)
+            if (Alarm.state == AlmMask.AlarmCame || Alarm.state == AlmMask.Deleted)
             {
                 foreach (DataGridViewCell item in row.Cells)
                     item.Style.ForeColor = Alarm.color;
@@ -410,7 +410,7 @@ namespace AlarmManagementSystem
                         continue;
                 }
 
-                if (item.m_Recurrence == null || item.m_Recurrence.RangeType != Recurrence.Range.EndByDate)
+                if (item.m_Recurrence == null || item.m_Recurrence.RangeType != Recurrence.Range.EndBy)
                 {
                     // An end time on minute 59 is treated as running to the end of that minute, so
                     // 10:59 covers times up to 10:59:59.999. Any other end time is an exact
@@ -433,7 +433,7 @@ namespace AlarmManagementSystem
                     }
                 }
                 /* If we have a fixed TIME start use this instead */
-                else if (item.m_Recurrence.RangeType == Recurrence.Range.EndByDate &&
+                else if (item.m_Recurrence.RangeType == Recurrence.Range.EndBy &&
                          item.m_Recurrence.RangeStartTime != TimeSpan.MinValue &&
                          item.m_Recurrence.RangeStartTime != TimeSpan.Zero)
                 {
@@ -495,7 +495,7 @@ namespace AlarmManagementSystem
                         // The date window starts one day before the queried date. This catches
                         // occurrences that began yesterday and whose second-day piece is still
                         // running at the queried time.
-                        dates = RecurrenceCore.CalculateDatesInInterval(item.m_Recurrence, time.Date.AddDays(-1), time.Date.AddDays(1));
+                        dates = item.m_Recurrence.CalculateDatesInInterval(time.Date.AddDays(-1), time.Date.AddDays(1));
 
                         foreach (var date in dates)
                         {
@@ -554,7 +554,7 @@ namespace AlarmManagementSystem
 
                         // Only occurrences falling on the queried day, up to the following
                         // midnight, are expanded for same-day appointments.
-                        dates = RecurrenceCore.CalculateDatesInInterval(item.m_Recurrence, time.Date, time.Date.AddDays(1));
+                        dates = item.m_Recurrence.CalculateDatesInInterval(time.Date, time.Date.AddDays(1));
 
                         foreach (var date in dates)
                         {
@@ -569,7 +569,7 @@ namespace AlarmManagementSystem
                             // On the last day of an EndBy range with a start time set, the
                             // occurrence ends at the range end time instead of the appointment's
                             // usual end time.
-                            if (newApp.m_Recurrence.RangeType == Recurrence.Range.EndByDate && newApp.m_Recurrence.RangeEndDate == date.Date && newApp.m_Recurrence.RangeStartTime != TimeSpan.Zero)
+                            if (newApp.m_Recurrence.RangeType == Recurrence.Range.EndBy && newApp.m_Recurrence.RangeEndDate == date.Date && newApp.m_Recurrence.RangeStartTime != TimeSpan.Zero)
                                 newApp.EndDate = date.Date.AddTicks(newApp.m_Recurrence.RangeEndTime.Ticks);
                             else
                                 newApp.EndDate = date.Date.AddHours(item.EndDate.Hour).AddMinutes(item.EndDate.Minute);
@@ -618,7 +618,7 @@ namespace AlarmManagementSystem
                         continue;
                 }
 
-                if (item.m_Recurrence == null || item.m_Recurrence.RangeType != Recurrence.Range.EndByDate)
+                if (item.m_Recurrence == null || item.m_Recurrence.RangeType != Recurrence.Range.EndBy)
                 {
                     if (item.EndDate.Minute == 59)
                     {
@@ -638,7 +638,7 @@ namespace AlarmManagementSystem
                     }
                 }
                 /* If we have a fixed TIME start use this instead */
-                else if (item.m_Recurrence.RangeType == Recurrence.Range.EndByDate &&
+                else if (item.m_Recurrence.RangeType == Recurrence.Range.EndBy &&
                          item.m_Recurrence.RangeStartTime != TimeSpan.MinValue &&
                          item.m_Recurrence.RangeStartTime != TimeSpan.Zero)
                 {
@@ -690,7 +690,7 @@ namespace AlarmManagementSystem
 
                         var dates = new List<DateTime>();
 
-                        dates = RecurrenceCore.CalculateDatesInInterval(item.m_Recurrence, DateTime.Today.Date.AddDays(-1), DateTime.Today.Date.AddDays(1));
+                        dates = item.m_Recurrence.CalculateDatesInInterval(DateTime.Today.Date.AddDays(-1), DateTime.Today.Date.AddDays(1));
 
                         foreach (var date in dates)
                         {
@@ -750,7 +750,7 @@ namespace AlarmManagementSystem
 
                         var dates = new List<DateTime>();
 
-                        dates = RecurrenceCore.CalculateDatesInInterval(item.m_Recurrence, DateTime.Today.Date, DateTime.Today.Date.AddDays(1));
+                        dates = item.m_Recurrence.CalculateDatesInInterval(DateTime.Today.Date, DateTime.Today.Date.AddDays(1));
 
                         foreach (var date in dates)
                         {
@@ -762,7 +762,7 @@ namespace AlarmManagementSystem
                             newApp.AppointmentDaddy = item;
                             newApp.StartDate = date.Date.AddHours(item.StartDate.Hour).AddMinutes(item.StartDate.Minute);
 
-                            if (newApp.m_Recurrence.RangeType == Recurrence.Range.EndByDate && newApp.m_Recurrence.RangeEndDate == date.Date && newApp.m_Recurrence.RangeStartTime != TimeSpan.Zero)
+                            if (newApp.m_Recurrence.RangeType == Recurrence.Range.EndBy && newApp.m_Recurrence.RangeEndDate == date.Date && newApp.m_Recurrence.RangeStartTime != TimeSpan.Zero)
                                 newApp.EndDate = date.Date.AddTicks(newApp.m_Recurrence.RangeEndTime.Ticks);
                             else
                                 newApp.EndDate = date.Date.AddHours(item.EndDate.Hour).AddMinutes(item.EndDate.Minute);
@@ -852,7 +852,7 @@ namespace AlarmManagementSystem
                     // The original series becomes EndBy so it stops the day before the new series
                     // starts; the two series do not overlap.
                     dayView1.SelectedAppointment.m_Recurrence.RangeEndDate = dateSelected.AddDays(-1);
-                    dayView1.SelectedAppointment.m_Recurrence.RangeType = Recurrence.Range.EndByDate;
+                    dayView1.SelectedAppointment.m_Recurrence.RangeType = Recurrence.Range.EndBy;
                     dayView1.SelectedAppointment = NewApp;
                     // Called with null arguments to refresh the selection state for the new
                     // appointment.

@@ -94,7 +94,7 @@ namespace AlarmManagementSystem
                 int almCounter = 0;
                 int smsAlmCounter = 0;
 
-                string activeIGSS = AlmMask.ALMMASK_UNACK_SUPPRESS.ToString();
+                string activeIGSS = AlmMask.Alarm.ToString();
                 foreach (DataGridViewRow row in dataGridAlarms.Rows)
                 {
                     // Only rows whose state text equals the Alarm mask name are counted as active
@@ -450,7 +450,7 @@ namespace AlarmManagementSystem
         public OperatorType theTypeIsOperatorOnDuty(string OperatorName)
         {
             if (!AMSEngine.IsEngineActive())
-            return OperatorType.UNKNOWN;
+            return OperatorType.Info;
             List<Appointment> currentAppointments = getAppointmentsNow();
 
             int i = 0;
@@ -466,7 +466,7 @@ namespace AlarmManagementSystem
                     i++;
                 }
             }
-            return OperatorType.UNKNOWN;
+            return OperatorType.Info;
         }
 
         public bool wasOperatorOnDuty(Operator op)
@@ -491,7 +491,7 @@ namespace AlarmManagementSystem
         public OperatorType theTypeWasOperatorOnDuty(Operator op)
         {
             if (!AMSEngine.IsEngineActive())
-                return OperatorType.UNKNOWN;
+                return OperatorType.Info;
 
             int i = 0;
             List<Appointment> wasAppointments = getAppointmentsAt(DateTime.Now.AddMinutes(-15));   //  look 15 minutes back
@@ -506,7 +506,7 @@ namespace AlarmManagementSystem
                     i++;
                 }
             }
-            return OperatorType.UNKNOWN;
+            return OperatorType.Info;
         }
 
         private void buttonPrint_Click(object sender, EventArgs e)
@@ -555,7 +555,7 @@ namespace AlarmManagementSystem
             catch (Exception ex)
             {
                 MessageBox.Show("Printer error: " + ex.Message.ToString());
-                AMSLog.logException((int)LoggingLevels.Minimal, ex, "Printer error");
+                AMSLog.logException((int)DebugPrio.Error, ex, "Printer error");
             }
         }
 
@@ -777,7 +777,7 @@ namespace AlarmManagementSystem
             catch (Exception ex)
             {
                 MessageBox.Show("Printer error: " + ex.Message.ToString());
-                AMSLog.logException((int)LoggingLevels.Minimal, ex, "Printer error");
+                AMSLog.logException((int)DebugPrio.Error, ex, "Printer error");
             }
         }
 
@@ -795,7 +795,7 @@ namespace AlarmManagementSystem
             {
                 printPreviewDialog1.Close();
                 MessageBox.Show("Printer error: " + ex.Message.ToString());
-                AMSLog.logException((int)LoggingLevels.Minimal, ex, "Printer error");
+                AMSLog.logException((int)DebugPrio.Error, ex, "Printer error");
             }
         }
 

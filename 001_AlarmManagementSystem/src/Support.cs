@@ -11,9 +11,12 @@ using Microsoft.Win32;
 namespace AlarmManagementSystem {
 	public enum Scheme { Office2007blue, Office2007silver, Office2007gray }
 	/// <summary>What an SMS reply must carry to acknowledge an alarm.</summary>
-	public enum Acknowledgetypes { AlarmNumber, ObjectNumber, Both }
+	public enum Acknowledgetypes { AlarmNumber, ObjectNumber, Both, [System.Xml.Serialization.XmlIgnore] AlarmType = AlarmNumber }
 	/// <summary>Event log levels: a line is written when its level is at most the level set.</summary>
 	public enum LoggingLevels { Minimal, Low, Medium, High, Support }
+	/// <summary>The level names some callers pass to the log (its methods take an int).</summary>
+	public static class LogTypes { public const int INFO = (int)LoggingLevels.Low, WARNING = (int)LoggingLevels.Low; }
+	public enum DebugPrio { Error = LoggingLevels.Minimal }
 	/// <summary>Which program writes to the event log.</summary>
 	public enum FACILITY { DC, OPCSERVER, SHMEM, CONFIG, RUN, DE, DEF, CONVERSION, CHELM, COMFOUNDATION, AUTOMATION, ALARM, GENHDM, IGSSEUT, MEDIABROWSER, CONSISTENCYCHECK, IGSS, CHGLANG, DRIVER, MAINTENANCE, AMS }
 	/// <summary>The registry's CalendarMode: 0 monitor, 1 calendar only, 2 with editors, 3 read-only.</summary>

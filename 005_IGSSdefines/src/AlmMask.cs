@@ -18,6 +18,9 @@ namespace IGSSdefines
         ALMMASK_ACTIVE=0x11, // alarm raised by the list's owner itself
         ALMMASK_UNACK_SUPPRESS=0x12, // alarm came and waits for acknowledgement
         ALMMASK_ACK=0x13, // alarm was acknowledged at its station
-        ALMMASK_ACK_SUPPRESS=0x14 // alarm was acknowledged through the list
+        ALMMASK_ACK_SUPPRESS=0x14, // alarm was acknowledged through the list
+        // The names the alarm management files use for the same states.
+        ALMMASK_REA=ALMMASK_UNACK_SUPPRESS, ALMMASK_TLARM=ALMMASK_UNACK_SUPPRESS, ALMMASK_STARM=ALMMASK_UNACK_SUPPRESS,
+        AlarmCame=ALMMASK_UNACK_SUPPRESS, Alarm=ALMMASK_UNACK_SUPPRESS, ACKED=ALMMASK_ACK, Deleted=ALMMASK_NORMAL
     };
 }

@@ -139,13 +139,6 @@ namespace DevComponents.DotNetBar
             m_strip.Build();
             PerformLayout();
         }
-
-        protected override void OnControlAdded(ControlEventArgs e)
-        {
-            base.OnControlAdded(e);
-            // controls that items show are placed by the items' ToolStrip
-            if (e.Control != m_strip && e.Control != m_title) e.Control.Visible = e.Control.Visible;
-        }
     }
 
     /// <summary>A bar of items (tool bar or status bar).</summary>

@@ -106,6 +106,12 @@ namespace RikWare
             ParseEditText();
         }
 
+        // Keeps the width it is given (Mono's spin box asks only for room for its arrows).
+        public override System.Drawing.Size GetPreferredSize(System.Drawing.Size proposedSize)
+        {
+            return new System.Drawing.Size(Width, base.GetPreferredSize(proposedSize).Height);
+        }
+
         protected override void OnLostFocus(EventArgs e)
         {
             ParseEditText();

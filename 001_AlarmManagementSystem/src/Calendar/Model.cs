@@ -8,7 +8,11 @@ namespace Calendar {
 	/// <summary>
 	/// How a duty's operator takes part in it.
 	/// </summary>
-	public enum OperatorType { PRIMARY, BACKUP, REFERENCE, UNKNOWN }
+	public enum OperatorType { PRIMARY, BACKUP, REFERENCE, UNKNOWN,
+		// The spellings the other files use; Info ("not on duty") is UNKNOWN.
+		[XmlIgnore] OPERATOR = PRIMARY, [XmlIgnore] BACKUPOPERATOR = BACKUP, [XmlIgnore] REFERENCEOPERATOR = REFERENCE,
+		[XmlIgnore] One = PRIMARY, [XmlIgnore] BackUp = BACKUP, [XmlIgnore] Reference = REFERENCE,
+		[XmlIgnore] primary = PRIMARY, [XmlIgnore] backup = BACKUP, [XmlIgnore] reference = REFERENCE, [XmlIgnore] Info = UNKNOWN }
 
 	/// <summary>
 	/// An operator together with how the operator is on duty.
@@ -21,12 +25,14 @@ namespace Calendar {
 	/// <summary>
 	/// Where an alarm is in its sending and acknowledging.
 	/// </summary>
-	public enum SMSState { Sms_New_Alarm, Sms_Queued, Sms_Unacknowledged, Sms_Acknowledged, Sms_Acknow_Owner, Sms_Handled, Sms_Deleted }
+	public enum SMSState { Sms_New_Alarm, Sms_Queued, Sms_Unacknowledged, Sms_Acknowledged, Sms_Acknow_Owner, Sms_Handled, Sms_Deleted,
+		// The spellings the other files use.
+		[XmlIgnore] undefined = Sms_New_Alarm, [XmlIgnore] warning = Sms_New_Alarm, [XmlIgnore] critical = Sms_Unacknowledged, [XmlIgnore] verycritical = Sms_Queued }
 
 	/// <summary>
 	/// Which operators an alarm has been sent to so far.
 	/// </summary>
-	public enum SMSSendLevel { Sent_Never, Sent_Primary, Sent_Backup, Sent_Reference }
+	public enum SMSSendLevel { Sent_Never, Sent_Primary, Sent_Backup, Sent_Reference, [XmlIgnore] none = Sent_Never }
 
 	/// <summary>
 	/// A duty in the roster: a time span, the operators on it and the filters that pick its alarms.

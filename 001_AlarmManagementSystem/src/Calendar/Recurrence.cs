@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Xml.Serialization;
 
 namespace Calendar {
 	/// <summary>
@@ -8,7 +9,9 @@ namespace Calendar {
 	/// </summary>
 	public class Recurrence {
 		public enum TimeLy { Daily, Weekly, Monthly, Yearly }
-		public enum Range { NoEndDate, EndAfter, EndByDate }
+		public enum Range { NoEndDate, EndAfter, EndByDate,
+			// The spellings the other files use.
+			[XmlIgnore] EndBy = EndByDate, [XmlIgnore] EndByTime = EndByDate, [XmlIgnore] TIMESPAN_DAYS = EndByDate, [XmlIgnore] OCCURRENCES = EndAfter }
 
 		public TimeLy HowOften = TimeLy.Daily;
 		public int DayEvery = 1;
@@ -39,6 +42,8 @@ namespace Calendar {
 			Occurrences = r.Occurrences; RangeStartDate = r.RangeStartDate; RangeEndDate = r.RangeEndDate;
 			RangeStartTime = r.RangeStartTime; RangeEndTime = r.RangeEndTime;
 		}
+
+		public List<DateTime> CalculateDatesInInterval(DateTime from, DateTime to) { return RecurrenceCore.CalculateDatesInInterval(this, from, to); }
 
 		/// <summary>
 		/// True when the pattern (not the range) puts a repeat on the date.
