@@ -2540,7 +2540,7 @@ namespace RMS
             StopMin.SelectedIndex = 59;
             StopMin.SelectedItem = 59;
             StopSec.SelectedIndex = 59;
-            StopSec.SelectedItem = 69;
+            StopSec.SelectedItem = 59;
 
             for (int nHr = 0; nHr <= 23; nHr++)
             {

@@ -507,8 +507,8 @@ namespace RMS
         #region Lists and checks
 
         /// <summary>
-        /// With bAtom, the atoms of the object type (by index, as "index - name"); otherwise the
-        /// seven reduction methods.
+        /// With bAtom, the atoms of the object type (by index, as "index - name"), the value atom
+        /// selected; otherwise the seven reduction methods.
         /// </summary>
         public static void FillReductionAtomCombo(ref ComboBox combo, bool bAtom, string strObjType)
         {
@@ -534,6 +534,9 @@ namespace RMS
                 atoms = AnalogueAtoms;
             for (int n = 0; n < atoms.Length; n++)
                 combo.Items.Add(new ListItem(n + " - " + GetString(atoms[n]), n.ToString()));
+            // the logged value's atom is chosen until the caller picks another: a digital's
+            // state (1), an analogue's actual value (2), else the first
+            combo.SelectedIndex = atoms == DigitalAtoms ? 1 : atoms == AnalogueAtoms ? 2 : 0;
         }
 
         /// <summary>

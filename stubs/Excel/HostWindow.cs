@@ -32,6 +32,9 @@ namespace Microsoft.Office.Interop.Excel
             grid.CellEndEdit += Grid_CellEndEdit;
             grid.SelectionChanged += Grid_SelectionChanged;
             grid.CellMouseDown += Grid_CellMouseDown;
+            grid.AllowDrop = true;
+            grid.DragOver += Grid_DragOver;
+            grid.DragDrop += Grid_DragDrop;
 
             sheetTabs.Dock = DockStyle.Bottom;
             sheetTabs.GripStyle = ToolStripGripStyle.Hidden;
@@ -173,6 +176,25 @@ namespace Microsoft.Office.Interop.Excel
                 return;
             new Range(s, e.RowIndex + 1, e.ColumnIndex + 1, e.RowIndex + 1, e.ColumnIndex + 1).Value2 =
                 Convert.ToString(grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
+        }
+
+        void Grid_DragOver(object sender, DragEventArgs e)
+        {
+            e.Effect = Sheet != null && e.Data.GetDataPresent(DataFormats.Text) ? DragDropEffects.Copy : DragDropEffects.None;
+        }
+
+        /// <summary>Text dropped on a cell: the cell gets the text and becomes the active cell.</summary>
+        void Grid_DragDrop(object sender, DragEventArgs e)
+        {
+            Worksheet s = Sheet;
+            Point p = grid.PointToClient(new Point(e.X, e.Y));
+            DataGridView.HitTestInfo hit = grid.HitTest(p.X, p.Y);
+            if (s == null || hit.RowIndex < 0 || hit.ColumnIndex < 0)
+                return;
+            grid.CurrentCell = grid.Rows[hit.RowIndex].Cells[hit.ColumnIndex];
+            new Range(s, hit.RowIndex + 1, hit.ColumnIndex + 1, hit.RowIndex + 1, hit.ColumnIndex + 1).Value2 =
+                (string)e.Data.GetData(DataFormats.Text);
+            Dirty = true;
         }
 
         /// <summary>Right-click: selects the cell and opens the "Cell" command bar as a menu.</summary>

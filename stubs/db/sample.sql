@@ -37,9 +37,10 @@ INSERT INTO ATOM_ONLINE SELECT OAN, ATOM, AREA, ENAME,
   CASE ENAME WHEN 'TT101' THEN 71.5 + ATOM WHEN 'PT102' THEN 3.25 + ATOM WHEN 'P101' THEN 1
     WHEN 'FT103' THEN 12840 WHEN 'RECIPE' THEN 4 ELSE 0 END,
   CASE ENAME WHEN 'MSG' THEN 'Shift change at 14:00' END, 0, 0, 3, 0, 1 FROM ATOM;
--- hourly log rows of the last three days
+-- hourly log rows of the last three days, at the atom the report add-in reads by default (analogue
+-- actual value 2, digital state 1, else 0)
 WITH RECURSIVE h(n) AS (SELECT 1 UNION ALL SELECT n + 1 FROM h WHERE n < 72)
-INSERT INTO LOG SELECT c.OAN, 0, c.ENAME, c.AREA,
+INSERT INTO LOG SELECT c.OAN, CASE c.ETYPE WHEN 512 THEN 2 WHEN 256 THEN 1 ELSE 0 END, c.ENAME, c.AREA,
   strftime('%Y-%m-%d %H:%M:%S.000', 'now', '-' || n || ' hours', '-' || (c.OAN % 5 + 3) || ' minutes',
     '-17 seconds'), (n * 37) % 1000,
   CASE c.ETYPE WHEN 512 THEN c.OAN * 6.5 + (n % 12) * 0.75 WHEN 256 THEN n / 6 % 2

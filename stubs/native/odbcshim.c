@@ -11,6 +11,7 @@
  *   @name parameter markers (Jet)   -> ?
  *   LIKE x (backslash escapes)      -> LIKE x ESCAPE '\'
  *   UPDATE T SET T.col = ...        -> UPDATE T SET col = ...   (Jet's qualified names)
+ *   a number run into AND/OR (1and) -> 1 and
  * The SQLite driver binds time parameters as text 'yyyy-mm-dd hh:mm:ss.fff' and SQLite compares
  * times as text, so the databases hold times in that form and time literals are brought to it.
  * On connecting, DBQ=<file> (the Access driver's keyword) becomes the SQLite driver's Database=<file>,
@@ -144,12 +145,19 @@ static char *rewrite(const char *sql)
 			const char *n;
 			for (; is_word((unsigned char)*p); p++)
 				;
-			n = skip_space(p);
 			if (table && p - start == (long)table_len && strncasecmp(start, table, table_len) == 0
 				&& *p == '.' && start > table) {
 				p++;
 				continue;
 			}
+			for (n = start; isdigit((unsigned char)*n); n++)
+				;
+			if (n > start && (word_is(n, p - n, "AND") || word_is(n, p - n, "OR"))) {
+				put(&b, start, n - start);
+				puts_(&b, " ");
+				start = n;
+			}
+			n = skip_space(p);
 			if (word_is(start, p - start, "LIMIT") && !isdigit((unsigned char)*n) && *n != '?') {
 				puts_(&b, "\"");
 				put(&b, start, p - start);

@@ -27,32 +27,11 @@ namespace RMS.Tests
             Directory.Delete(folder, true);
         }
 
-        private static Excel.Workbook Open(Excel.Application app, string file)
-        {
-            return app.Workbooks.Open(file, Type.Missing, false, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
-                Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-        }
-
-        /// <summary>A saved report template: the add-in's property and the hidden "xml" sheet.</summary>
-        private string SaveTemplate(Excel.Application app, Action<Excel.Workbook> design)
-        {
-            Excel.Workbook book = Host.NewTemplate(app);
-            ((Excel.Worksheet)book.Worksheets["xml"]).Visible = Excel.XlSheetVisibility.xlSheetVeryHidden;
-            ((Office.DocumentProperties)book.CustomDocumentProperties).Add("_AssemblyName", false, Office.MsoDocProperties.msoPropertyTypeString, "RMS", Type.Missing);
-            if (design != null)
-                design(book);
-            string file = folder + "Plant.xls";
-            book.SaveAs(file, Excel.XlFileFormat.xlWorkbookNormal, Type.Missing, Type.Missing, false, Type.Missing,
-                Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-            book.Close(false, Type.Missing, Type.Missing);
-            return file;
-        }
-
         [Fact]
         public void OpeningATemplate_StartsTheAddIn_WithItsPaneAndCellMenu()
         {
             Excel.Application app = new Excel.Application();
-            Excel.Workbook book = Open(app, SaveTemplate(app, null));
+            Excel.Workbook book = Host.Open(app, Host.SaveTemplate(app, folder, null));
 
             Office.CommandBarControls cellMenu = app.CommandBars["Cell"].Controls;
             Assert.Equal(2, cellMenu.Count);
@@ -72,8 +51,8 @@ namespace RMS.Tests
             Host.InitDatabase();
             Utilities.m_ReportDirectory = folder;
             Excel.Application app = new Excel.Application();
-            // TT101 (hourly log rows, atom 0) as hourly averages with their times, from C2 down
-            string template = SaveTemplate(app, delegate(Excel.Workbook book)
+            // TT101 (hourly log rows, atom 2) as hourly averages with their times, from C2 down
+            string template = Host.SaveTemplate(app, folder, delegate(Excel.Workbook book)
             {
                 Hashtable data = new Hashtable();
                 foreach (string key in new string[] { "EventName", "GenHDM", "Condition", "AdditionalRed", "Text", "EventNumber", "InputReduction" })
@@ -82,7 +61,7 @@ namespace RMS.Tests
                 data["Intervals"] = "3600";
                 data["IntervalValue"] = "3600";
                 data["Reduction1"] = "Average";
-                data["Atom"] = "0";
+                data["Atom"] = "2";
                 data["AreaName"] = "Plant";
                 data["Type"] = "Analogue";
                 data["Index"] = "0";
@@ -101,7 +80,7 @@ namespace RMS.Tests
             DateTime stop = DateTime.UtcNow;
             File.WriteAllText(folder + "date.txt", "HTML@" + stop.AddHours(-6).ToString() + "@" + stop.ToString() + "@True@False");
 
-            Open(app, template);
+            Host.Open(app, template);
 
             Assert.False(File.Exists(folder + "date.txt"));
             string page = File.ReadAllText(folder + "Sheet1.htm");

@@ -28,7 +28,7 @@ namespace RMS.Tests
             Excel.Workbook book = Host.NewTemplate(app);
             ListView list = new ListView();
             Hashtable details = new Hashtable();
-            // the feed pump P101 is logged hourly (atom 0), running for 6 hours and stopped for 6
+            // the feed pump P101 is logged hourly (atom 1), running for 6 hours and stopped for 6
             ReportEventList dialog = new ReportEventList(new string[100, 2], details, list);
             dialog.xl = app;
             dialog.Ok_Click.Visible = false;
@@ -36,12 +36,12 @@ namespace RMS.Tests
             dialog.EventNameTxt.Text = "Pump run";
             dialog.StartObject.Text = "P101";
             dialog.strStartArea = "Plant";
-            dialog.strStartObjAtom = "0";
+            dialog.strStartObjAtom = "1";
             ReportEventList.strStDataSrc = "Log data";
             dialog.StartCondition.Text = "=1";
             dialog.EndObject.Text = "P101";
             dialog.strStopArea = "Plant";
-            dialog.strStopObjAtom = "0";
+            dialog.strStopObjAtom = "1";
             ReportEventList.strSpDataSrc = "Log data";
             dialog.EndCondition.Text = "0";
             dialog.FirstEventExclude.Text = "60";
@@ -76,7 +76,7 @@ namespace RMS.Tests
             Excel.Workbook book = Host.NewTemplate(app);
             ListView list = new ListView();
             // TT101 is logged hourly at 65 + (hour % 12) * 0.75, so its maximum is 73.25
-            string doubled = "[Log data|TT101@Plant:0:0|Maximum] * 2 - 1";
+            string doubled = "[Log data|TT101@Plant:2:0|Maximum] * 2 - 1";
             list.Items.Add("Doubled").SubItems.Add(doubled);
             list.Items.Add("Fixed").SubItems.Add("(2 + 3) * 4");
             RMSExpressionBuilder.m_BeforeClosing(list, app);
@@ -93,6 +93,28 @@ namespace RMS.Tests
             Assert.Equal(20.0, Convert.ToDouble(((Excel.Range)sheet1.Cells[3, 2]).Value2));
             Assert.Null(((Excel.Range)sheet1.Cells[2, 2]).Comment);
             Assert.Null(((Excel.Range)sheet2.Cells[5, 3]).Comment);
+        }
+
+        private static string Reduce(string reduction)
+        {
+            // one value over the whole report period, as an expression's object takes it
+            RMSREPORTS.m_DATASOURCETABLEVALUE("Log data", "0", "TT101", reduction, "", "", "", "", false, false, true, "Plant", "2", "0", "");
+            return RMSREPORTS.arrObjectDBValue[0]["DVAL"].ToString();
+        }
+
+        [Fact]
+        public void Reductions_OfTheLoggedValues()
+        {
+            // TT101: 72 hourly values 65 + (hour % 12) * 0.75, the newest (one hour ago) 65.75
+            Assert.Equal("65", Reduce("Minimum"));
+            Assert.Equal("73.25", Reduce("Maximum"));
+            Assert.Equal("4977", Reduce("Sum"));
+            Assert.Equal("72", Reduce("Count"));
+            Assert.Equal("69.125", Reduce("Average"));
+            Assert.Equal("65", Reduce("First Value"));
+            Assert.Equal("65.75", Reduce("Actual(last value)"));
+            Assert.Equal("0.75", Reduce("Difference"));
+            Assert.Equal(2.607, Convert.ToDouble(Reduce("StDev")), 3);
         }
     }
 }
