@@ -612,7 +612,7 @@ namespace RMS
                 // DoDragDrop returns only when the drag ends. If the active sheet cell now shows
                 // the object name, the drop landed in Excel. The dropped text is then cleared and
                 // replaced by the action pane's marker.
-                BCL_Grid.DoDragDrop(BCL_Grid.Rows[e.RowIndex].Cells[0].Value.ToString(), DragDropEffects.Copy);
+                if (e.Clicks == 1) BCL_Grid.DoDragDrop(BCL_Grid.Rows[e.RowIndex].Cells[0].Value.ToString(), DragDropEffects.Copy);
                 // US culture is set before reading the Excel cell and reset before the marker is
                 // written.
                 Utilities.SetUSCulture();

@@ -670,7 +670,7 @@ namespace RMS
                 // DoDragDrop blocks until the drag ends. If the active cell then shows the dragged
                 // object name, the drop landed on the sheet, so that text is cleared and the
                 // action pane writes its own marker in its place.
-                GenDay_Grid.DoDragDrop(GenDay_Grid.Rows[e.RowIndex].Cells[0].Value.ToString(), DragDropEffects.Copy);
+                if (e.Clicks == 1) GenDay_Grid.DoDragDrop(GenDay_Grid.Rows[e.RowIndex].Cells[0].Value.ToString(), DragDropEffects.Copy);
                 Utilities.SetUSCulture();
                 if (appObj.ActiveCell.Text.ToString() == GenDay_Grid.Rows[e.RowIndex].Cells[0].Value.ToString())
                 {

@@ -674,7 +674,7 @@ namespace RMS
 
                 // DoDragDrop blocks until the drop ends, so the code below runs after the user has
                 // dropped the item or cancelled.
-                GenHour_Grid.DoDragDrop(GenHour_Grid.Rows[e.RowIndex].Cells[0].Value.ToString(), DragDropEffects.Copy);
+                if (e.Clicks == 1) GenHour_Grid.DoDragDrop(GenHour_Grid.Rows[e.RowIndex].Cells[0].Value.ToString(), DragDropEffects.Copy);
                 // US culture is set before the Excel cell is read.
                 Utilities.SetUSCulture();
 

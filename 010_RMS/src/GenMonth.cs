@@ -804,7 +804,7 @@ namespace RMS
                 }
                 // DoDragDrop returns only when the drag ends, so the checks below see the sheet
                 // after the drop.
-                GenMonth_Grid.DoDragDrop(GenMonth_Grid.Rows[e.RowIndex].Cells[0].Value.ToString(), DragDropEffects.Copy);
+                if (e.Clicks == 1) GenMonth_Grid.DoDragDrop(GenMonth_Grid.Rows[e.RowIndex].Cells[0].Value.ToString(), DragDropEffects.Copy);
                 
                 // The US culture is set before Excel is read through interop.
                 Utilities.SetUSCulture();

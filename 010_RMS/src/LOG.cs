@@ -561,7 +561,7 @@ namespace RMS
                 }
                 // DoDragDrop blocks until the drop ends, so the code after it runs only once the
                 // user has released the object somewhere.
-                LOG_Grid.DoDragDrop(LOG_Grid.Rows[e.RowIndex].Cells[0].Value.ToString(), DragDropEffects.Copy);
+                if (e.Clicks == 1) LOG_Grid.DoDragDrop(LOG_Grid.Rows[e.RowIndex].Cells[0].Value.ToString(), DragDropEffects.Copy);
                 // The US culture is set before the active cell's text is read through interop.
                 Utilities.SetUSCulture();
                 object text = objxlApp.ActiveCell.Text;

@@ -9,7 +9,7 @@ namespace RMS.Tests
     /// <summary>
     /// The jobs of the add-in's task pane as a template opened in the Excel stand-in shows it:
     /// the object lists and their filter, placing an object through the wizard, the other items,
-    /// options and the report output.
+    /// events and expressions, options and the report output.
     /// </summary>
     public class PaneJobTests : IDisposable
     {
@@ -217,7 +217,7 @@ namespace RMS.Tests
         }
 
         [Fact]
-        public void AddOther_MarksTheCell_ThePropertiesMenuEditsIt()
+        public void AddOther_MarksTheCell_TheCellMenuEditsIt_AndAssociatesAnEvent()
         {
             Excel.Range cell = (Excel.Range)((Excel.Worksheet)book.Worksheets[1]).Cells[2, 4];
             cell.Select();
@@ -238,6 +238,92 @@ namespace RMS.Tests
             // the item's definition on the xml sheet (row and column named in the cell's marker) is rewritten
             Excel.Range definition = (Excel.Range)((Excel.Worksheet)book.Worksheets["xml"]).Cells[3, 1];
             Assert.Contains("Report stop time", definition.Comment.Text(Type.Missing, Type.Missing, Type.Missing));
+
+            // the menu's other item associates an event with a placed object
+            PlaceHourlyAverages();
+            ListView events = new ListView();
+            events.Items.Add("Pumping").SubItems.Add("(2,1)");
+            ReportEventList.m_BeforeClosing(events, app);
+            Host.WhenShown<AddEvent>(delegate(AddEvent d)
+            {
+                d.EventName.SelectedItem = "Pumping";
+                d.EventNumber.SelectedItem = 2;
+                Host.Click(d, "Ok");
+            });
+            ((Microsoft.Office.Core.CommandBarButton)app.CommandBars["Cell"].Controls[2]).Execute();
+            Assert.Equal("", Host.Unexpected);
+            string placed = ((Excel.Range)((Excel.Worksheet)book.Worksheets[1]).Cells[2, 3]).Comment.Text(Type.Missing, Type.Missing, Type.Missing);
+            string row = "", column = "";
+            Utilities.m_GetxmlPos_for_SelectedObject(placed, ref row, ref column);
+            definition = (Excel.Range)((Excel.Worksheet)book.Worksheets["xml"]).Cells[int.Parse(row), int.Parse(column)];
+            string associated = definition.Comment.Text(Type.Missing, Type.Missing, Type.Missing);
+            Assert.Contains("<EventName>Pumping</EventName>", associated);
+            Assert.Contains("<EventNumber>2</EventNumber>", associated);
+        }
+
+        [Fact]
+        public void EventsAndExpressions_NewEditDelete_ExpressionGoesIntoTheReport()
+        {
+            ListView events = Host.Field<ListView>(pane, "Event_listView");
+            ListView expressions = Host.Field<ListView>(pane, "Exp_listView");
+            // the navigation pane's button shows the list (items are selected in a shown list)
+            Host.Field<DevComponents.DotNetBar.ButtonItem>(pane, "EventList").Checked = true;
+            Host.Raise(pane, "EventList_Click_1", EventArgs.Empty);
+            Host.WhenShown<ReportEventList>(delegate(ReportEventList d)
+            {
+                d.EventNameTxt.Text = "Pumping";
+                d.StartObject.Text = "P101";
+                d.StartCondition.Text = "=1";
+                d.EndObject.Text = "P101";
+                d.EndCondition.Text = "=0";
+                d.OK.PerformClick();
+            });
+            Host.Raise(pane, "EventAdd_Click", EventArgs.Empty);
+            Assert.Equal("Pumping", events.Items[0].Text);
+            events.Items[0].Selected = true;
+            Host.WhenShown<ReportEventList>(delegate(ReportEventList d)
+            {
+                d.EndCondition.Text = "<1";
+                d.Ok_Click.PerformClick();
+            });
+            Host.Raise(pane, "EventEdit_Click", EventArgs.Empty);
+            // the event row of the xml sheet, first column
+            Excel.Range stored = (Excel.Range)((Excel.Worksheet)book.Worksheets["xml"]).Cells[2, 1];
+            Assert.Contains("<EventSpCondition>&lt;1</EventSpCondition>", stored.Comment.Text(Type.Missing, Type.Missing, Type.Missing));
+            Host.Raise(pane, "EventList_Click_1", EventArgs.Empty);
+            Assert.Single(events.Items);
+            events.Items[0].Selected = true;
+            Host.WhenShown<ConfirmBeforeDelete>(delegate(ConfirmBeforeDelete d) { Host.Click(d, "Yes"); });
+            Host.Raise(pane, "EventDelete_Click", EventArgs.Empty);
+            Host.Raise(pane, "EventList_Click_1", EventArgs.Empty);
+            Assert.Empty(events.Items);
+            Assert.Null(stored.Comment);
+
+            Host.Field<DevComponents.DotNetBar.ButtonItem>(pane, "ExpressionBuilder").Checked = true;
+            Host.Raise(pane, "ExpressionBuilder_Click", EventArgs.Empty);
+            Host.WhenShown<RMSExpressionBuilder>(delegate(RMSExpressionBuilder d)
+            {
+                Host.Field<TextBox>(d, "ExpressionName").Text = "E1";
+                Host.Field<TextBox>(d, "ExpressionText").Text = "[Log data|TT101@Plant:2:0|Average]*2";
+                d.Save.PerformClick();
+            });
+            Host.Raise(pane, "ExprAdd_Click", EventArgs.Empty);
+            expressions.Items[0].Selected = true;
+            Host.WhenShown<RMSExpressionBuilder>(delegate(RMSExpressionBuilder d)
+            {
+                Host.Field<TextBox>(d, "ExpressionText").Text = "[Log data|TT101@Plant:2:0|Average]*3";
+                d.Editbutt.PerformClick();
+            });
+            Host.Raise(pane, "ExprEdit_Click", EventArgs.Empty);
+            Host.Raise(pane, "ExpressionBuilder_Click", EventArgs.Empty);
+            expressions.Items[0].Selected = true;
+            Excel.Range cell = (Excel.Range)((Excel.Worksheet)book.Worksheets[1]).Cells[2, 5];
+            cell.Select();
+            Host.Raise(pane, "ExprAddtoReprt_Click", EventArgs.Empty);
+
+            Assert.Equal("", Host.Unexpected);
+            Assert.Equal("E1", Convert.ToString(cell.Value2));
+            Assert.Equal("Expression: E1\n[Log data|TT101@Plant:2:0|Average]*3", cell.Comment.Text(Type.Missing, Type.Missing, Type.Missing));
         }
 
         [Fact]
