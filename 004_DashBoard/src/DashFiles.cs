@@ -38,6 +38,8 @@ namespace DashBoard
             m_files.Add(nameFromFile(f));
         }
         m_watcher = new FileSystemWatcher(folder, "*" + EXT);
+        // The events change m_files, so they run on the UI thread that reads it.
+        m_watcher.SynchronizingObject = MainForm.app;
         m_watcher.Deleted += new FileSystemEventHandler(m_watcher_Deleted);
         m_watcher.Created += new FileSystemEventHandler(m_watcher_Created);
         m_watcher.Renamed += new RenamedEventHandler(m_watcher_Renamed);
