@@ -165,10 +165,12 @@ namespace AuditTrailLib
 
 		/// <summary>
 		/// Sets start and end of a preset type from the clock (calendar bounds in local time),
-		/// and end or start of the span types from the span.
+		/// and end or start of the span types from the span. Returns true when start or end moved.
 		/// </summary>
-		public void calculatePeriod()
+		public bool calculatePeriod()
 		{
+			DateTime oldStart = m_startUTC;
+			DateTime oldEnd = m_endUTC;
 			DateTime now = DateTime.Now;
 			DateTime hour = new DateTime(now.Year, now.Month, now.Day, now.Hour, 0, 0, DateTimeKind.Local);
 			DateTime today = now.Date;
@@ -218,6 +220,7 @@ namespace AuditTrailLib
 			{
 				m_timeSpan = m_endUTC > m_startUTC ? m_endUTC - m_startUTC : TimeSpan.Zero;
 			}
+			return oldStart != m_startUTC || oldEnd != m_endUTC;
 		}
 
 		private void setLocal(DateTime start, DateTime end)
@@ -237,16 +240,23 @@ namespace AuditTrailLib
 		}
 
 		/// <summary>
-		/// The time is read as UTC when showUTC is set, else as local time.
+		/// The time is read as UTC when showUTC is set, else as local time. Returns true when the
+		/// start changed.
 		/// </summary>
-		public void setPeriodStartWithUTCAdjust(DateTime dt)
+		public bool setPeriodStartWithUTCAdjust(DateTime dt)
 		{
-			periodStartUTC = m_showUTC ? DateTime.SpecifyKind(dt, DateTimeKind.Utc) : DateTime.SpecifyKind(dt, DateTimeKind.Local).ToUniversalTime();
+			DateTime utc = m_showUTC ? DateTime.SpecifyKind(dt, DateTimeKind.Utc) : DateTime.SpecifyKind(dt, DateTimeKind.Local).ToUniversalTime();
+			if (utc == m_startUTC) return false;
+			periodStartUTC = utc;
+			return true;
 		}
 
-		public void setPeriodEndWithUTCAdjust(DateTime dt)
+		public bool setPeriodEndWithUTCAdjust(DateTime dt)
 		{
-			periodEndUTC = m_showUTC ? DateTime.SpecifyKind(dt, DateTimeKind.Utc) : DateTime.SpecifyKind(dt, DateTimeKind.Local).ToUniversalTime();
+			DateTime utc = m_showUTC ? DateTime.SpecifyKind(dt, DateTimeKind.Utc) : DateTime.SpecifyKind(dt, DateTimeKind.Local).ToUniversalTime();
+			if (utc == m_endUTC) return false;
+			periodEndUTC = utc;
+			return true;
 		}
 
 		public bool shouldPeriodStartBeEnabled()
