@@ -1,8 +1,9 @@
 #!/bin/bash
 # Starts the update starter as a user would, against the update service stand-in:
 #   008_IgssUpdateStarter/start.sh [--quiet]
-# IGSSWORK (the install folder, with a trailing /; default /tmp/igss-update/igsswork/) and
-# UPDATE_FILES (the folder the service serves; default stubs/UpdateService/sample) may be set.
+# IGSSWORK (the install folder, with a trailing /; default $IGSS_HOME/work/, IGSS_HOME defaulting
+# to ~/.igss as in stubs/env.sh) and UPDATE_FILES (the folder the service serves; default
+# stubs/UpdateService/sample) may be set.
 # The service listens on port 8731, the port of the URL in 008_IgssUpdateStarter/app.config.
 # Mono's registry (machine part kept in IGSSWORK's parent folder) is seeded with IGSSWORK for the
 # versions V8.00.00 and V7.00.00, and the update log level; UpdateIGSSClient.exe's stand-in is put
@@ -10,7 +11,7 @@
 set -e
 cd "$(dirname "$0")/.."
 ROOT=$PWD
-IGSSWORK=${IGSSWORK:-/tmp/igss-update/igsswork/}
+IGSSWORK=${IGSSWORK:-${IGSS_HOME:-$HOME/.igss}/work/}
 UPDATE_FILES=$(cd "${UPDATE_FILES:-stubs/UpdateService/sample}" && pwd)
 PORT=8731
 

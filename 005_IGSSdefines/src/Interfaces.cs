@@ -1035,30 +1035,30 @@ namespace IGSSdefines
 		public static uint OPC_QUALITY_OK				=	0xC0;
 
 		/// <summary>
-		/// The field offset of the igss out flag when treating a quality mask as an integer
+		/// The igss out flag: the value is out of service (special igss quality flag)
 		/// </summary>
 		public	bool igssOut;
 
 		/// <summary>
-		/// The field offset of the igss spool flag when treating a quality mask as an integer
+		/// The igss spool flag: the value is marked for spooling
 		/// </summary>
 		public  uint igssSpool;
 
 		/// <summary>
-		/// The field offset of the igss obsolete flag when treating a quality mask as an integer
+		/// The igss obsolete flag: the value is obsolete
 		/// </summary>
 		public  uint igssObsolete;
 
 		/// <summary>
-		/// The field offset of the igss limit field when treating a quality mask as an integer
+		/// The OPC limit field (OPC_LIMIT_*)
 		/// </summary>
 		public uint opcLimit;
 		/// <summary>
-		/// The field offset of the igss substatus field when treating a quality mask as an integer
+		/// The OPC substatus field
 		/// </summary>
 		public uint opcSubstatus;
 		/// <summary>
-		/// The field offset of the igss quality field when treating a quality mask as an integer
+		/// The OPC quality field (OPC_QUALITY_*)
 		/// </summary>
 		public uint opcQuality;
 

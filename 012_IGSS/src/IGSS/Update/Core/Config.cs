@@ -76,7 +76,7 @@ namespace IGSS.Update.Core
         }
 
         /// <summary>
-        /// The IGSS folder of the all-users start menu, made if missing. Where the platform has
+        /// The product's program folder in the all-users start menu, made if missing. Where the platform has
         /// no start menu (Mono on Linux), a "Start Menu\Programs" folder under the all-users
         /// application data.
         /// </summary>
