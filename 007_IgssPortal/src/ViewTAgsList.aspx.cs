@@ -484,8 +484,11 @@ namespace IgssPortal {
 							preList.Add(up);
 						}
 					};
-					// After the loop, the last object's alarms have not been fetched, because
-					// getAlarms runs only when the area or object changes.
+					// After the loop, the last object's alarms are fetched here, because
+					// getAlarms runs in the loop only when the area or object changes.
+					if (lastArea != "") {
+						getAlarms(lastArea, lastEname, outputList, LocRM);
+					}
 					if (openby == OPENBY.USERLIST) {
 						// A user-list view already holds the (oan, atom) selection, so that
 						// selection is reused instead of rebuilding it from the rows.
