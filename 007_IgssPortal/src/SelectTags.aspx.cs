@@ -581,8 +581,8 @@ namespace IgssPortal {
 
 					atomText = Utilities.getAtomName(etype,atom,LocRM);
 
-					// The index counts rows read in this search only, starting at 0 each time, and
-					// becomes the item's value in ListUserList.
+					// The index counts rows read in this search only, starting at 0 each time; it
+					// becomes the item's value in ListUserList, but entries are found by position.
 					selObj    =  new PortalUtilServerWorker.CselSingleField(drWmh.GetString(1) + " @ " + drWmh.GetString(0) + " : " + atomText,drWmh.GetInt32(2),atom,etype,index++);
 
 					// Contains is used so that matching rows from repeated searches do not add the
@@ -699,8 +699,8 @@ namespace IgssPortal {
 
 						foreach(MobileListItem item in userList) {
 							if (item.Selected) {
-								nObj = Convert.ToInt32(item.Value);
-								// The item value is used as an index into the session list. This
+								nObj = item.Index;
+								// The item's position is used as an index into the session list. This
 								// depends on ListUserList being bound from that same list.
 								selTagListFromUserList[nSel].oan = ((PortalUtilServerWorker.CselSingleField)selUserList[nObj]).Oan;
 								selTagListFromUserList[nSel].atom = ((PortalUtilServerWorker.CselSingleField)selUserList[nObj]).Atom;
@@ -720,7 +720,7 @@ namespace IgssPortal {
 						nSel = 0;
 
 						foreach(MobileListItem item in userList) {
-							nObj = Convert.ToInt32(item.Value);
+							nObj = item.Index;
 							selTagListFromUserList[nSel].oan = ((PortalUtilServerWorker.CselSingleField)selUserList[nObj]).Oan;
 							selTagListFromUserList[nSel].atom = ((PortalUtilServerWorker.CselSingleField)selUserList[nObj]).Atom;
 							nSel++;
