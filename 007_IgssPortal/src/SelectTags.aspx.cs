@@ -420,6 +420,7 @@ namespace IgssPortal {
 					openBy = OPENBY.GRAPH;
 					break;
 			}
+			Session["OpenBy"] = openBy;
 			enablePanels();
 		}
 
