@@ -621,6 +621,7 @@ namespace IgssPortal {
 			Session["OpenBy"] = OPENBY.GROUP;
 			Session["OAN"] = val;
 
+			Session["TagEname"] = ComboGrp.Selection.Text;
 			if (null!=Session["DestinationPage"]) {
 				RedirectToMobilePage((string)Session["DestinationPage"]);
 			}
@@ -794,7 +795,7 @@ namespace IgssPortal {
 
 		private void ListGroupWap_ItemCommand(object sender, System.Web.UI.MobileControls.ListCommandEventArgs e) {
 			// The group name, not the OAN, is stored here as TagEname, while the HTML 3.2 group
-			// button stores the OAN in Session["OAN"].
+			// button stores both, the OAN in Session["OAN"] and the name in TagEname.
 			string val = e.ListItem.Text;
 
 			Session["OpenBy"] = OPENBY.GROUP;
