@@ -794,7 +794,8 @@ namespace IgssPortal
 		}
 
 		/// <summary>
-		/// Builds a profile entry from the current view. If an entry with the same button text
+		/// Builds a profile entry from the current view: its objects as a user list, which
+		/// Default.aspx reopens. If an entry with the same button text
 		/// already exists, it is kept in PendingQuick and the user is asked whether to replace it.
 		/// </summary>
 		private void ButOKQuick_Click(object sender, System.EventArgs e)
@@ -817,7 +818,7 @@ namespace IgssPortal
 				VIEWTYPE.HDMview,
 				EditQuick.Text,
 				@"ViewMRE.aspx",
-				(int)openBy,
+				(int)OPENBY.USERLIST,
 				userlist,
 				startTime,
 				itemCount, 
