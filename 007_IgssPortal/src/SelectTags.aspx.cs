@@ -466,8 +466,8 @@ namespace IgssPortal {
 			string ename = "";
 
 			// Only the name and graph modes have a text box, so any other OpenBy value leaves the
-			// pattern empty. The area is always read from ComboArea, even in graph mode, where
-			// comboAreaGraph is shown.
+			// pattern empty. In graph mode the area is read from comboAreaGraph, which that form
+			// shows instead of ComboArea.
 			switch ((OPENBY)Session["OpenBy"]) {
 				case OPENBY.NAME:
 					ename = EditObjName.Text;
@@ -475,6 +475,7 @@ namespace IgssPortal {
 
 				case OPENBY.GRAPH:
 					ename = EditObjNameGraph.Text;
+					area = comboAreaGraph.Selection.Text;
 					break;
 			}
 
@@ -620,8 +621,8 @@ namespace IgssPortal {
 
 			Session["OpenBy"] = OPENBY.GROUP;
 			Session["OAN"] = val;
-
 			Session["TagEname"] = ComboGrp.Selection.Text;
+
 			if (null!=Session["DestinationPage"]) {
 				RedirectToMobilePage((string)Session["DestinationPage"]);
 			}
