@@ -1,9 +1,10 @@
 // Stand-in for the SCADA product's graph program <IGSSWORK>def.exe as the portal worker starts it
 // (009 CPortalUtilServerWorker.launchGraph, which waits for the picture):
 //   def.exe -r -g <graph> -ds y/m/d -ts h:m:s -de y/m/d -te h:m:s -f <picture.jpg>
-// It draws the graph's curves as a JPEG picture: the logged values (LOG, atom 0) of the analog and
-// counter objects of the graph's area (the graph is a CONF object of type 2) between start and end,
-// given in local time, from the SCADA database the host settings name (msacsupp7.dll getODBCdsn).
+// It draws the graph's curves as a JPEG picture: the logged values (LOG, at the value atom: 2 for
+// analog, 0 for counter objects) of the analog and counter objects of the graph's area (the graph
+// is a CONF object of type 2) between start and end, given in local time, from the SCADA database
+// the host settings name (msacsupp7.dll getODBCdsn).
 // Exit code 0 when the picture was written.
 using System;
 using System.Collections.Generic;
@@ -36,7 +37,7 @@ namespace DefStandIn
                 using (OdbcConnection con = new OdbcConnection("DSN=" + dsn))
                 using (OdbcCommand cmd = new OdbcCommand("SELECT LOG.ENAME, LOG.DATE, LOG.DVAL FROM CONF G, CONF, LOG " +
                     "WHERE G.ENAME = ? AND G.ETYPE = 2 AND CONF.AREA = G.AREA AND CONF.ETYPE IN (512, 1024) AND " +
-                    "LOG.OAN = CONF.OAN AND LOG.ATOM = 0 AND LOG.DVAL IS NOT NULL AND LOG.DATE >= ? AND LOG.DATE <= ? ORDER BY LOG.DATE", con))
+                    "LOG.OAN = CONF.OAN AND LOG.ATOM = CASE CONF.ETYPE WHEN 512 THEN 2 ELSE 0 END AND LOG.DVAL IS NOT NULL AND LOG.DATE >= ? AND LOG.DATE <= ? ORDER BY LOG.DATE", con))
                 {
                     cmd.Parameters.AddWithValue("?", opt["-g"]);
                     cmd.Parameters.AddWithValue("?", from);
