@@ -74,6 +74,34 @@ namespace IgssPortal.Tests
 		}
 
 		[Fact]
+		public void QuickButtonByGroupReopensTheGroupsTags()
+		{
+			Browser b = new Browser(portal).Login("Operator", "oper");
+			b.Click("Configure").Click("Quick buttons").Click("New");
+			b.Click("OK", "SelQuickType", b.Option("SelQuickType", "Tag list"), "EditQuickName", "Pump group");
+			b.Click("Edit tags", "ListConfig", b.Option("ListConfig", "Pump group")).Click("Add tags");
+			b.Click("By group").Click("Add", "ComboGrp", b.Option("ComboGrp", "Pumps"));
+			b.Click("Done").Click("OK");
+
+			b.Click("Pump group");
+			Assert.Contains("P101 - State", b.Text);
+			Assert.Contains("TT101 - Value", b.Text);
+			Assert.DoesNotContain("PT102", b.Text);
+			b.Click("Home").Click("Log out");
+		}
+
+		[Fact]
+		public void TagListShowsTheAlarmsOfItsLastObject()
+		{
+			Browser b = new Browser(portal).Login("Operator", "oper").Click("Tags").Click("By name");
+			// P101, the only (so the last) object listed, has alarm 4 on
+			b.Click("Show", "ComboArea", b.Option("ComboArea", "*"), "EditObjName", "P101");
+			Assert.Contains("P101 - State", b.Text);
+			Assert.Contains("* - Active alarm", b.Text);
+			b.Click("Home").Click("Log out");
+		}
+
+		[Fact]
 		public void TagListWritesAValueAndAcknowledgesAnAlarm()
 		{
 			Browser b = new Browser(portal).Login("Administrator", "admin").Click("Tags").Click("By name");
