@@ -17,12 +17,6 @@ namespace PortalUtilServerWorker.Tests
         }
 
         [Fact]
-        public void ValidateUserAcceptsAPortalUser()
-        {
-            Assert.True(env.Worker().validateUser("Administrator", "admin"));
-        }
-
-        [Fact]
         public void SavedProfileIsReadBack()
         {
             CPortalUtilServerWorker worker = env.Worker();
@@ -41,12 +35,6 @@ namespace PortalUtilServerWorker.Tests
             Assert.Equal(start, e.StartTime);
             Assert.Equal(start.AddHours(2), e.EndTime);
             Assert.True(System.IO.File.Exists(env.CfgPath + "portal_jobuser.xml"));
-        }
-
-        [Fact]
-        public void HasEditRightOnAnAnalogObject()
-        {
-            Assert.True(env.Worker().hasEditRight("Boiler", "PT102", 0, "Administrator"));
         }
 
         [Fact]

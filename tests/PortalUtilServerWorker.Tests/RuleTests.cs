@@ -51,7 +51,9 @@ namespace PortalUtilServerWorker.Tests
             Assert.False(worker.hasEditRight("Boiler", "PT102", 0, "Nobody"));
             Assert.False(worker.hasAckRight("Plant", "TT101", "Tech"));
             Assert.False(worker.hasAckRight("Plant", "NoSuchTag", "Administrator"));
+            // PT102's alarm 2 stays unacknowledged
             worker.AckAlarm("Plant", "NoSuchTag", 2);
+            Assert.Equal(0L, Convert.ToInt64(env.Scalar("DSN=IGSS", "SELECT COUNT(*) FROM ALM_ONLINE WHERE ALMNO = ? AND ACK_TIME IS NOT NULL", 2)));
         }
 
         [Fact]
