@@ -420,6 +420,7 @@ namespace IgssPortal {
 					openBy = OPENBY.GRAPH;
 					break;
 			}
+			Session["OpenBy"] = openBy;
 			enablePanels();
 		}
 
@@ -465,8 +466,8 @@ namespace IgssPortal {
 			string ename = "";
 
 			// Only the name and graph modes have a text box, so any other OpenBy value leaves the
-			// pattern empty. The area is always read from ComboArea, even in graph mode, where
-			// comboAreaGraph is shown.
+			// pattern empty. In graph mode the area is read from comboAreaGraph, which that form
+			// shows instead of ComboArea.
 			switch ((OPENBY)Session["OpenBy"]) {
 				case OPENBY.NAME:
 					ename = EditObjName.Text;
@@ -474,6 +475,7 @@ namespace IgssPortal {
 
 				case OPENBY.GRAPH:
 					ename = EditObjNameGraph.Text;
+					area = comboAreaGraph.Selection.Text;
 					break;
 			}
 
@@ -581,8 +583,8 @@ namespace IgssPortal {
 
 					atomText = Utilities.getAtomName(etype,atom,LocRM);
 
-					// The index counts rows read in this search only, starting at 0 each time, and
-					// becomes the item's value in ListUserList.
+					// The index counts rows read in this search only, starting at 0 each time; it
+					// becomes the item's value in ListUserList, but entries are found by position.
 					selObj    =  new PortalUtilServerWorker.CselSingleField(drWmh.GetString(1) + " @ " + drWmh.GetString(0) + " : " + atomText,drWmh.GetInt32(2),atom,etype,index++);
 
 					// Contains is used so that matching rows from repeated searches do not add the
@@ -619,6 +621,7 @@ namespace IgssPortal {
 
 			Session["OpenBy"] = OPENBY.GROUP;
 			Session["OAN"] = val;
+			Session["TagEname"] = ComboGrp.Selection.Text;
 
 			if (null!=Session["DestinationPage"]) {
 				RedirectToMobilePage((string)Session["DestinationPage"]);
@@ -699,8 +702,8 @@ namespace IgssPortal {
 
 						foreach(MobileListItem item in userList) {
 							if (item.Selected) {
-								nObj = Convert.ToInt32(item.Value);
-								// The item value is used as an index into the session list. This
+								nObj = item.Index;
+								// The item's position is used as an index into the session list. This
 								// depends on ListUserList being bound from that same list.
 								selTagListFromUserList[nSel].oan = ((PortalUtilServerWorker.CselSingleField)selUserList[nObj]).Oan;
 								selTagListFromUserList[nSel].atom = ((PortalUtilServerWorker.CselSingleField)selUserList[nObj]).Atom;
@@ -720,7 +723,7 @@ namespace IgssPortal {
 						nSel = 0;
 
 						foreach(MobileListItem item in userList) {
-							nObj = Convert.ToInt32(item.Value);
+							nObj = item.Index;
 							selTagListFromUserList[nSel].oan = ((PortalUtilServerWorker.CselSingleField)selUserList[nObj]).Oan;
 							selTagListFromUserList[nSel].atom = ((PortalUtilServerWorker.CselSingleField)selUserList[nObj]).Atom;
 							nSel++;
@@ -793,7 +796,7 @@ namespace IgssPortal {
 
 		private void ListGroupWap_ItemCommand(object sender, System.Web.UI.MobileControls.ListCommandEventArgs e) {
 			// The group name, not the OAN, is stored here as TagEname, while the HTML 3.2 group
-			// button stores the OAN in Session["OAN"].
+			// button stores both, the OAN in Session["OAN"] and the name in TagEname.
 			string val = e.ListItem.Text;
 
 			Session["OpenBy"] = OPENBY.GROUP;
