@@ -143,6 +143,7 @@ namespace AlarmManagementSystem
         {
             ButtonItem b = new ButtonItem(name, text);
             b.ButtonStyle = eButtonStyle.ImageAndText;
+            b.AutoExpandOnClick = click == null; // a button without a click of its own opens its sub-items
             if (click != null)
                 b.Click += click;
             return b;
@@ -373,6 +374,7 @@ namespace AlarmManagementSystem
             this.office2007StartButton1 = new Office2007StartButton();
             this.office2007StartButton1.Name = "office2007StartButton1";
             this.office2007StartButton1.Text = "&File";
+            this.office2007StartButton1.AutoExpandOnClick = true;
             this.office2007StartButton1.SubItems.Add(this.itemContainerMenu);
 
             // Planner tab

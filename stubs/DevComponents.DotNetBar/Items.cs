@@ -370,14 +370,23 @@ namespace DevComponents.DotNetBar
         {
             bool dd = SubItems.Count > 0;
             if (inMenu) return s is ToolStripMenuItem;
+            if (dd && !AutoExpandOnClick) return s is ToolStripSplitButton;
             return dd ? s is ToolStripDropDownButton : s is ToolStripButton;
         }
 
         protected override ToolStripItem CreateStripItem(bool inMenu)
         {
             if (inMenu) return new ToolStripMenuItem();
+            // a button that does not expand on click runs its own click on its main part; its arrow opens the sub-items
+            if (SubItems.Count > 0 && !AutoExpandOnClick) return new ToolStripSplitButton();
             if (SubItems.Count > 0) return new ToolStripDropDownButton();
             return new ToolStripButton();
+        }
+
+        protected override void HookStrip(ToolStripItem s)
+        {
+            if (s is ToolStripSplitButton) ((ToolStripSplitButton)s).ButtonClick += delegate { OnStripClick(); };
+            else base.HookStrip(s);
         }
 
         internal override void OnStripClick()

@@ -161,6 +161,40 @@ namespace AuditTrail.Tests
             Assert.Null(file.getFilterByName("Boiler"));
         }
 
+        /// <summary>The ribbon item a user clicks, found by name in the window's tool strips.</summary>
+        private static ToolStripItem stripItem(Control parent, string name)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                ToolStripItem found = c is ToolStrip ? ((ToolStrip) c).Items[name] : null;
+                found = found ?? stripItem(c, name);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        [Fact]
+        public void SaveViewAsButtonSavesOnItsMainPartAndOpensItsSubItemsFromItsArrow()
+        {
+            MainForm form = start();
+            refresh(form);
+            ToolStripSplitButton button = Assert.IsType<ToolStripSplitButton>(stripItem(form, "viewsSaveAsButton"));
+
+            Ui.Answering(Ui.Enter("Night"), () => button.PerformButtonClick());
+            Assert.Equal("Night", Ui.Get<ComboBoxItem>(form, "viewsSavedCombo").SelectedItem);
+
+            // the arrow's drop-down holds the sub-items
+            List<string> subItems = new List<string>();
+            foreach (ToolStripItem i in button.DropDownItems)
+            {
+                subItems.Add(i.Name);
+            }
+            Assert.Equal(new[] { "viewsUpdateButton", "viewsDeleteButton", "viewsMakeDefaultButton" }, subItems);
+        }
+
         [Fact]
         public void UserNoteIsStoredAndShown()
         {
