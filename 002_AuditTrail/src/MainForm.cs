@@ -873,8 +873,8 @@ namespace AuditTrail
 
         /// <summary>
         /// Reads the period back from the controls between beginUpdate and endUpdate, so the period
-        /// is recalculated once. The type and UTC flag are set first because the enabled checks and
-        /// the UTC adjustment below depend on them.
+        /// is recalculated once. The type is set first because the enabled checks depend on it; the
+        /// UTC flag last, so the pickers are read in the mode they were drawn in.
         /// </summary>
         private void getPeriodFromControls(AuditPeriod thePeriod)
         {
@@ -887,10 +887,6 @@ namespace AuditTrail
                 thePeriod.periodType = iT.periodType;
             }
 
-            // UTC showing
-
-            thePeriod.showUTC = periodUTCCheck.Checked;
-
             // Start
 
             if (thePeriod.shouldPeriodStartBeEnabled())
@@ -901,7 +897,7 @@ namespace AuditTrail
                 // Each picker holds a full DateTime, and only its own part is used.
                 DateTime dtt = datePart.Date + (timePart - timePart.Date);
 
-                // dtt is in UTC or in local depending on showUTC above, so set it using background knowledge about this!
+                // dtt is in UTC or in local depending on showUTC, so set it using background knowledge about this!
 
                 thePeriod.setPeriodStartWithUTCAdjust(dtt);
             }
@@ -928,10 +924,14 @@ namespace AuditTrail
                 DateTime timePart = periodEndTime.Value;
                 DateTime dtt = datePart.Date + (timePart - timePart.Date);
 
-                // dtt is in UTC or in local depending on showUTC above, so set it using background knowledge about this!
+                // dtt is in UTC or in local depending on showUTC, so set it using background knowledge about this!
 
                 thePeriod.setPeriodEndWithUTCAdjust(dtt);
             }
+
+            // UTC showing, last: the pickers were drawn in the mode the period had
+
+            thePeriod.showUTC = periodUTCCheck.Checked;
 
             thePeriod.endUpdate();
         }

@@ -161,6 +161,51 @@ namespace AuditTrail.Tests
             Assert.Null(file.getFilterByName("Boiler"));
         }
 
+        [Fact]
+        public void TogglingUtcLeavesAStartAndEndPeriodWhereItIs()
+        {
+            // a time zone an hour off UTC, as the tester had
+            string tz = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Europe/Copenhagen");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                MainForm form = start();
+                refresh(form);
+                AuditPeriod.selectDisplayItemInCombobox(form.periodPredefinedCombo, AuditPeriod.PERIODTYPE.FIRST_PERIOD);
+                CheckBoxItem utc = Ui.Get<CheckBoxItem>(form, "periodUTCCheck");
+                Action toggle = delegate
+                {
+                    utc.Checked = !utc.Checked;
+                    Ui.Call(form, "periodUTCCheck_Click", utc, EventArgs.Empty);
+                    Ui.Pump(100);
+                };
+                toggle();
+                CheckBoxItem now = Ui.Get<CheckBoxItem>(form, "periodEndNowCheck");
+                now.Checked = false;
+                Ui.Call(form, "periodEndNowCheck_Click", now, EventArgs.Empty);
+
+                // picked in UTC around the records of 1500 and 1440 minutes ago
+                DateTime from = DateTime.UtcNow.AddMinutes(-1520), to = DateTime.UtcNow.AddMinutes(-1420);
+                Ui.Get<DateTimePicker>(form, "periodStartDate").Value = from;
+                Ui.Get<DateTimePicker>(form, "periodStartTime").Value = from;
+                Ui.Get<DateTimePicker>(form, "periodEndDate").Value = to;
+                Ui.Get<DateTimePicker>(form, "periodEndTime").Value = to;
+                string[] rows = { "Confirm", "Operator station" };
+                Assert.Equal(rows, column(form, 4));
+
+                toggle();
+                Assert.Equal(rows, column(form, 4));
+                toggle();
+                Assert.Equal(rows, column(form, 4));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", tz);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
+
         /// <summary>The ribbon item a user clicks, found by name in the window's tool strips.</summary>
         private static ToolStripItem stripItem(Control parent, string name)
         {
