@@ -132,14 +132,14 @@ namespace RMS
         }
 
         /// <summary>
-        /// A date written in US format, shown in the user's culture.
+        /// A date written in US format, shown as a short date in the user's culture (the date pickers' text).
         /// </summary>
         public static string GetCurrent_Culture_DateString(string strUSDate)
         {
             if (strUSDate == null || strUSDate.Trim() == "")
                 return "";
             DateTime dt = DateTime.Parse(strUSDate, new CultureInfo("en-US"));
-            return dt.ToString(currentCulture ?? Thread.CurrentThread.CurrentCulture);
+            return dt.ToString("d", currentCulture ?? Thread.CurrentThread.CurrentCulture);
         }
 
         /// <summary>

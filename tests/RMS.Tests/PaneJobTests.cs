@@ -95,16 +95,19 @@ namespace RMS.Tests
         }
 
         [Fact]
-        public void DoubleClickOnAnObject_RunsTheWizard_FinishPlacesItsMarker()
+        public void DoubleClickOnAnObject_RunsTheWizard_FinishPlacesItsMarker_TheNextWizardHasItsDates()
         {
             DataGridView log = Host.Find<DataGridView>(pane, "LOG_Grid");
             ActionsPane1.strUserDataSrc = "Log data";
             ((Excel.Range)((Excel.Worksheet)book.Worksheets[1]).Cells[2, 2]).Select();
             Wizard shown = null;
+            DateTime start = DateTime.Today.AddDays(-2), stop = DateTime.Today.AddDays(-1);
             Host.WhenShown<Wizard>(delegate(Wizard wizard)
             {
                 shown = wizard;
                 DataextractionPage1 page1 = Host.Field<DataextractionPage1>(wizard, "ObjDataExtrPage1");
+                page1.StartTime.Value = start;
+                page1.StopTime.Value = stop;
                 // LOG objects read the value atom: an analogue value at atom 2
                 Assert.Equal("2", ((System.Web.UI.WebControls.ListItem)page1.AtomReduction.SelectedItem).Value);
                 page1.ReductionPar.SelectedIndex = page1.ReductionPar.FindStringExact("Average");
@@ -122,6 +125,19 @@ namespace RMS.Tests
             Assert.Contains("TT101", definition);
             Assert.Contains("<Atom>2</Atom>", definition);
             Assert.Contains("<Reduction1>Average</Reduction1>", definition);
+
+            // the next wizard starts from the dates used last
+            ((Excel.Range)((Excel.Worksheet)book.Worksheets[1]).Cells[2, 4]).Select();
+            DateTime[] dates = null;
+            Host.WhenShown<Wizard>(delegate(Wizard wizard)
+            {
+                DataextractionPage1 page1 = Host.Field<DataextractionPage1>(wizard, "ObjDataExtrPage1");
+                dates = new DateTime[] { page1.StartTime.Value.Date, page1.StopTime.Value.Date };
+                Host.Click(wizard, "Cancel");
+            });
+            Host.Raise(Tab(log), "LOG_Grid_CellDoubleClick_1", new DataGridViewCellEventArgs(0, Row(log, "PT102")));
+            Assert.Equal("", Host.Unexpected);
+            Assert.Equal(new DateTime[] { start, stop }, dates);
         }
 
         /// <summary>TT101 placed in C2 as hourly averages, as the wizard leaves it.</summary>
