@@ -1,8 +1,8 @@
 // Stand-in for Windows' regedit.exe as the update core calls it (Reg.InsertRegfile):
 // "regedit.exe /s <file.reg>" imports a .reg file silently into the registry, here Mono's.
 // It reads keys ([HKEY_...\key], [-HKEY_...\key] to delete) and values given as strings,
-// dword:, hex: (binary) or - (delete); "@" names the default value. Exit code 0 when every line
-// was imported, 1 otherwise.
+// dword:, hex: (binary), hex(2): (an expandable string) or - (delete); "@" names the default value.
+// Exit code 0 when every line was imported, 1 otherwise.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -102,13 +102,16 @@ namespace RegeditStub
             }
             else if (data.StartsWith("dword:"))
                 Registry.SetValue(key, name, unchecked((int)Convert.ToUInt32(data.Substring(6), 16)), RegistryValueKind.DWord);
-            else if (data.StartsWith("hex:"))
+            else if (data.StartsWith("hex:") || data.StartsWith("hex(2):"))
             {
-                string[] bytes = data.Substring(4).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] bytes = data.Substring(data.IndexOf(':') + 1).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 byte[] value = new byte[bytes.Length];
                 for (int i = 0; i < bytes.Length; i++)
                     value[i] = Convert.ToByte(bytes[i].Trim(), 16);
-                Registry.SetValue(key, name, value, RegistryValueKind.Binary);
+                if (data.StartsWith("hex:"))
+                    Registry.SetValue(key, name, value, RegistryValueKind.Binary);
+                else
+                    Registry.SetValue(key, name, Encoding.Unicode.GetString(value).TrimEnd('\0'), RegistryValueKind.ExpandString);
             }
             else
                 return false;
