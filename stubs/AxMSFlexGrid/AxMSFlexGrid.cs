@@ -88,12 +88,13 @@ namespace AxMSFlexGridLib
                 Columns[col].Width = Math.Max(twips / TwipsPerPixel, 2);
         }
 
+        /// <summary>A visible row is no lower than the grid's other rows: Mono's grid draws no text in a lower row.</summary>
         public void set_RowHeight(int row, int twips)
         {
             if (row >= Rows) Rows = row + 1;
             base.Rows[row].Visible = twips != 0;
             if (twips > 0)
-                base.Rows[row].Height = Math.Max(twips / TwipsPerPixel, 2);
+                base.Rows[row].Height = Math.Max(twips / TwipsPerPixel, RowTemplate.Height);
         }
     }
 }
