@@ -1,6 +1,6 @@
 // Stand-in for the Excel application object (Application / ApplicationClass): the open workbooks, the
-// active workbook, sheet and cell, the "Cell" command bar, the record of print requests and the one host
-// window (HostWindow.cs).
+// active workbook, sheet and cell, the "Cell" command bar and the one host window (HostWindow.cs), which,
+// once shown, outlives the program that showed it until the user closes it, as Excel's own process does.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -21,7 +21,6 @@ namespace Microsoft.Office.Interop.Excel
         public _Application()
         {
             CommandBars = new CommandBars("Cell");
-            PrintJobs = new List<string>();
             DisplayAlerts = true;
             ScreenUpdating = true;
         }
@@ -36,9 +35,6 @@ namespace Microsoft.Office.Interop.Excel
         public bool ScreenUpdating { get; set; }
         public bool AlertBeforeOverwriting { get; set; }
         public bool UserControl { get; set; }
-
-        /// <summary>Print and print-preview requests, as "PrintOut book ..." / "PrintPreview book!sheet".</summary>
-        public List<string> PrintJobs { get; private set; }
 
         public Workbook ActiveWorkbook { get { return active; } }
         public object ActiveSheet { get { return active == null ? null : active.ActiveSheetObject; } }
@@ -73,7 +69,10 @@ namespace Microsoft.Office.Interop.Excel
                 if (value)
                 {
                     if (window == null || window.IsDisposed)
+                    {
                         window = new HostWindow((Application)this);
+                        AppDomain.CurrentDomain.ProcessExit += delegate { KeepShown(); };
+                    }
                     window.Show();
                     window.Refill();
                 }
@@ -97,6 +96,16 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         internal HostWindow Window { get { return window; } }
+
+        /// <summary>At the end of the program that showed it, the window stays until the user closes it.</summary>
+        void KeepShown()
+        {
+            while (visible && window != null && !window.IsDisposed && window.Visible)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
 
         /// <summary>Makes a workbook the active one; WorkbookActivate fires when it was not.</summary>
         internal void SetActive(Workbook b)

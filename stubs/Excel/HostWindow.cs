@@ -1,5 +1,6 @@
 // Stand-in for Excel's main window: the active sheet's cells in a grid, one button per visible sheet, the
-// document actions pane beside the grid and the "Cell" command bar as the grid's right-click menu.
+// document actions pane beside the grid and the "Cell" command bar as the grid's right-click menu; print
+// preview shows the sheet, read-only, with a bar to close the preview.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -15,7 +16,8 @@ namespace Microsoft.Office.Interop.Excel
         readonly Panel paneHost = new Panel();
         readonly Splitter splitter = new Splitter();
         readonly Timer timer = new Timer();
-        bool filling;
+        readonly Panel previewBar = new Panel();
+        bool filling, previewing;
         internal bool Dirty = true;
 
         internal HostWindow(Application app)
@@ -45,10 +47,20 @@ namespace Microsoft.Office.Interop.Excel
             splitter.Dock = DockStyle.Right;
             splitter.Visible = false;
 
+            Button closePreview = new Button();
+            closePreview.Text = "Close Print Preview";
+            closePreview.AutoSize = true;
+            closePreview.Click += delegate { previewing = false; };
+            previewBar.Controls.Add(closePreview);
+            previewBar.Dock = DockStyle.Top;
+            previewBar.Height = closePreview.Height + 6;
+            previewBar.Visible = false;
+
             Controls.Add(grid);
             Controls.Add(splitter);
             Controls.Add(paneHost);
             Controls.Add(sheetTabs);
+            Controls.Add(previewBar);
 
             timer.Interval = 300;
             timer.Tick += delegate { if (Dirty) Refill(); };
@@ -77,6 +89,27 @@ namespace Microsoft.Office.Interop.Excel
             splitter.Visible = show;
         }
 
+        /// <summary>Print preview of the active sheet: read-only, without the pane, until the user closes it.</summary>
+        internal void Preview()
+        {
+            previewing = true;
+            previewBar.Visible = true;
+            grid.ReadOnly = true;
+            paneHost.Visible = splitter.Visible = false;
+            Refill();
+            while (previewing && !IsDisposed && Visible)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            if (IsDisposed)
+                return;
+            previewBar.Visible = false;
+            grid.ReadOnly = false;
+            PlaceActionsPane();
+            Refill();
+        }
+
         Worksheet Sheet
         {
             get
@@ -94,7 +127,7 @@ namespace Microsoft.Office.Interop.Excel
             try
             {
                 Workbook book = app.ActiveWorkbook;
-                Text = book == null ? "Excel" : "Excel - " + book.Name;
+                Text = (book == null ? "Excel" : "Excel - " + book.Name) + (previewing ? " - Print Preview" : "");
                 Worksheet s = Sheet;
 
                 sheetTabs.Items.Clear();

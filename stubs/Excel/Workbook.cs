@@ -110,18 +110,11 @@ namespace Microsoft.Office.Interop.Excel
                 App.CloseWorkbook((Workbook)this);
         }
 
-        /// <summary>Records the print request with the host (there is no printer behind the stand-in).</summary>
+        /// <summary>Writes the print request as a line to the standard output (there is no printer behind the stand-in).</summary>
         public void PrintOut(object From, object To, object Copies, object Preview, object ActivePrinter,
             object PrintToFile, object Collate, object PrToFileName)
         {
-            if (App != null)
-                App.PrintJobs.Add("PrintOut " + Name + " copies=" + (Copies == Type.Missing ? 1 : Copies) + " printer=" + (ActivePrinter == Type.Missing ? "" : ActivePrinter));
-        }
-
-        public void PrintPreview(object EnableChanges)
-        {
-            if (App != null)
-                App.PrintJobs.Add("PrintPreview " + Name);
+            Console.WriteLine("PrintOut " + Name + " copies=" + (Copies == Type.Missing ? 1 : Copies) + " printer=" + (ActivePrinter == Type.Missing ? "" : ActivePrinter));
         }
     }
 

@@ -207,10 +207,14 @@ namespace Microsoft.Office.Interop.Excel
                 Book.RemoveSheet((Worksheet)this);
         }
 
+        /// <summary>Shows the sheet in the host window until the user closes the preview (or the window).</summary>
         public void PrintPreview(object EnableChanges)
         {
-            if (Application != null)
-                Application.PrintJobs.Add("PrintPreview " + (Book == null ? "" : Book.Name) + "!" + Name);
+            if (Application == null)
+                return;
+            Activate();
+            Application.Visible = true;
+            Application.Window.Preview();
         }
     }
 

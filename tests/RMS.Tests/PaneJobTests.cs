@@ -181,14 +181,34 @@ namespace RMS.Tests
         public void PreviewAndPrint_RunTheReportOverTheChosenDates()
         {
             PlaceHourlyAverages();
+            // the preview shows the report in Excel's window until the user closes it
+            string previewed = "";
+            Timer close = new Timer();
+            close.Interval = 100;
+            close.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Text.EndsWith("Print Preview"))
+                    {
+                        previewed += f.Text + "\n";
+                        Host.Click(f, "Close Print Preview");
+                    }
+            };
+            close.Start();
             Host.WhenShown<RMSREPORTS>(ConfirmRange);
             Host.Raise(pane, "ActionpanePreview_Click", EventArgs.Empty);
+            close.Dispose();
+            // a print request goes to the standard output
+            TextWriter stdout = Console.Out;
+            StringWriter printed = new StringWriter();
+            Console.SetOut(printed);
             Host.WhenShown<RMSREPORTS>(ConfirmRange);
             Host.Raise(pane, "ActionpanePrint_Click", EventArgs.Empty);
+            Console.SetOut(stdout);
 
             Assert.Equal("", Host.Unexpected);
-            Assert.Contains(app.PrintJobs, j => j.StartsWith("PrintPreview REPORTS.xls!Sheet1"));
-            Assert.Contains(app.PrintJobs, j => j.StartsWith("PrintOut REPORTS.xls"));
+            Assert.StartsWith("Excel - REPORTS.xls - Print Preview", previewed);
+            Assert.StartsWith("PrintOut REPORTS.xls", printed.ToString());
         }
 
         [Fact]
