@@ -7,9 +7,9 @@ using Microsoft.Office.Interop.Excel;
 namespace RmsMenu
 {
 	/// <summary>
-	/// A new, empty report template: the RMS workbook of the IGSS work folder (RMSBOOK.xls, which
-	/// carries the report add-in and no report) saved under the name and folder given here, then
-	/// opened in Excel for designing with the add-in's task pane.
+	/// A new, empty report template: the RMS workbook of the SCADA system's work folder, IGSSWORK
+	/// (RMSBOOK.xls, which carries the report add-in and no report) saved under the name and folder
+	/// given here, then opened in Excel for designing with the add-in's task pane.
 	/// </summary>
 	public class CreateNewRepDesign : System.Windows.Forms.Form
 	{
