@@ -1,6 +1,7 @@
 // Stand-in for the Excel application object (Application / ApplicationClass): the open workbooks, the
 // active workbook, sheet and cell, the "Cell" command bar and the one host window (HostWindow.cs), which,
-// once shown, outlives the program that showed it until the user closes it, as Excel's own process does.
+// once shown, outlives the program that showed it until the user closes it (the application runs in a
+// process of its own).
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
