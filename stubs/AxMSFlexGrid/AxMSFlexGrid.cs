@@ -75,11 +75,6 @@ namespace AxMSFlexGridLib
             base.Rows[row].Cells[col].Value = value;
         }
 
-        public string get_TextMatrix(int row, int col)
-        {
-            return Convert.ToString(base.Rows[row].Cells[col].Value);
-        }
-
         public void set_ColWidth(int col, int twips)
         {
             if (col >= Cols) Cols = col + 1;

@@ -106,15 +106,6 @@ namespace Microsoft.Office.Interop.Excel
         public Range EntireRow { get { return new Range(Sheet, R1, 1, R2, Worksheet.MaxColumns, 1); } }
         public Range EntireColumn { get { return new Range(Sheet, 1, C1, Worksheet.MaxRows, C2, 2); } }
 
-        public string Address
-        {
-            get
-            {
-                string a = "$" + Worksheet.ColumnName(C1) + "$" + R1;
-                return IsSingle ? a : a + ":$" + Worksheet.ColumnName(C2) + "$" + R2;
-            }
-        }
-
         // ---- values ----
 
         public object Value2
@@ -298,19 +289,11 @@ namespace Microsoft.Office.Interop.Excel
             return new Comment(Sheet, R1, C1);
         }
 
-        public void ClearComments() { ForEachCell(d => d.Comment = null); }
-
         // ---- editing ----
 
         public object Clear()
         {
             Sheet.RemoveCells(R1, C1, R2, C2);
-            return true;
-        }
-
-        public object ClearContents()
-        {
-            ForEachCell(d => d.Value = null);
             return true;
         }
 
@@ -348,7 +331,6 @@ namespace Microsoft.Office.Interop.Excel
         public object Activate() { return Select(); }
 
         public object Merge(object Across) { return null; }
-        public object AutoFit() { return null; }
 
         // ---- search ----
 

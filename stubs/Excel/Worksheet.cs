@@ -1,5 +1,5 @@
 // Stand-in for Excel's Worksheet and Sheets: an in-memory sheet of cells with page setup, page breaks,
-// pictures and protection kept as values.
+// pictures and protection kept as values. Unprotect accepts any password: the password is kept, not checked.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -133,16 +133,6 @@ namespace Microsoft.Office.Interop.Excel
         public Range Rows { get { return new Range((Worksheet)this, 1, 1, MaxRows, MaxColumns, 1); } }
         public Range Columns { get { return new Range((Worksheet)this, 1, 1, MaxRows, MaxColumns, 2); } }
 
-        public Range UsedRange
-        {
-            get
-            {
-                int rows, cols;
-                UsedExtent(out rows, out cols);
-                return new Range((Worksheet)this, 1, 1, Math.Max(rows, 1), Math.Max(cols, 1));
-            }
-        }
-
         /// <summary>A range by address ("A1", "B2:C5", "A:A", "3:3") or by two corner cells.</summary>
         public Range get_Range(object Cell1, object Cell2)
         {
@@ -275,13 +265,8 @@ namespace Microsoft.Office.Interop.Excel
         public double LeftMargin { get; set; }
         public double RightMargin { get; set; }
         public string LeftFooter { get; set; }
-        public string CenterFooter { get; set; }
         public string RightFooter { get; set; }
-        public string LeftHeader { get; set; }
-        public string CenterHeader { get; set; }
-        public string RightHeader { get; set; }
         public string PrintTitleRows { get; set; }
-        public string PrintArea { get; set; }
     }
 
     public class HPageBreak

@@ -28,8 +28,6 @@ namespace Microsoft.Office.Tools.Excel
 
         /// <summary>The host application.</summary>
         public XL.Application Application { get { return application; } }
-        /// <summary>The host's workbook this host item stands for.</summary>
-        public XL.Workbook InnerObject { get { return inner; } }
         public string Name { get { return inner == null ? null : inner.Name; } }
         public XL.Sheets Worksheets { get { return inner == null ? null : inner.Worksheets; } }
         public object CustomDocumentProperties { get { return inner == null ? null : inner.CustomDocumentProperties; } }
