@@ -75,11 +75,6 @@ namespace AxMSFlexGridLib
             base.Rows[row].Cells[col].Value = value;
         }
 
-        public string get_TextMatrix(int row, int col)
-        {
-            return Convert.ToString(base.Rows[row].Cells[col].Value);
-        }
-
         public void set_ColWidth(int col, int twips)
         {
             if (col >= Cols) Cols = col + 1;
@@ -88,12 +83,13 @@ namespace AxMSFlexGridLib
                 Columns[col].Width = Math.Max(twips / TwipsPerPixel, 2);
         }
 
+        /// <summary>A visible row is no lower than the grid's other rows: Mono's grid draws no text in a lower row.</summary>
         public void set_RowHeight(int row, int twips)
         {
             if (row >= Rows) Rows = row + 1;
             base.Rows[row].Visible = twips != 0;
             if (twips > 0)
-                base.Rows[row].Height = Math.Max(twips / TwipsPerPixel, 2);
+                base.Rows[row].Height = Math.Max(twips / TwipsPerPixel, RowTemplate.Height);
         }
     }
 }
