@@ -523,7 +523,7 @@ namespace AlarmManagementSystem
             this.button7Days = NewButtonX("button7Days", "7", "7", this.buttonDayRange_Click);
             this.button7Days.Checked = true;
             this.button14days = NewButtonX("button14days", "14", "14", this.buttonDayRange_Click);
-            this.buttonMonth = NewButtonX("buttonMonth", "31", "31", this.buttonDayRange_Click);
+            this.buttonMonth = NewButtonX("buttonMonth", "31", "30", this.buttonDayRange_Click);
             this.labelCalendarDayRange = new Label();
             this.labelCalendarDayRange.Name = "labelCalendarDayRange";
             this.labelCalendarDayRange.Dock = DockStyle.Fill;
