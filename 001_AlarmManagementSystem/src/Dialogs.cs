@@ -64,6 +64,7 @@ namespace AlarmManagementSystem {
 		TextBox tBName, tBPhone, tBEmail;
 		NumericUpDown nPause;
 		Operator current;
+		bool filling;
 
 		public OperatorForm(ref List<Operator> Operators, ref List<Filter> Filters, ref List<IGSSServer> Servers, ref List<FilterGroup> Groups, string selected) : base(Resources.Operators) {
 			operators = Operators; filters = Filters; groups = Groups;
@@ -81,7 +82,7 @@ namespace AlarmManagementSystem {
 			AddButton(Resources.Save, DialogResult.OK, delegate { Store(); });
 			AddButton(Resources.DeleteWarning, DialogResult.None, delegate { Delete(); });
 			AddButton(Resources.Add, DialogResult.None, delegate { Store(); Show(null); });
-			cBOperators.SelectedIndexChanged += delegate { Store(); Show(operators.Find(o => o.Name == (string)cBOperators.SelectedItem)); };
+			cBOperators.SelectedIndexChanged += delegate { if (filling) return; string name = (string)cBOperators.SelectedItem; Store(); Show(operators.Find(o => o.Name == name)); };
 			Fill();
 			SelectedOperatorName = selected;
 			if (current == null) Show(null);
@@ -93,12 +94,15 @@ namespace AlarmManagementSystem {
 		}
 
 		void Fill() {
+			filling = true;
 			cBOperators.Items.Clear();
 			foreach (Operator o in operators) cBOperators.Items.Add(o.Name);
+			filling = false;
 		}
 
 		void Show(Operator op) {
 			current = op;
+			filling = true; cBOperators.SelectedItem = op == null ? null : op.Name; filling = false;
 			tBName.Text = op == null ? "" : op.Name;
 			tBPhone.Text = op == null ? "" : op.PhoneNumber;
 			tBEmail.Text = op == null ? "" : op.EmailAddress;
@@ -123,10 +127,7 @@ namespace AlarmManagementSystem {
 			current.setFilter(filters.Find(f => f.Name == (string)cBFilter.SelectedItem));
 			current.setFilterGroup(groups.Find(g => g.Name == (string)cBGroup.SelectedItem));
 			current.PauseTime = TimeSpan.FromMinutes((double)nPause.Value);
-			Operator keep = current;
 			Fill();
-			cBOperators.SelectedItem = keep.Name;
-			current = keep;
 		}
 
 		void Delete() {
@@ -149,6 +150,7 @@ namespace AlarmManagementSystem {
 		CheckedListBox lBFilters;
 		CheckBox cBAnd, cBActiveFalse;
 		FilterGroup current;
+		bool filling;
 
 		public FiltergroupForm(ref List<Filter> Filters, ref List<FilterGroup> Groups, ref List<Operator> Operators, ref List<IGSSServer> Servers) : base(Resources.Groups) {
 			filters = Filters; groups = Groups;
@@ -161,7 +163,7 @@ namespace AlarmManagementSystem {
 			AddButton(Resources.Save, DialogResult.OK, delegate { Store(); });
 			AddButton(Resources.DeleteWarning, DialogResult.None, delegate { if (current != null) { groups.Remove(current); Fill(); Show(null); } });
 			AddButton(Resources.Add, DialogResult.None, delegate { Store(); Show(null); });
-			cBGroups.SelectedIndexChanged += delegate { Store(); Show(groups.Find(g => g.Name == (string)cBGroups.SelectedItem)); };
+			cBGroups.SelectedIndexChanged += delegate { if (filling) return; string name = (string)cBGroups.SelectedItem; Store(); Show(groups.Find(g => g.Name == name)); };
 			Fill();
 			Show(null);
 		}
@@ -172,12 +174,15 @@ namespace AlarmManagementSystem {
 		}
 
 		void Fill() {
+			filling = true;
 			cBGroups.Items.Clear();
 			foreach (FilterGroup g in groups) cBGroups.Items.Add(g.Name);
+			filling = false;
 		}
 
 		void Show(FilterGroup g) {
 			current = g;
+			filling = true; cBGroups.SelectedItem = g == null ? null : g.Name; filling = false;
 			tBName.Text = g == null ? "" : g.Name;
 			for (int i = 0; i < lBFilters.Items.Count; i++)
 				lBFilters.SetItemChecked(i, g != null && g.FilterNames.Contains((string)lBFilters.Items[i]));
@@ -202,10 +207,7 @@ namespace AlarmManagementSystem {
 				current.FilterNames.Add(f);
 				current.Filters.Add(filters.Find(x => x.Name == f));
 			}
-			FilterGroup keep = current;
 			Fill();
-			cBGroups.SelectedItem = keep.Name;
-			current = keep;
 		}
 	}
 
