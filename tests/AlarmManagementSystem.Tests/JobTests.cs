@@ -74,6 +74,57 @@ namespace AlarmManagementSystem.Tests
             Assert.Equal("Early", g.getConguration().AMSAppointments.Single().Title);
         }
 
+        private static void Click(Form dialog, string text)
+        {
+            Button b = Get<FlowLayoutPanel>(dialog, "buttons").Controls.Cast<Button>().Single(x => x.Text == text);
+            Call(b, "OnClick", EventArgs.Empty);
+        }
+
+        [Fact]
+        public void OperatorAndGroupEditorsAddTheTypedNames()
+        {
+            MainForm f = NewMainForm();
+            OperatorForm ops = new OperatorForm(ref f.AMSOperators, ref f.AMSFilters, ref f.IGSS_Servers, ref f.AMSFilterGroups, null);
+            Get<TextBox>(ops, "tBName").Text = "Ann";
+            Get<TextBox>(ops, "tBEmail").Text = "ann@example.com";
+            Click(ops, Properties.Resources.Add);
+            Get<TextBox>(ops, "tBName").Text = "Bob";
+            Click(ops, Properties.Resources.Add);
+            Assert.Equal(new[] { "Ann", "Bob" }, f.AMSOperators.Select(o => o.Name));
+            Assert.Equal("ann@example.com", f.AMSOperators[0].EmailAddress);
+            Assert.Equal(new object[] { "Ann", "Bob" }, Get<ComboBox>(ops, "cBOperators").Items.Cast<object>());
+
+            FiltergroupForm groups = new FiltergroupForm(ref f.AMSFilters, ref f.AMSFilterGroups, ref f.AMSOperators, ref f.IGSS_Servers);
+            Get<TextBox>(groups, "tBName").Text = "Pumps";
+            Click(groups, Properties.Resources.Add);
+            Assert.Equal("Pumps", f.AMSFilterGroups.Single().Name);
+            Assert.Equal(new object[] { "Pumps" }, Get<ComboBox>(groups, "cBGroups").Items.Cast<object>());
+        }
+
+        [Fact]
+        public void ServerAddedInItsDialogIsSavedAndOpenedWithItsType()
+        {
+            MainForm f = NewMainForm();
+            ServerForm dialog = new ServerForm(f.IGSS_Servers, f.AMSFilters, f.AMSOperators, f.AMSFilterGroups, null);
+            Get<TextBox>(dialog, "tBName").Text = "Plant";
+            Get<TextBox>(dialog, "tBHostname").Text = "scada1";
+            Get<TextBox>(dialog, "tBPort").Text = "1234";
+            Call(dialog, "buttonAdd_Click", null, EventArgs.Empty);
+            Configuration cfg = f.getConguration();
+            string folder = Path.Combine(Temp, "cfg-server");
+            Directory.CreateDirectory(folder);
+            cfg.setCurrentFolder(folder);
+            cfg.CurrentFile = "servers.ams";
+            Call(f, "saveFile", false);
+
+            MainForm g = NewMainForm();
+            Call(g, "OpenFile", Path.Combine(folder, "servers.ams"));
+            IGSSServer server = g.IGSS_Servers.Single();
+            Assert.Equal("Plant", server.ServerName);
+            Assert.Equal(ServerTypes.SCADA, server.ServerType);
+            Assert.Equal("scada1", server.HostName);
+        }
+
         [Fact]
         public void PlannerCreatesADutyAssignsAnOperatorAndPastesACopy()
         {
