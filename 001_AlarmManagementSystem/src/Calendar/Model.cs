@@ -121,6 +121,7 @@ namespace Calendar {
 		public bool Active = true;
 		public Period() { }
 		public Period(string name) { Name = name; SmsName = name; }
+		public override string ToString() { return Name; }
 	}
 
 	/// <summary>
@@ -287,6 +288,8 @@ namespace Calendar {
 			return conditions.Count > 0 && (any | run);
 		}
 
+		public override string ToString() { return Name; }
+
 		public bool isAlarmFiltered(ALREC_AMS alarm) {
 			bool filtered = Matches(alarm) != NotFilter;
 			if (filtered) { BlockedSession++; BlockedTotal++; } else { PassedSession++; PassedTotal++; }
@@ -313,6 +316,8 @@ namespace Calendar {
 			}
 			return result != ActiveFalse;
 		}
+
+		public override string ToString() { return Name; }
 	}
 
 	/// <summary>
