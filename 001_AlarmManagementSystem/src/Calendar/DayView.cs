@@ -211,9 +211,8 @@ namespace Calendar {
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e) {
-			base.OnMouseDown(e);
 			Focus();
-			if (e.X < hourWidth || e.Y < headerHeight) return;
+			if (e.X < hourWidth || e.Y < headerHeight) { base.OnMouseDown(e); return; }
 			DateTime t = GetTimeAt(e.X, e.Y);
 			Appointment a = GetAppointmentAt(e.X, e.Y);
 			if (a != null) {
@@ -237,6 +236,7 @@ namespace Calendar {
 			}
 			Invalidate();
 			if (SelectionChanged != null) SelectionChanged(this, EventArgs.Empty);
+			base.OnMouseDown(e);
 		}
 
 		protected override void OnMouseMove(MouseEventArgs e) {
