@@ -7,7 +7,7 @@ using static AlarmManagementSystem.Tests.TestEnv;
 namespace AlarmManagementSystem.Tests
 {
     /// <summary>
-    /// The SMS and e-mail paths behind the licence check: the modem's AT dialogue and the test mail.
+    /// The SMS and e-mail sending paths: the modem's AT dialogue and the test mail.
     /// </summary>
     [Collection("MainForm")]
     public class SenderTests
