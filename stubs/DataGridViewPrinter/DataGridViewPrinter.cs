@@ -60,7 +60,7 @@ public class DataGridViewPrinter
             using (Brush tb = new SolidBrush(m_titleColor))
             {
                 SizeF ts = g.MeasureString(m_title, m_titleFont, b.Width);
-                g.DrawString(m_title, m_titleFont, tb, m_centerOnPage ? b.Left + (b.Width - ts.Width) / 2 : b.Left, y);
+                DrawText(g, m_title, m_titleFont, tb, m_centerOnPage ? b.Left + (b.Width - ts.Width) / 2 : b.Left, y, RectangleF.Empty);
                 y += ts.Height + 4;
             }
         }
@@ -104,7 +104,7 @@ public class DataGridViewPrinter
         {
             string p = m_page.ToString();
             SizeF s = g.MeasureString(p, font);
-            g.DrawString(p, font, Brushes.Black, b.Left + (b.Width - s.Width) / 2, b.Bottom - s.Height);
+            DrawText(g, p, font, Brushes.Black, b.Left + (b.Width - s.Width) / 2, b.Bottom - s.Height, RectangleF.Empty);
         }
 
         bool more = m_row < m_grid.Rows.Count;
@@ -112,12 +112,21 @@ public class DataGridViewPrinter
         return more;
     }
 
-    // Mono's printing drops DrawString into a rectangle; the point form clipped to the cell prints.
     private static void DrawCellText(Graphics g, string text, Font font, Brush brush, RectangleF r)
     {
+        DrawText(g, text, font, brush, r.X + 1, r.Y + (r.Height - font.GetHeight(g)) / 2, r);
+    }
+
+    // Mono's print Graphics (the one with no visible clip) lays text out in points, not in its 1/100 inch,
+    // so text came out too large and too far from the page corner: outside its cell's clip, the page number
+    // below the page. There the text is scaled by 72/100; the clip is set before that.
+    private static void DrawText(Graphics g, string text, Font font, Brush brush, float x, float y, RectangleF clip)
+    {
+        bool print = g.IsVisibleClipEmpty;
         System.Drawing.Drawing2D.GraphicsState st = g.Save();
-        g.SetClip(r);
-        g.DrawString(text, font, brush, r.X + 1, r.Y + (r.Height - font.GetHeight(g)) / 2);
+        if (!clip.IsEmpty) g.SetClip(clip);
+        if (print) g.ScaleTransform(0.72f, 0.72f);
+        g.DrawString(text, font, brush, x, y);
         g.Restore(st);
     }
 }

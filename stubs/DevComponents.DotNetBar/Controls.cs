@@ -126,7 +126,12 @@ namespace DevComponents.DotNetBar
                     if (!WordWrap) sf.FormatFlags |= StringFormatFlags.NoWrap;
                     Rectangle tr = Rectangle.Inflate(r, -2, -1);
                     tr.X += MarginLeft; tr.Width -= MarginLeft;
+                    // Mono's print Graphics (the one with no visible clip) lays text out in points, not in its
+                    // 1/100 inch: there the text is scaled by 72/100, clipped to tr and not to its layout box.
+                    GraphicsState st = g.Save();
+                    if (g.IsVisibleClipEmpty) { g.SetClip(tr); g.ScaleTransform(0.72f, 0.72f); sf.FormatFlags |= StringFormatFlags.NoClip; }
                     g.DrawString(text, Font ?? font, b, tr, sf);
+                    g.Restore(st);
                 }
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 namespace Calendar {
@@ -178,13 +179,13 @@ namespace Calendar {
 					g.DrawLine(Pens.Gray, x, area.Top, x, area.Bottom);
 					g.FillRectangle(SystemBrushes.Control, x, area.Top, dayWidth, headerHeight);
 					g.DrawRectangle(Pens.Gray, x, area.Top, dayWidth, headerHeight);
-					TextRenderer.DrawText(g, day.ToString("ddd d. MMM"), Font, new Rectangle((int)x, area.Top, (int)dayWidth, headerHeight), day == DateTime.Today ? Color.Blue : Color.Black);
+					DrawText(g, day.ToString("ddd d. MMM"), new Rectangle((int)x, area.Top, (int)dayWidth, headerHeight), day == DateTime.Today ? Color.Blue : Color.Black, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
 				}
 				g.FillRectangle(SystemBrushes.Control, area.Left, area.Top, hourWidth, area.Height);
 				for (int r = firstRow; r < 48; r += 1) {
 					float y = area.Top + headerHeight + (r - firstRow) * rowHeight;
 					if (y > area.Bottom) break;
-					if (r % 2 == 0) TextRenderer.DrawText(g, (r / 2).ToString("00") + ":00", Font, new Point(area.Left + 4, (int)y + 2), Color.Black);
+					if (r % 2 == 0) DrawText(g, (r / 2).ToString("00") + ":00", new Rectangle(area.Left + 4, (int)y + 2, hourWidth - 4, headerHeight), Color.Black, TextFormatFlags.Default);
 				}
 			}
 			if (ResolveAppointments == null) return;
@@ -205,9 +206,20 @@ namespace Calendar {
 					g.FillRectangle(new SolidBrush(a.BorderColor), box.Left, box.Top, 5, box.Height);
 					g.DrawRectangle(border, box);
 				}
-				TextRenderer.DrawText(g, a.StartDate.ToString("HH:mm") + " " + a.Title, Font, new Rectangle(box.Left + 7, box.Top + 1, box.Width - 8, box.Height - 2), Color.Black, TextFormatFlags.WordBreak | TextFormatFlags.EndEllipsis);
+				DrawText(g, a.StartDate.ToString("HH:mm") + " " + a.Title, new Rectangle(box.Left + 7, box.Top + 1, box.Width - 8, box.Height - 2), Color.Black, TextFormatFlags.WordBreak | TextFormatFlags.EndEllipsis);
 				if (screen) boxes[a] = box;
 			}
+		}
+
+		/// <summary>
+		/// Mono's print Graphics (the one with no visible clip) lays text out in points, not in its 1/100
+		/// inch: there the text is scaled by 72/100 and clipped to r, not to its scaled layout box.
+		/// </summary>
+		void DrawText(Graphics g, string text, Rectangle r, Color color, TextFormatFlags flags) {
+			GraphicsState st = g.Save();
+			if (g.IsVisibleClipEmpty) { g.SetClip(r); g.ScaleTransform(0.72f, 0.72f); flags |= TextFormatFlags.NoClipping; }
+			TextRenderer.DrawText(g, text, Font, r, color, flags);
+			g.Restore(st);
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e) {
