@@ -117,9 +117,9 @@ public class DataGridViewPrinter
         DrawText(g, text, font, brush, r.X + 1, r.Y + (r.Height - font.GetHeight(g)) / 2, r);
     }
 
-    // Mono's print Graphics (the one with no visible clip) lays text out in points, not in its 1/100 inch,
-    // so text came out too large and too far from the page corner: outside its cell's clip, the page number
-    // below the page. There the text is scaled by 72/100; the clip is set before that.
+    // Mono's print Graphics (the one with no visible clip) lays text out in points, not in its 1/100 inch:
+    // unscaled, text lands too far from the page corner, outside its cell's clip, the page number below the
+    // page. There the text is scaled by 72/100; the clip is set before that.
     private static void DrawText(Graphics g, string text, Font font, Brush brush, float x, float y, RectangleF clip)
     {
         bool print = g.IsVisibleClipEmpty;
