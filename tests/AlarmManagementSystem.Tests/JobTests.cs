@@ -163,8 +163,7 @@ namespace AlarmManagementSystem.Tests
         [Fact]
         public void MonitoringMailsTheServersAlarmToTheOperatorOnDutyAndAcknowledgesIt()
         {
-            string begin = DateTime.UtcNow.AddMinutes(-2).ToString("yyyy-MM-dd HH:mm:ss");
-            NewAlarmDatabase("INSERT INTO ALM_ONLINE VALUES (11, 2, 'Boiler', 'PT102', '" + begin + "', 0, NULL, NULL, NULL, NULL, 9.5, 1, 1, 3)");
+            NewAlarmDatabase(DateTime.UtcNow.AddMinutes(-2));
             SmtpSink.SmtpSink sink = new SmtpSink.SmtpSink(0, Path.Combine(Temp, "mails"));
             sink.Start();
             MainForm f = NewMainForm();

@@ -203,8 +203,7 @@ namespace AlarmManagementSystem.Tests
         [Fact]
         public void MonitoringCyclesAlarmsDropsOldOnesAndFollowsTheCalendarObject()
         {
-            string begin = DateTime.UtcNow.AddMinutes(-2).ToString("yyyy-MM-dd HH:mm:ss");
-            NewAlarmDatabase("INSERT INTO ALM_ONLINE VALUES (11, 2, 'Boiler', 'PT102', '" + begin + "', 0, NULL, NULL, NULL, NULL, 9.5, 1, 1, 3)",
+            NewAlarmDatabase(DateTime.UtcNow.AddMinutes(-2),
                 "CREATE TABLE ATOM_ONLINE (OAN INTEGER, ATOM INTEGER, AREA VARCHAR(32), ENAME VARCHAR(32), VALUE DOUBLE, STRING VARCHAR(255))",
                 "INSERT INTO ATOM_ONLINE VALUES (20, 1, 'Plant', 'Shift', 0, 'winter')");
             SmtpSink.SmtpSink sink = new SmtpSink.SmtpSink(0, Path.Combine(Temp, "mails3"));

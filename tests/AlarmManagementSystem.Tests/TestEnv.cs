@@ -63,9 +63,10 @@ namespace AlarmManagementSystem.Tests
         }
 
         /// <summary>
-        /// Points DSN "IGSS" at a new SQLite database holding the online alarm table.
+        /// Points DSN "IGSS" at a new SQLite database whose online alarm table holds alarm 2 of Boiler PT102,
+        /// begun at begin (UTC), then runs the other statements.
         /// </summary>
-        public static string NewAlarmDatabase(params string[] inserts)
+        public static string NewAlarmDatabase(DateTime begin, params string[] inserts)
         {
             Init();
             string dir = Path.Combine(Temp, "odbc-" + Guid.NewGuid().ToString("N"));
@@ -80,18 +81,23 @@ namespace AlarmManagementSystem.Tests
             Sql("CREATE TABLE ALM_ONLINE (OAN INTEGER NOT NULL, ALMNO INTEGER NOT NULL, AREA VARCHAR(32) NOT NULL, ENAME VARCHAR(32) NOT NULL, " +
                 "BEG_TIME TIMESTAMP, BEG_MSEC INTEGER, ACK_TIME TIMESTAMP, ACK_MSEC INTEGER, END_TIME TIMESTAMP, END_MSEC INTEGER, WORSTVAL DOUBLE, " +
                 "DRIVERID INTEGER, NODE_NUMBER INTEGER, ALMSTATE INTEGER NOT NULL)");
+            Sql("INSERT INTO ALM_ONLINE VALUES (11, 2, 'Boiler', 'PT102', ?, 0, NULL, NULL, NULL, NULL, 9.5, 1, 1, 3)", begin);
             foreach (string i in inserts)
                 Sql(i);
             return db;
         }
 
-        public static object Sql(string sql)
+        public static object Sql(string sql, params object[] values)
         {
             using (OdbcConnection c = new OdbcConnection("DSN=IGSS"))
             {
                 c.Open();
                 using (OdbcCommand cmd = new OdbcCommand(sql, c))
+                {
+                    foreach (object v in values)
+                        cmd.Parameters.AddWithValue("?", v);
                     return sql.StartsWith("SELECT") ? cmd.ExecuteScalar() : cmd.ExecuteNonQuery();
+                }
             }
         }
 
