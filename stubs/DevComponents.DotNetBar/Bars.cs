@@ -294,6 +294,7 @@ namespace DevComponents.DotNetBar
                     BaseItem i = FindItem(name);
                     if (i != null && !keep.Contains(i)) keep.Add(i);
                 }
+                if (keep.Count == 0) return;
                 BaseItem cust = null;
                 foreach (BaseItem i in m_qat.SubItems) if (i is QatCustomizeItem) cust = i;
                 m_qat.SubItems.Clear();
