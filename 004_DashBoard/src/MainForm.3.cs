@@ -143,7 +143,7 @@ namespace DashBoard
             Brush brush = new SolidBrush(Color.Black);
             Pen   pen = new Pen(brush, 2);
             
-            string header = string.Format(Properties.Resources.IDS_SCRDUMP_HEAD, m_widgetContainer.Name);
+            string header = string.Format(Properties.Resources.IDS_SCRDUMP_HEAD, m_widgetContainer != null ? m_widgetContainer.Name : "");
             SizeF  headerSize = gr.MeasureString(header, font);
             float  headerX = marginLeft + (width - headerSize.Width) / 2;
 
