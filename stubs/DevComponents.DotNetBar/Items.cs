@@ -542,7 +542,8 @@ namespace DevComponents.DotNetBar
         {
             m_box.SelectedIndexChanged += delegate { if (SelectedIndexChanged != null) SelectedIndexChanged(this, EventArgs.Empty); };
             m_box.TextChanged += delegate { if (ComboBoxTextChanged != null) ComboBoxTextChanged(this, EventArgs.Empty); };
-            m_box.Click += delegate { OnClick(EventArgs.Empty); };
+            // Click tells of a chosen item, as the parts' handlers expect.
+            m_box.SelectedIndexChanged += delegate { OnClick(EventArgs.Empty); };
             m_box.ComboBox.DisplayMember = "";
         }
 

@@ -122,5 +122,25 @@ namespace DashBoard.Tests
             Ui.Call(form, "butClose_Click", form, EventArgs.Empty);
             Assert.Null(form.m_widgetContainer);
         }
+
+        [Fact]
+        public void TheDefaultDashboardOpensAtTheNextStart()
+        {
+            MainForm form = start();
+            newDashboard(form, "Plant");
+            insert<WidgetNote>(form, "butMemoWidget_Click");
+            Ui.Call(form, "butSave_Click", form, EventArgs.Empty);
+            Ui.Get<CheckBoxItem>(form, "checkDefault").Checked = true;
+            Ui.Call(form, "checkDefault_Click", form, EventArgs.Empty);
+            newDashboard(form, "Other");
+            Ui.Answering(Ui.Close(DialogResult.No), () => form.Close());
+
+            // without the default the open dialog would show: it is cancelled
+            MainForm again = null;
+            Ui.Answering(Ui.Close(DialogResult.Cancel), () => again = start());
+            Assert.NotNull(again.m_widgetContainer);
+            Assert.Equal("Plant", again.m_widgetContainer.Name);
+            Assert.Single(again.m_widgetContainer.listWidgets(false, false));
+        }
     }
 }
