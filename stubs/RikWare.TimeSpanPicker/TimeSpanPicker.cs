@@ -96,6 +96,8 @@ namespace RikWare
 
         private void ParseEditText()
         {
+            // The edit is taken now, so writing the text back does not validate it again.
+            UserEdit = false;
             TimeSpan v;
             if (TimeSpan.TryParse(Text, CultureInfo.InvariantCulture, out v)) Value = v;
             else UpdateEditText();

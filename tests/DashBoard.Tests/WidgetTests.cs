@@ -101,6 +101,24 @@ namespace DashBoard.Tests
             Assert.All(names, n => Assert.Equal("TT101", n));
             Assert.Contains("65.0", rows(log, 5));
         }
+        [Fact]
+        public void ATimeOffsetTypedIntoTheRibbonReachesTheList()
+        {
+            WidgetLog log = JobTests.insert<WidgetLog>(m_form, "butLogWidget_Click");
+            TextBox box = null;
+            foreach (Control c in m_form.timeSpanOfs.Controls)
+            {
+                box = c as TextBox ?? box;
+            }
+            box.Focus();
+            box.Text = "1:30:00";
+            log.Focus();
+            Ui.Pump(100);
+
+            Assert.Equal("01:30:00", box.Text);
+            Assert.Equal(TimeSpan.FromMinutes(90), Ui.Get<TimeSpan>(log, "m_timeOfs"));
+        }
+
         /// <summary>
         /// Picks an object on a pane of the object browser dialog the call opens, and confirms it.
         /// </summary>
