@@ -802,7 +802,7 @@ namespace DashBoard
 
             OdbcCommand cmd=new OdbcCommand(sql, getHdmConnection());
 
-            // OLE DB binds parameters by position, not by name, so these Adds must stay in the
+            // ODBC binds parameters by position, not by name, so these Adds must stay in the
             // same order as the placeholders in the SQL above.
             cmd.Parameters.Add(new OdbcParameter("@area", OdbcType.VarChar));
             cmd.Parameters.Add(new OdbcParameter("@ename", OdbcType.VarChar));
