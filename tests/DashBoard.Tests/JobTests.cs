@@ -24,7 +24,7 @@ namespace DashBoard.Tests
 
         private string report
         {
-            get { return Path.Combine(m_host.Home, "report"); }
+            get { return Path.Combine(IgssHost.Home, "report"); }
         }
 
         internal static MainForm start()

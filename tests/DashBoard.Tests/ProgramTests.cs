@@ -180,7 +180,7 @@ namespace DashBoard.Tests
         [Fact]
         public void WithoutItsReportFolderTheProgramSaysSoAndCloses()
         {
-            Directory.Delete(Path.Combine(m_host.Home, "report"), true);
+            Directory.Delete(Path.Combine(IgssHost.Home, "report"), true);
             MainForm form = null;
             List<string> seen = Ui.Answering(Ui.Close(DialogResult.OK), () => form = JobTests.start());
             Assert.Contains(seen, t => t.Contains("The report folder " + Win32.getReportPath() + " does not exist."));

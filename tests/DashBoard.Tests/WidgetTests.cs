@@ -240,13 +240,13 @@ namespace DashBoard.Tests
             RichTextBox text = Ui.Get<RichTextBox>(note, "richTextBox");
             text.Text = "Check the boiler";
             Ui.Call(note, "timerUpdate_Tick", note, EventArgs.Empty);
-            Assert.Equal("Check the boiler", File.ReadAllText(Path.Combine(m_host.Home, "report", "DashboardNote.txt")));
+            Assert.Equal("Check the boiler", File.ReadAllText(Path.Combine(IgssHost.Home, "report", "DashboardNote.txt")));
         }
 
         [Fact]
         public void WebBrowserShowsTheUrlGivenInTheRibbon()
         {
-            string page = Path.Combine(m_host.Home, "page.html");
+            string page = Path.Combine(IgssHost.Home, "page.html");
             File.WriteAllText(page, "<html><body>Plant</body></html>");
             WidgetWebBrowser web = JobTests.insert<WidgetWebBrowser>(m_form, "butWebBrowserWidget_Click");
             TextBoxItem url = m_form.textWebBrowserURL1;
