@@ -101,6 +101,24 @@ namespace DashBoard.Tests
             Assert.All(names, n => Assert.Equal("TT101", n));
             Assert.Contains("65.0", rows(log, 5));
         }
+        [Fact]
+        public void ATimeOffsetTypedIntoTheRibbonReachesTheList()
+        {
+            WidgetLog log = JobTests.insert<WidgetLog>(m_form, "butLogWidget_Click");
+            TextBox box = null;
+            foreach (Control c in m_form.timeSpanOfs.Controls)
+            {
+                box = c as TextBox ?? box;
+            }
+            box.Focus();
+            box.Text = "1:30:00";
+            log.Focus();
+            Ui.Pump(100);
+
+            Assert.Equal("01:30:00", box.Text);
+            Assert.Equal(TimeSpan.FromMinutes(90), Ui.Get<TimeSpan>(log, "m_timeOfs"));
+        }
+
         /// <summary>
         /// Picks an object on a pane of the object browser dialog the call opens, and confirms it.
         /// </summary>
@@ -222,13 +240,13 @@ namespace DashBoard.Tests
             RichTextBox text = Ui.Get<RichTextBox>(note, "richTextBox");
             text.Text = "Check the boiler";
             Ui.Call(note, "timerUpdate_Tick", note, EventArgs.Empty);
-            Assert.Equal("Check the boiler", File.ReadAllText(Path.Combine(m_host.Home, "report", "DashboardNote.txt")));
+            Assert.Equal("Check the boiler", File.ReadAllText(Path.Combine(IgssHost.Home, "report", "DashboardNote.txt")));
         }
 
         [Fact]
         public void WebBrowserShowsTheUrlGivenInTheRibbon()
         {
-            string page = Path.Combine(m_host.Home, "page.html");
+            string page = Path.Combine(IgssHost.Home, "page.html");
             File.WriteAllText(page, "<html><body>Plant</body></html>");
             WidgetWebBrowser web = JobTests.insert<WidgetWebBrowser>(m_form, "butWebBrowserWidget_Click");
             TextBoxItem url = m_form.textWebBrowserURL1;
