@@ -33,7 +33,9 @@ namespace AuditTrailLib
 			dataGridView.AllowUserToDeleteRows = false;
 			dataGridView.RowHeadersVisible = false;
 			dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-			dataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
+			// All cells, not the displayed ones: widths that follow the displayed rows make Mono's grid
+			// show and hide its scroll bars without end at some sizes (a small dashboard widget).
+			dataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
 
 			string[] headers = { "Id", "Date", "Type", "Type number", "Subtype", "Station", "User", "Area", "Object", "Atom", "Value", "String", "Note", "Comments", "Approved by" };
 			foreach (string h in headers)
