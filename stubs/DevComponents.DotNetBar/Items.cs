@@ -216,7 +216,14 @@ namespace DevComponents.DotNetBar
 
         protected virtual void HookStrip(ToolStripItem s)
         {
-            s.Click += delegate { OnStripClick(); };
+            s.Click += delegate
+            {
+                // A menu's click runs once the menu has closed: Mono's menu item fails when its own
+                // click hides it (the dashboard's File > View mode / Configuration mode).
+                Control host = ContainerControl;
+                if (s.IsOnDropDown && host != null && host.IsHandleCreated) host.BeginInvoke((MethodInvoker)OnStripClick);
+                else OnStripClick();
+            };
         }
 
         private void HookTooltip(ToolStripItem s)
