@@ -101,11 +101,8 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>At the end of the program that showed it, the window stays until the user closes it.</summary>
         void KeepShown()
         {
-            while (visible && window != null && !window.IsDisposed && window.Visible)
-            {
-                System.Windows.Forms.Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
+            if (window != null)
+                window.PumpWhile(delegate { return visible; });
         }
 
         /// <summary>Makes a workbook the active one; WorkbookActivate fires when it was not.</summary>

@@ -97,17 +97,23 @@ namespace Microsoft.Office.Interop.Excel
             grid.ReadOnly = true;
             paneHost.Visible = splitter.Visible = false;
             Refill();
-            while (previewing && !IsDisposed && Visible)
-            {
-                System.Windows.Forms.Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
+            PumpWhile(delegate { return previewing; });
             if (IsDisposed)
                 return;
             previewBar.Visible = false;
             grid.ReadOnly = false;
             PlaceActionsPane();
             Refill();
+        }
+
+        /// <summary>Runs the window's messages while the condition holds and the window is shown.</summary>
+        internal void PumpWhile(Func<bool> condition)
+        {
+            while (condition() && !IsDisposed && Visible)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
         }
 
         Worksheet Sheet
