@@ -549,6 +549,8 @@ namespace AlarmManagementSystem
 
                 if (printDialog1.ShowDialog() == DialogResult.OK)
                 {
+                    // A preview leaves its own controller on the document; a print sends the pages to the printer.
+                    printDocument1.PrintController = new StandardPrintController();
                     printDocument1.Print();
                 }
             }
@@ -788,6 +790,7 @@ namespace AlarmManagementSystem
                 printPreviewDialog1.Document.DocumentName = AMSConfig.CurrentFile;
                 if (printPreviewDialog1.ShowDialog() == DialogResult.OK)
                 {
+                    printDocument1.PrintController = new StandardPrintController();
                     printDocument1.Print();
                 }
             }

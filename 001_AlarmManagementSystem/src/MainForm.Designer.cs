@@ -384,6 +384,7 @@ namespace AlarmManagementSystem
 
             this.textBoxPlanName = new TextBoxItem("textBoxPlanName", "");
             this.textBoxPlanName.TextBoxWidth = 120;
+            this.textBoxPlanName.InputTextChanged += new TextBoxItem.TextChangedEventHandler(this.textBoxPlanName_InputTextChanged);
             this.dateTimePickerStart = new DateTimePicker();
             this.dateTimePickerStart.Format = DateTimePickerFormat.Short;
             this.dateTimePickerStart.Width = 100;

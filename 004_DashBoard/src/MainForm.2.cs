@@ -864,6 +864,8 @@ namespace DashBoard
 			printDialog1.Document = printDocument1;
 			if (printDialog1.ShowDialog() == DialogResult.OK)
 			{
+				// A preview leaves its own controller on the document; a print sends the pages to the printer.
+				printDocument1.PrintController = new StandardPrintController();
 				printDocument1.Print();
 			}
 		}

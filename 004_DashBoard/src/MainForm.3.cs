@@ -148,7 +148,7 @@ namespace DashBoard
             float  headerX = marginLeft + (width - headerSize.Width) / 2;
 
             if (!measureOnly)
-                gr.DrawString(header, font, brush, new PointF(headerX, curY));
+                WidgetBase.printString(gr, header, font, brush, new RectangleF(headerX, curY, 0, 0), null);
             curY += headerSize.Height;
             if (!measureOnly)
                 gr.DrawLine(pen, new PointF(marginLeft, curY), new PointF(marginLeft + width, curY));
@@ -177,8 +177,8 @@ namespace DashBoard
             {
                 gr.DrawLine(pen, new PointF(marginLeft, curY), new PointF(marginLeft + width, curY));
                 curY += 3;
-                gr.DrawString(timeStr, font, brush, new PointF(marginLeft, curY));
-                gr.DrawString(pageX, font, brush, new PointF(marginLeft + width - pageSize.Width, curY));
+                WidgetBase.printString(gr, timeStr, font, brush, new RectangleF(marginLeft, curY, 0, 0), null);
+                WidgetBase.printString(gr, pageX, font, brush, new RectangleF(marginLeft + width - pageSize.Width, curY, 0, 0), null);
             }
             // The 3 units match the gap between the rule and the text when drawing.
             return timeSize.Height + 3;

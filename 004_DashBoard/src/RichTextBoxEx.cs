@@ -31,7 +31,7 @@ namespace DashBoard
 				if (!measureOnly)
 				{
 					using (Brush b = new SolidBrush(ForeColor))
-						e.Graphics.DrawString(text.Substring(0, fitted), Font, b, bounds, sf);
+						WidgetBase.printString(e.Graphics, text.Substring(0, fitted), Font, b, bounds, sf);
 				}
 				return charFrom + fitted;
 			}

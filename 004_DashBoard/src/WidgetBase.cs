@@ -1045,7 +1045,7 @@ namespace DashBoard
 			Pen pen = new Pen(brush, 2.0f);
 			SizeF size = gr.MeasureString(m_caption, font);
 			if ( !measureOnly)
-				gr.DrawString(m_caption, font, brush, new PointF(marginLeft, startY));
+				printString(gr, m_caption, font, brush, new RectangleF(marginLeft, startY, 0, 0), null);
 			// startY advances by the text height plus 2, then 5 more after the underline. For
 			// example, a height of 24 at 100 returns 131. measureOnly returns the same value
 			// without drawing.
@@ -1054,6 +1054,24 @@ namespace DashBoard
 				gr.DrawLine( pen, new PointF(marginLeft, startY), new PointF(marginLeft+size.Width, startY));
 			startY += 5;
 			return startY;
+		}
+
+		// Draws text on a page, in rect (no limit where its size is 0). Mono's print Graphics (the one with
+		// no visible clip) lays text out in points, not in its 1/100 inch, so there the text is scaled by
+		// 72/100 to land where it was measured, and clipped to rect before that.
+		internal static void printString(Graphics gr, string s, Font font, Brush brush, RectangleF rect, StringFormat sf)
+		{
+			GraphicsState state = gr.Save();
+			if (gr.IsVisibleClipEmpty)
+			{
+				if (!rect.Size.IsEmpty)
+					gr.SetClip(rect);
+				gr.ScaleTransform(0.72f, 0.72f);
+				sf = sf == null ? new StringFormat() : new StringFormat(sf);
+				sf.FormatFlags |= StringFormatFlags.NoClip;
+			}
+			gr.DrawString(s, font, brush, rect, sf);
+			gr.Restore(state);
 		}
 
 		#endregion

@@ -658,12 +658,12 @@ namespace DashBoard
 			SizeF szRegular = gr.MeasureString(timeRange, fontRegular);
 			if (!measureOnly)
 			{
-				gr.DrawString(caption, fontBold, bl, new PointF(marginLeft, startY));
+				printString(gr, caption, fontBold, bl, new RectangleF(marginLeft, startY, 0, 0), null);
 			}
 			startY += szBold.Height + 2;
 			if (!measureOnly)
 			{
-				gr.DrawString(timeRange, fontRegular, bl, new PointF(marginLeft, startY));
+				printString(gr, timeRange, fontRegular, bl, new RectangleF(marginLeft, startY, 0, 0), null);
 			}
 			startY += szRegular.Height;
 			if (!measureOnly)
@@ -717,7 +717,7 @@ namespace DashBoard
 							sf.Alignment = StringAlignment.Far;
 							break;
 					}
-					gr.DrawString(lc.headText, fontHead, bl, rect, sf);
+					printString(gr, lc.headText, fontHead, bl, rect, sf);
 					curX += colWidth;
 				}
 			}
@@ -770,7 +770,7 @@ namespace DashBoard
 					// c is the position among the active columns, which is also the column index
 					// used by the list view.
 					string text = this.getColText(row, c);
-					gr.DrawString(text, font, bl, rect, sf);
+					printString(gr, text, font, bl, rect, sf);
 					curX += colWidth;
 				}
 			}

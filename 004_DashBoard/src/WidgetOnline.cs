@@ -497,7 +497,7 @@ namespace DashBoard
 								Brush brush = new SolidBrush(bw ? Color.Black : m_valColor);
 								// The value is right-aligned. With width 200 and text width 50, it
 								// is drawn at x = xpos + 148.
-								g.DrawString(s, m_valFont, brush, new PointF(xpos + width - sizef.Width - 2, ypos));
+								printString(g, s, m_valFont, brush, new RectangleF(xpos + width - sizef.Width - 2, ypos, 0, 0), null);
 							}
 							if (sizef.Width > maxW) {
 								maxW = sizef.Width;
@@ -532,7 +532,7 @@ namespace DashBoard
 			Brush brush = new SolidBrush(bw ? Color.Black : m_infoColor);
 			SizeF sizef = gr.MeasureString(str, m_infoFont);
 			if (!measureOnly) {
-				gr.DrawString(str, m_infoFont, brush, new PointF(xpos, ypos));
+				printString(gr, str, m_infoFont, brush, new RectangleF(xpos, ypos, 0, 0), null);
 			}
 			if (sizef.Width > maxW) {
 				maxW = sizef.Width;

@@ -39,11 +39,11 @@ public class DataGridViewPrinter
 
     public bool DrawDataGridView(Graphics g)
     {
+        // The page less its margins, from the paper size: Mono's PageSettings.Bounds already leaves the margins out.
         PageSettings ps = ThePrintDocument1.DefaultPageSettings;
+        Size paper = ps.Landscape ? new Size(ps.PaperSize.Height, ps.PaperSize.Width) : new Size(ps.PaperSize.Width, ps.PaperSize.Height);
         Rectangle b = new Rectangle(ps.Margins.Left, ps.Margins.Top,
-            ps.Bounds.Width - ps.Margins.Left - ps.Margins.Right, ps.Bounds.Height - ps.Margins.Top - ps.Margins.Bottom);
-        Font font = m_grid.Font;
-        float rowH = font.GetHeight(g) + 6;
+            paper.Width - ps.Margins.Left - ps.Margins.Right, paper.Height - ps.Margins.Top - ps.Margins.Bottom);
 
         List<DataGridViewColumn> cols = new List<DataGridViewColumn>();
         float total = 0;
@@ -51,6 +51,9 @@ public class DataGridViewPrinter
             if (c.Visible) { cols.Add(c); total += c.Width; }
         cols.Sort(delegate(DataGridViewColumn c1, DataGridViewColumn c2) { return c1.DisplayIndex.CompareTo(c2.DisplayIndex); });
         float scale = total > b.Width ? b.Width / total : 1f;
+        // A grid wider than the page is narrowed, and its text with it, so that each cell's text fits as on the screen.
+        Font font = scale < 1 ? new Font(m_grid.Font.FontFamily, m_grid.Font.Size * scale, m_grid.Font.Style) : m_grid.Font;
+        float rowH = font.GetHeight(g) + 6;
         float left = m_centerOnPage ? b.Left + (b.Width - total * scale) / 2 : b.Left;
         float y = b.Top;
         m_page++;
@@ -76,7 +79,7 @@ public class DataGridViewPrinter
         }
         y += rowH;
 
-        float bottom = b.Bottom - (m_withPaging ? rowH : 0);
+        float bottom = b.Bottom - (m_withPaging ? m_grid.Font.GetHeight(g) + 6 : 0);
         while (m_row < m_grid.Rows.Count)
         {
             DataGridViewRow row = m_grid.Rows[m_row];
@@ -103,8 +106,8 @@ public class DataGridViewPrinter
         if (m_withPaging)
         {
             string p = m_page.ToString();
-            SizeF s = g.MeasureString(p, font);
-            DrawText(g, p, font, Brushes.Black, b.Left + (b.Width - s.Width) / 2, b.Bottom - s.Height, RectangleF.Empty);
+            SizeF s = g.MeasureString(p, m_grid.Font);
+            DrawText(g, p, m_grid.Font, Brushes.Black, b.Left + (b.Width - s.Width) / 2, b.Bottom - s.Height, RectangleF.Empty);
         }
 
         bool more = m_row < m_grid.Rows.Count;

@@ -161,6 +161,20 @@ namespace AlarmManagementSystem.Tests
         }
 
         [Fact]
+        public void ANameTypedIntoTheRibbonRenamesTheSelectedDuty()
+        {
+            MainForm f = NewMainForm();
+            DayView view = Get<DayView>(f, "dayView1");
+            view.SelectedAppointment = null;
+            Call(f, "buttonCreatePlan_Click", null, EventArgs.Empty);
+            Appointment duty = f.AMSAppointments.Single();
+
+            view.SelectedAppointment = duty;
+            Get<TextBoxItem>(f, "textBoxPlanName").ControlText = "Night shift";
+            Assert.Equal("Night shift", duty.Title);
+        }
+
+        [Fact]
         public void MonitoringMailsTheServersAlarmToTheOperatorOnDutyAndAcknowledgesIt()
         {
             NewAlarmDatabase(DateTime.UtcNow.AddMinutes(-2));

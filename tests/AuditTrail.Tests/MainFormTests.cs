@@ -67,8 +67,10 @@ namespace AuditTrail.Tests
         {
             MainForm form = start();
             refresh(form);
+            // all records: the sample's are relative to the time it was built, so today's depend on the hour
+            AuditPeriod.selectDisplayItemInCombobox(form.periodPredefinedCombo, AuditPeriod.PERIODTYPE.ALL);
             List<string> dates = column(form, 1);
-            Assert.Equal(5, dates.Count);
+            Assert.Equal(20, dates.Count);
             List<DateTime> shown = new List<DateTime>();
             foreach (DataGridViewRow r in grid(form).Rows)
             {
@@ -82,7 +84,7 @@ namespace AuditTrail.Tests
             // a new record shows at the next automatic refresh
             m_host.Sql("INSERT INTO AUDITTRAIL (DATE, TYPE, SUBTYPE, STATION, USERNAME) VALUES (strftime('%Y-%m-%d %H:%M:%S', 'now'), 3, 'Operator station', 'Station A', 'Operator')");
             refresh(form);
-            Assert.Equal(6, grid(form).Rows.Count);
+            Assert.Equal(21, grid(form).Rows.Count);
             Assert.Equal("Log on", grid(form).Rows[0].Cells[2].Value);
 
             // frozen: no automatic refresh, the caption says so
@@ -95,7 +97,7 @@ namespace AuditTrail.Tests
             // Refresh reads the records again
             m_host.Sql("DELETE FROM AUDITTRAIL WHERE TYPE = 2");
             Ui.Call(form, "contentsRefreshButton_Click", null, EventArgs.Empty);
-            Assert.Equal(5, grid(form).Rows.Count);
+            Assert.Equal(20, grid(form).Rows.Count);
         }
 
         [Fact]

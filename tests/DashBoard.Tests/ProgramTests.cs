@@ -68,6 +68,8 @@ namespace DashBoard.Tests
             Action<Form> look = f =>
             {
                 PrintPreviewControl preview = ((PrintPreviewDialog) f).PrintPreviewControl;
+                // Mono's preview lays its pages out once it shows
+                while (Ui.Get<System.Drawing.Printing.PreviewPageInfo[]>(preview, "page_infos") == null) Application.DoEvents();
                 pages = Ui.Get<int>(form, "m_maxPage");
                 f.Close();
             };
