@@ -1,6 +1,7 @@
-// Stand-in for Excel's main window: the active sheet's cells in a grid, one button per visible sheet, the
-// document actions pane beside the grid and the "Cell" command bar as the grid's right-click menu; print
-// preview shows the sheet, read-only, with a bar to close the preview.
+// Stand-in for Excel's main window: the active sheet's cells in a grid, one button per visible sheet and a
+// Save button (also Ctrl+S) that saves the active workbook, the document actions pane beside the grid and the
+// "Cell" command bar as the grid's right-click menu; print preview shows the sheet, read-only, with a bar to
+// close the preview.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -8,16 +9,17 @@ using Microsoft.Office.Core;
 
 namespace Microsoft.Office.Interop.Excel
 {
-    internal class HostWindow : Form
+    internal class HostWindow : Form, IMessageFilter
     {
         readonly Application app;
         readonly DataGridView grid = new DataGridView();
         readonly ToolStrip sheetTabs = new ToolStrip();
+        readonly ToolStripButton save = new ToolStripButton("Save");
         readonly Panel paneHost = new Panel();
         readonly Splitter splitter = new Splitter();
         readonly Timer timer = new Timer();
         readonly Panel previewBar = new Panel();
-        bool filling, previewing;
+        bool filling, previewing, savedByKey;
         internal bool Dirty = true;
 
         internal HostWindow(Application app)
@@ -40,6 +42,8 @@ namespace Microsoft.Office.Interop.Excel
 
             sheetTabs.Dock = DockStyle.Bottom;
             sheetTabs.GripStyle = ToolStripGripStyle.Hidden;
+            save.Alignment = ToolStripItemAlignment.Right;
+            save.Click += delegate { Save(); };
 
             paneHost.Dock = DockStyle.Right;
             paneHost.Width = 300;
@@ -66,14 +70,41 @@ namespace Microsoft.Office.Interop.Excel
             timer.Tick += delegate { if (Dirty) Refill(); };
             timer.Start();
             PlaceActionsPane();
+            System.Windows.Forms.Application.AddMessageFilter(this);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             timer.Stop();
+            System.Windows.Forms.Application.RemoveMessageFilter(this);
             base.OnFormClosed(e);
             if (app.Window == this)
                 app.Quit();
+        }
+
+        /// <summary>Ctrl+S while the window is the active one, also in a cell being edited: the message filter
+        /// sees the key under Application.Run and under the DoEvents loops alike. The release of its S is taken
+        /// too, as Mono's grid starts a cell edit on it when Ctrl was released first.</summary>
+        public bool PreFilterMessage(ref Message m)
+        {
+            if (m.Msg == 0x101 && (Keys)(int)m.WParam == Keys.S && savedByKey)
+            {
+                savedByKey = false;
+                return true;
+            }
+            if (m.Msg != 0x100 || ((Keys)(int)m.WParam | ModifierKeys) != (Keys.Control | Keys.S) || ActiveForm != this)
+                return false;
+            savedByKey = true;
+            Save();
+            return true;
+        }
+
+        /// <summary>Save (Ctrl+S): the active workbook, with the cell being edited, is written to its file.</summary>
+        void Save()
+        {
+            grid.EndEdit();
+            if (app.ActiveWorkbook != null)
+                app.ActiveWorkbook.Save();
         }
 
         internal void PlaceActionsPane()
@@ -137,6 +168,7 @@ namespace Microsoft.Office.Interop.Excel
                 Worksheet s = Sheet;
 
                 sheetTabs.Items.Clear();
+                sheetTabs.Items.Add(save);
                 if (book != null && book.WindowVisible)
                     foreach (Worksheet ws in book.SheetList)
                     {
