@@ -1989,7 +1989,7 @@ namespace DashBoard
             else
             {
                 // With nothing selected the ribbon controls go back to neutral values.
-                MainForm.app.timeSpanGraph.Value = TimeSpan.Zero;
+                MainForm.app.timeSpanCurve.Value = TimeSpan.Zero;
                 MainForm.app.numCurveWidth.Value = 1;
                 MainForm.app.numericValOffset.Value = 0;
                 MainForm.app.btnCurveStyleSelected.Image = MainForm.app.btnCurveSolid.Image;

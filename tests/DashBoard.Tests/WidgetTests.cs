@@ -205,6 +205,22 @@ namespace DashBoard.Tests
         }
 
         [Fact]
+        public void TheGraphsViewSpanSurvivesDeselectingAndSelectingIt()
+        {
+            WidgetGraph graph = JobTests.insert<WidgetGraph>(m_form, "butGraphWidget_Click");
+            m_form.timeSpanGraph.Value = TimeSpan.FromHours(3);
+            Ui.Call(m_form, "butSave_Click", m_form, EventArgs.Empty);
+
+            // a click on empty space, then on the widget again
+            Ui.Call(container, "WidgetContainer_MouseDown", container, new MouseEventArgs(MouseButtons.Left, 1, 500, 400, 0));
+            Ui.Call(graph, "makeWidgetSelected");
+
+            Assert.Equal(TimeSpan.FromHours(3), m_form.timeSpanGraph.Value);
+            Assert.Equal(TimeSpan.FromHours(3), Ui.Get<TimeSpan>(graph, "m_GraphViewSpan"));
+            Assert.False(container.dirty);
+        }
+
+        [Fact]
         public void AlarmTrendsCountTheAlarmsOfThePeriodPerArea()
         {
             WidgetAlarmTrends trends = JobTests.insert<WidgetAlarmTrends>(m_form, "butAlarmTrendWidget_Click");
