@@ -109,6 +109,15 @@ namespace DevComponents.DotNetBar
             m_title.MouseDown += delegate(object s, MouseEventArgs e) { if (DialogLauncherMouseDown != null) DialogLauncherMouseDown(this, e); };
             Controls.Add(m_strip);
             Controls.Add(m_title);
+            // Like the real bar it takes the width its items need: the strip would cut an item wider
+            // than the bar's designed size (the dashboard's 200-pixel list in a 140-pixel bar).
+            m_strip.Layout += delegate
+            {
+                int w = 0;
+                foreach (ToolStripItem i in m_strip.Items) if (i.Available) w = Math.Max(w, i.Width + i.Margin.Horizontal);
+                w += m_strip.Padding.Horizontal + Width - m_strip.Width;
+                if (Width < w) Width = w;
+            };
             BackgroundStyle = new ElementStyle();
             TitleStyle = new ElementStyle();
         }
