@@ -6,6 +6,8 @@ using Xunit;
 
 namespace AuditTrailLib.Tests
 {
+    // Mono reads the environment (TZ) for these times while Win32Tests set IGSS_INI: not side by side.
+    [Collection("IGSS_INI")]
     public class LibraryTests
     {
         public LibraryTests()
