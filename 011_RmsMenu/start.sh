@@ -3,7 +3,8 @@
 #   011_RmsMenu/start.sh                                   the RMS control panel
 #   011_RmsMenu/start.sh -sd<start> [-ed<end>] -ex<template.xls> [-v|-p|-h] [-lt|-ut]
 #                                                          a report run from the command line
-# IGSS_HOME (default ~/.igss) holds the host's settings and databases (stubs/env.sh, stubs/setup.sh).
+# IGSS_HOME (default ~/.igss) holds the host's settings and databases (stubs/env.sh; stubs/setup.sh makes
+# them where the database is missing).
 # Mono's registry is seeded from the settings INI: HKLM ...\V8.00.00\Environment IGSSWORK (kept in
 # $IGSS_HOME/registry), HKCU ...\V8.00.00\DEFAULT.TXT_HKLM (Config Directory, Config file, Title 0/1/2,
 # Report Directory) and ...\ODBCDriver_HKLM dsn (kept in ~/.mono/registry). Application data, which
@@ -14,7 +15,7 @@ set -e
 cd "$(dirname "$0")/.."
 ROOT=$PWD
 . stubs/env.sh
-stubs/setup.sh
+[ -f "$IGSS_HOME/igss.db" ] || stubs/setup.sh
 dotnet build -nologo -v q 011_RmsMenu/RmsMenu.csproj > /dev/null
 
 value() { sed -n "s/^[[:space:]]*$1[[:space:]]*=[[:space:]]*//Ip" "$IGSS_INI" | head -1; }

@@ -199,6 +199,18 @@ namespace DevComponents.DotNetBar
     public class RibbonPanel : PanelEx
     {
         internal RibbonTabItem TabItem;
+
+        // The real ribbon folds a group that does not fit; here the panel scrolls sideways to it.
+        public RibbonPanel() { AutoScroll = true; }
+
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            int w = 0;
+            foreach (Control c in Controls)
+                if (c.Visible) w = c.Dock == DockStyle.Left ? w + c.Width : Math.Max(w, c.Right - AutoScrollPosition.X);
+            if (AutoScrollMinSize.Width != w) { AutoScrollMinSize = new Size(w, 0); if (Parent != null) Parent.PerformLayout(); }
+            base.OnLayout(e);
+        }
     }
 
     public class RibbonTabItem : ButtonItem
@@ -249,6 +261,7 @@ namespace DevComponents.DotNetBar
         private readonly RootItem m_root, m_qat;
         private RibbonTabItem m_selected;
         private readonly List<string> m_layoutPending = new List<string>();
+        private int m_scrollRoom;
 
         public RibbonControl()
         {
@@ -381,6 +394,20 @@ namespace DevComponents.DotNetBar
             else if (m_selected == null) SelectFirstIfNone();
             else foreach (BaseItem i in m_root.SubItems)
                     if (i is RibbonTabItem && ((RibbonTabItem)i).Panel != null) ((RibbonTabItem)i).Panel.Visible = i == m_selected;
+        }
+
+        // The selected tab's scroll bar goes below its groups: the ribbon grows by the bar's height.
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            RibbonPanel p = m_selected != null ? m_selected.Panel : null;
+            int room = p != null && p.AutoScrollMinSize.Width > Width ? SystemInformation.HorizontalScrollBarHeight : 0;
+            if (room != m_scrollRoom && IsHandleCreated)
+            {
+                int grow = room - m_scrollRoom;
+                m_scrollRoom = room;
+                BeginInvoke((MethodInvoker)delegate { Height += grow; });
+            }
+            base.OnLayout(e);
         }
 
         public void RecalcLayout()

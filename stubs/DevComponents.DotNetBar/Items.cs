@@ -9,6 +9,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
@@ -661,6 +662,12 @@ namespace DevComponents.DotNetBar
         protected override ToolStripItem CreateStripItem(bool inMenu)
         {
             if (m_control == null) return new ToolStripLabel();
+            // Mono's strip sizes a hosted control to its preferred size (20 pixels for a NumericUpDown):
+            // the control keeps its designed size, as in the real bar.
+            m_control.MinimumSize = m_control.Size;
+            // Mono's UpDownBase leaves typed text uncommitted when the focus leaves it; .NET commits it.
+            UpDownBase upDown = m_control as UpDownBase;
+            if (upDown != null) upDown.Leave += delegate { typeof(UpDownBase).GetMethod("ValidateEditText", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(upDown, null); };
             m_host = new ToolStripControlHost(m_control);
             m_host.AutoSize = false;
             m_host.Size = m_control.Size;

@@ -177,7 +177,7 @@ namespace Microsoft.Office.Interop.Excel
                         Worksheet target = ws;
                         ToolStripButton tab = new ToolStripButton(ws.Name);
                         tab.Checked = ws == s;
-                        tab.Click += delegate { target.Activate(); };
+                        tab.Click += delegate { grid.EndEdit(); target.Activate(); };
                         sheetTabs.Items.Add(tab);
                     }
 

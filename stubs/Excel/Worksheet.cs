@@ -186,6 +186,7 @@ namespace Microsoft.Office.Interop.Excel
             {
                 Book.ActiveSheetObject = (Worksheet)this;
                 Book.Activate();
+                if (Book.App != null) Book.App.Changed();
             }
         }
 

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Windows.Forms;
 using Iocomp.Classes;
 using Iocomp.Types;
@@ -286,21 +287,40 @@ namespace Iocomp.Instrumentation.Plotting
         }
 
         /// <summary>
-        /// The plot as drawn on screen, as a metafile (for printing).
+        /// The plot as drawn on screen, as a metafile (for printing). Mono's libgdiplus records nothing
+        /// drawn into a metafile but plays one read from a stream, so the plot is drawn into a bitmap
+        /// and handed on as a placeable WMF holding it in one META_STRETCHDIB record. The DIB is 16-bit
+        /// 5-6-5 with bit fields, whose size libgdiplus takes from biSizeImage (it reads an uncompressed
+        /// DIB one header short).
         /// </summary>
         public Metafile GetMetaFile()
         {
-            int w = Math.Max(1, Width), h = Math.Max(1, Height);
-            using (Bitmap screen = new Bitmap(w, h))
-            using (Graphics sg = Graphics.FromImage(screen))
+            int w = Math.Max(1, Width), h = Math.Max(1, Height), stride = (w * 2 + 3) & ~3;
+            int dib = 52 + stride * h, rec = 14 + dib / 2;
+            MemoryStream ms = new MemoryStream();
+            BinaryWriter o = new BinaryWriter(ms);
+            short sum = 0;
+            foreach (short s in new short[] { unchecked((short)0xCDD7), unchecked((short)0x9AC6), 0, 0, 0, (short)w, (short)h, 96, 0, 0 }) { o.Write(s); sum ^= s; }
+            o.Write(sum);
+            o.Write((short)1); o.Write((short)9); o.Write((short)0x300); o.Write(9 + 4 + 5 + rec + 3); o.Write((short)0); o.Write(rec); o.Write((short)0);
+            o.Write(4); o.Write((short)0x0103); o.Write((short)8);                          // SETMAPMODE MM_ANISOTROPIC
+            o.Write(5); o.Write((short)0x020C); o.Write((short)h); o.Write((short)w);     // SETWINDOWEXT: a unit is a pixel
+            o.Write(rec); o.Write((short)0x0F43); o.Write(0x00CC0020); o.Write((short)0);  // STRETCHDIB, SRCCOPY
+            foreach (int v in new int[] { h, w, 0, 0, h, w, 0, 0 }) o.Write((short)v);
+            o.Write(40); o.Write(w); o.Write(-h); o.Write((short)1); o.Write((short)16); o.Write(3); o.Write(dib);
+            o.Write(0); o.Write(0); o.Write(0); o.Write(0); o.Write(0xF800); o.Write(0x7E0); o.Write(0x1F);
+            using (Bitmap bmp = new Bitmap(w, h))
             {
-                IntPtr hdc = sg.GetHdc();
-                Metafile mf;
-                try { mf = new Metafile(hdc, new Rectangle(0, 0, w, h), MetafileFrameUnit.Pixel, EmfType.EmfPlusDual); }
-                finally { sg.ReleaseHdc(hdc); }
-                using (Graphics g = Graphics.FromImage(mf)) draw(g);
-                return mf;
+                using (Graphics g = Graphics.FromImage(bmp)) draw(g);
+                for (int y = 0; y < h; y++)
+                {
+                    for (int x = 0; x < w; x++) { Color c = bmp.GetPixel(x, y); o.Write((ushort)(c.R >> 3 << 11 | c.G >> 2 << 5 | c.B >> 3)); }
+                    if ((w & 1) != 0) o.Write((short)0);
+                }
             }
+            o.Write(3); o.Write((short)0);                                                  // EOF
+            ms.Position = 0;
+            return new Metafile(ms);
         }
     }
 }
