@@ -10,7 +10,7 @@
 # Report Directory) and ...\ODBCDriver_HKLM dsn (kept in ~/.mono/registry). Application data, which
 # holds the RMS report folder zenriza/igss32/v8.0/rms/ (RmsConfigure.xml, date.txt, logs, outputs),
 # is $IGSS_HOME/appdata. IGSSWORK gets RMSBOOK.xls, the standard-report workbook, if it has none, and
-# the configuration file the standard report formats of db/report_formats.sql.
+# the configuration file the standard report formats of db/report_formats.sql where it has none yet.
 set -e
 cd "$(dirname "$0")/.."
 ROOT=$PWD
