@@ -211,6 +211,14 @@ namespace DevComponents.DotNetBar
             if (AutoScrollMinSize.Width != w) { AutoScrollMinSize = new Size(w, 0); if (Parent != null) Parent.PerformLayout(); }
             base.OnLayout(e);
         }
+
+        // Mono puts the scroll bar back to its start when the panel shows again, not the groups:
+        // a hidden tab's groups go back to their start too
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            if (!Visible) AutoScrollPosition = Point.Empty;
+            base.OnVisibleChanged(e);
+        }
     }
 
     public class RibbonTabItem : ButtonItem

@@ -292,6 +292,14 @@ namespace DevComponents.DotNetBar
             GripStyle = ToolStripGripStyle.Hidden;
             RenderMode = ToolStripRenderMode.System;
             CanOverflow = true;
+            // the items show in a control's font, as in the real bar, not in Mono's larger tool strip font
+            Font = Control.DefaultFont;
+        }
+
+        protected override void OnItemAdded(ToolStripItemEventArgs e)
+        {
+            if (!(e.Item is ToolStripControlHost)) e.Item.Font = Font;
+            base.OnItemAdded(e);
         }
 
         public void ItemsChanged()
@@ -454,7 +462,8 @@ namespace DevComponents.DotNetBar
             base.Apply(s);
             s.Image = m_image;
             s.ForeColor = ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor;
-            if (Width > 0) { s.AutoSize = false; s.Width = Width; s.Height = Math.Max(s.Height, 18); }
+            // a label is at least as wide as its text, as in the real bar
+            if (Width > 0) { s.AutoSize = false; s.Width = Math.Max(Width, TextRenderer.MeasureText(Text, Control.DefaultFont).Width + s.Padding.Horizontal); s.Height = Math.Max(s.Height, 18); }
             s.TextAlign = TextAlignment == StringAlignment.Far ? ContentAlignment.MiddleRight
                 : TextAlignment == StringAlignment.Center ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft;
         }

@@ -49,6 +49,8 @@ namespace Iocomp.Instrumentation.Plotting
             Border = new PlotBorder();
             DefaultGridLineColor = Color.DimGray;
             ContextMenusEnabled = true;
+            // its own text colour, not its parent's: light scales and legend on the dark plot
+            ForeColor = Color.White;
         }
 
         public void LoadingBegin() { m_loading++; }
