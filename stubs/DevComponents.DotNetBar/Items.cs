@@ -552,7 +552,8 @@ namespace DevComponents.DotNetBar
             Control c = ((ToolStripControlHost)s).Control;
             c.Text = Text;
             s.AutoSize = false;
-            s.Size = c.PreferredSize;
+            // the box too: Mono keeps a check box's larger size when its text gets shorter, and centres it
+            s.Size = c.Size = c.PreferredSize;
             if (c is CheckBox) ((CheckBox)c).Checked = m_checked;
             if (c is RadioButton) ((RadioButton)c).Checked = m_checked;
             if (CheckBoxPosition == eCheckBoxPosition.Right)
