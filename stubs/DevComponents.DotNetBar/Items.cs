@@ -620,6 +620,7 @@ namespace DevComponents.DotNetBar
             m_box.KeyPress += delegate(object s, KeyPressEventArgs e) { if (KeyPress != null) KeyPress(this, e); };
             m_box.KeyUp += delegate(object s, KeyEventArgs e) { if (KeyUp != null) KeyUp(this, e); };
             m_box.LostFocus += delegate { if (LostFocus != null) LostFocus(this, EventArgs.Empty); };
+            TextBoxWidth = m_box.Width;
         }
 
         public event EventHandler LostFocus;
@@ -633,7 +634,12 @@ namespace DevComponents.DotNetBar
 
         public string ControlText { get { return m_box.Text; } set { m_box.Text = value; } }
         public TextBox TextBox { get { return m_box.TextBox; } }
-        public int TextBoxWidth { get { return m_box.Width; } set { m_box.AutoSize = false; m_box.Width = value; } }
+        public int TextBoxWidth
+        {
+            get { return m_box.Width; }
+            // Mono's strip sizes a hosted text box to its text: the box keeps its designed width, as in the real bar
+            set { m_box.AutoSize = false; m_box.Width = value; m_box.TextBox.MinimumSize = m_box.TextBox.MaximumSize = new Size(value, 0); }
+        }
         public int MaxLength { get { return m_box.MaxLength; } set { m_box.MaxLength = value; } }
         public string Caption { get; set; }
 
@@ -875,7 +881,14 @@ namespace DevComponents.DotNetBar
             m_rows.ItemsChanged();
         }
 
-        internal void Fit(Size sz) { if (m_host != null && m_host.Size != sz) m_host.Size = sz; }
+        internal void Fit(Size sz)
+        {
+            if (m_host == null) return;
+            // a container in a container: the outer one lays its rows out again for the new size
+            if (m_host.Size != sz) { m_host.Size = sz; if (Parent is ItemContainer) Parent.StructureChanged(); }
+            // Mono places a hosted control by the size it had when its item was last laid out
+            m_rows.Bounds = new Rectangle(m_host.Bounds.Location, sz);
+        }
     }
 
     /// <summary>The items of a container: one ToolStrip row, or (vertical) one row per item.</summary>
@@ -916,10 +929,11 @@ namespace DevComponents.DotNetBar
                     w = Math.Max(w, sz.Width);
                 }
                 foreach (Control c in old) { ((ToolStrip)c).Items.Clear(); c.Dispose(); }
-                if (Dock == DockStyle.None) Size = new Size(w, y);
-                else Height = y;
+                Size all = Dock == DockStyle.None ? new Size(w, y) : new Size(Width, y);
+                // the host first: Mono sizes a hosted control back to its item when the strip lays it out
+                if (m_owner is ItemContainer) ((ItemContainer)m_owner).Fit(all);
+                Size = all;
                 foreach (Control c in Controls) if (Dock != DockStyle.None) c.Width = Math.Max(c.Width, Width);
-                if (m_owner is ItemContainer) ((ItemContainer)m_owner).Fit(Size);
                 ResumeLayout(true);
             }
             finally { m_building = false; }

@@ -137,6 +137,8 @@ namespace Iocomp.Instrumentation.Plotting
             using (Brush text = new SolidBrush(x.Color.IsEmpty ? ForeColor : x.Color))
             {
                 grid.DashStyle = DashStyle.Dot;
+                // a time label is drawn only where it does not run into the one before it
+                float free = float.MinValue;
                 for (int i = 0; i <= 5; i++)
                 {
                     float px = m_view.Left + m_view.Width * i / 5f;
@@ -148,7 +150,9 @@ namespace Iocomp.Instrumentation.Plotting
                         string label = x.ScaleDisplay.TextFormatting.format(x.Min + x.Span * i / 5);
                         SizeF sz = g.MeasureString(label, Font);
                         float lx = Math.Max(all.Left, Math.Min(px - sz.Width / 2, all.Right - sz.Width));
+                        if (lx < free) continue;
                         g.DrawString(label, Font, text, lx, m_view.Bottom + 3);
+                        free = lx + sz.Width + 4;
                     }
                 }
                 g.DrawRectangle(grid, m_view);
