@@ -2753,10 +2753,9 @@ namespace AlarmManagementSystem
       if ((this.supervisorWeekendsAvtive) && ((now.DayOfWeek == DayOfWeek.Saturday) || (now.DayOfWeek == DayOfWeek.Sunday)))
       {
 
-        // Which case applies is decided on the full DateTime values, date part included, but the
-        // clock check below uses only TimeOfDay. The defaults are all built from the same day, so
-        // there the date parts match.
-        if (this.supervisorWeekendStartTime < this.supervisorWeekendEndTime)//Start hour is before end hour
+        // Which case applies is decided on the time of day only, the same as the clock check
+        // below. The defaults are all built from the same day, so there the date parts match.
+        if (this.supervisorWeekendStartTime.TimeOfDay < this.supervisorWeekendEndTime.TimeOfDay)//Start hour is before end hour
         {
           // This is a same-day window and both edges count as inside. Example: with 08:00 to
           // 16:00, the times 08:00 and 16:00 both return true.
@@ -2765,7 +2764,7 @@ namespace AlarmManagementSystem
             if (now.TimeOfDay <= supervisorWeekendEndTime.TimeOfDay) return true;
           }
         }
-        else if (this.supervisorWeekendStartTime > this.supervisorWeekendEndTime)//Start hour is after end hour, Meaning the day shifts
+        else if (this.supervisorWeekendStartTime.TimeOfDay > this.supervisorWeekendEndTime.TimeOfDay)//Start hour is after end hour, Meaning the day shifts
         {
           // This window runs overnight, so either side of midnight counts. Example: with start
           // 16:00 and end 06:00, both 22:00 and 05:00 return true, while 12:00 does not.
@@ -2779,7 +2778,7 @@ namespace AlarmManagementSystem
       if ((this.supervisorWeekdaysAvtive) && ((now.DayOfWeek != DayOfWeek.Saturday) && (now.DayOfWeek != DayOfWeek.Sunday)))
       {
         //Normal weekdays
-        if (this.supervisorWeekdayStartTime < this.supervisorWeekdayEndTime)//Start hour is before end hour
+        if (this.supervisorWeekdayStartTime.TimeOfDay < this.supervisorWeekdayEndTime.TimeOfDay)//Start hour is before end hour
         {
           // Both edges of the weekday window count as inside, the same as for weekends.
           if (now.TimeOfDay >= supervisorWeekdayStartTime.TimeOfDay)
@@ -2787,7 +2786,7 @@ namespace AlarmManagementSystem
             if (now.TimeOfDay <= supervisorWeekdayEndTime.TimeOfDay) return true;
           }
         }
-        else if (this.supervisorWeekdayStartTime > this.supervisorWeekdayEndTime)//Start hour is after end hour, Meaning the day shifts
+        else if (this.supervisorWeekdayStartTime.TimeOfDay > this.supervisorWeekdayEndTime.TimeOfDay)//Start hour is after end hour, Meaning the day shifts
         {
           // The weekday overnight window works the same way as the weekend one. With the
           // constructor defaults (16:00 to 06:00), the supervisor is active from afternoon until
