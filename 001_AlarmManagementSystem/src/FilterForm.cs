@@ -577,6 +577,9 @@ namespace AlarmManagementSystem
                     DevComponents.DotNetBar.MessageBoxEx.Show(Properties.Resources.PleaseAddFilter,
                         "AMS: " + Properties.Resources.FilterConfiguration);
             }
+            // The list handler is detached while the list is rebuilt and the row reselected, so
+            // the editor being typed into is not reloaded from the stored values.
+            lBConditions.SelectedIndexChanged -= lBConditions_SelectedIndexChanged;
             InitConditionList();
             if (lBConditions.Items.Count > 0)
             {
@@ -585,6 +588,8 @@ namespace AlarmManagementSystem
                 lastSelection = -1;
                 lBConditions.SelectedIndex = i;
             }
+            lastSelection = lBConditions.SelectedIndex;
+            lBConditions.SelectedIndexChanged += lBConditions_SelectedIndexChanged;
         }
 
         private void rBAnd_CheckedChanged(object sender, EventArgs e)
