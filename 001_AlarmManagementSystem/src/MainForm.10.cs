@@ -715,7 +715,7 @@ namespace AlarmManagementSystem
             buttonViewAllDuties.Checked = false;
             buttonViewNone.Checked = false;
 
-            if (listViewCalendarFilter.IsAccessible)
+            if (listViewCalendarFilter.Items.Count > 0)
             {
                 if (listViewCalendarFilter.Items.Count == listViewCalendarFilter.CheckedItems.Count)
                 {
