@@ -425,7 +425,8 @@ namespace AlarmManagementSystem
                                             Appointment item = new Appointment(appointment3);
                                             Appointment appointment5 = new Appointment(appointment3);
                                             item.EndDate = appointment3.StartDate.Date.AddMinutes(1439.0);
-                                            appointment5.StartDate = appointment3.EndDate.Date;
+                                            appointment5.StartDate = appointment3.EndDate.Date.AddDays(1.0);
+                                            appointment5.EndDate = appointment3.EndDate.AddDays(1.0);
 
 
                                             // Special days in the calendar drop the whole
