@@ -214,8 +214,8 @@ namespace AlarmManagementSystem
             {
                 // If file watchers do not work on this drive, poll once a minute instead. A file
                 // is reloaded only when it was written more than 2 s after our own last save and
-                // less than 8 s ago. Example: saved at 10:00:00, file written at 10:05:03, tick at
-                // 10:05:06 → reload. The same write seen at 10:05:12 is ignored.
+                // during the previous minute. Example: saved at 10:00:00, file written at 10:05:03,
+                // first tick of 10:06 → reload. The same write is not reloaded again at 10:07.
                 if (FileMonitorHelper.MonitorFailsOnThisDrive && dateMinute != dtNow.Minute)
                 {
                     //Check configuration file saved info...
@@ -223,7 +223,8 @@ namespace AlarmManagementSystem
                     if (File.Exists(filePath))
                     {
                         FileInfo fi = new FileInfo(filePath);
-                        if (Configuration.lastSaved.AddSeconds(2) < fi.LastWriteTime && fi.LastWriteTime.AddSeconds(8) > dtNow)
+                        DateTime minuteStart = dtNow.AddTicks(-(dtNow.Ticks % TimeSpan.TicksPerMinute));
+                        if (Configuration.lastSaved.AddSeconds(2) < fi.LastWriteTime && fi.LastWriteTime >= minuteStart.AddMinutes(-1) && fi.LastWriteTime < minuteStart)
                             loadLatestConfig(filePath);
                     }
                     else if (!FileMonitorHelper.AccessErrorWritten)
