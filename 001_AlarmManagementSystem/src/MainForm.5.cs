@@ -630,10 +630,9 @@ namespace AlarmManagementSystem
 
       //check password
       var password = Configuration.getRegistryRequiredPassword();
-      // The password check runs even if the user already cancelled above, and it can set e.Cancel
-      // back to false. Entering the password therefore overrides a "No" given to the
-      // active-monitor warning.
-      if(password.Length > 0)
+      // The password check runs only if the user has not cancelled above, so entering the
+      // password cannot override a "No" given to the active-monitor warning.
+      if(password.Length > 0 && !e.Cancel)
       {
         e.Cancel = true;
         var passform = new RequirePassForm();
@@ -683,9 +682,13 @@ namespace AlarmManagementSystem
           DialogResult result = fileSaver.ShowDialog();
           //Create a filestream with the filename and FileModes
           if(result != DialogResult.OK)
-            return;
-          filepath = fileSaver.FileName;
+            e.Cancel = true;
+          else
+            filepath = fileSaver.FileName;
           }
+
+          if(!e.Cancel)
+          {
 
           // The watcher is disabled first, so this save is not picked up as an outside change and
           // reloaded.
@@ -695,6 +698,7 @@ namespace AlarmManagementSystem
           serializer.Serialize(writer, AMSConfig);
           writer.Close();
           AMSConfig.setRegistryFilePath(filepath);  //save to remember
+          }
         }
       }
 
