@@ -27,9 +27,9 @@ namespace AlarmManagementSystem
                 labelServerAlarmsTotal.Text = theServer.AlarmCountTotal.ToString();
                 labelServerConnState.Text = theServer.ErrorCount.ToString();
                 
-                // UpTime.Minutes is already 0-59, so the modulo changes nothing. Hours drops whole
-                // days, so an uptime of 1 day 3 h 20 min shows "3h 20m".
-                labelServerUptime.Text  =     theServer.UpTime.Hours.ToString() + "h " +
+                // UpTime.Minutes is already 0-59, so the modulo changes nothing. TotalHours includes
+                // whole days, so an uptime of 1 day 3 h 20 min shows "27h 20m".
+                labelServerUptime.Text  =     ((long)theServer.UpTime.TotalHours).ToString() + "h " +
                                               (theServer.UpTime.Minutes % 60).ToString() + "m";
 
                 // DateTime.MinValue marks a timestamp that was never set and is shown as "Never".
