@@ -578,6 +578,8 @@ namespace AlarmManagementSystem
                     dayView1.StartHour = 0;
                     // pageToPrint is 1-based, and each page shifts the view by DaysToShow days.
                     // For example, page 3 with 7 days shown starts 14 days later.
+                    if (pd.PrinterSettings.PrintRange == PrintRange.SomePages && pageToPrint < pd.PrinterSettings.FromPage)
+                        pageToPrint = pd.PrinterSettings.FromPage;
                     dayView1.StartDate = dayView1.StartDate.AddDays(dayView1.DaysToShow * (pageToPrint - 1));
 
                     switch (pd.PrinterSettings.PrintRange)
@@ -596,7 +598,7 @@ namespace AlarmManagementSystem
                         case PrintRange.SomePages:
                             {
                                 // pageToPrint persists between PrintPage calls and is reset to 1
-                                // after the last page, so the next job starts again at page one.
+                                // after the last page, so the next job starts again at its from page.
                                 if (pageToPrint < pd.PrinterSettings.ToPage)
                                 {
                                     e.HasMorePages = true;
