@@ -329,7 +329,7 @@ namespace AlarmManagementSystem {
 							TA.m_Recurrence.RangeEndDate = dateTimePickerEnd.Value.Date;
 							TA.m_Recurrence.RangeEndTime = TE;
 							dayView1.SelectedAppointment = TA;
-							if(textBoxPlanName.Text.Length > 0) {
+							if(textBoxPlanName.ControlText.Length > 0) {
 								TA.Title = textBoxPlanName.ControlText;
 							} else {
 								TA.Title = Resources.NewDuty;
@@ -470,7 +470,7 @@ namespace AlarmManagementSystem {
 							recItem.StartDate = recDate.Date.AddHours(appointment.StartDate.Hour).AddMinutes(appointment.StartDate.Minute);
 							// On the final date of an end-by-date recurrence, the drawn duty ends
 							// at the recurrence end time instead of the usual end hour.
-							if(recItem.m_Recurrence.RangeType == Recurrence.Range.EndByDate && recItem.m_Recurrence.RangeEndDate == recDate.Date && recItem.m_Recurrence.RangeStartTime != TimeSpan.Zero) {
+							if(recItem.m_Recurrence.RangeType == Recurrence.Range.EndByDate && recItem.m_Recurrence.RangeEndDate == recDate.Date && recItem.m_Recurrence.RangeEndTime != TimeSpan.Zero) {
 								recItem.EndDate = recDate.Date.AddTicks(recItem.m_Recurrence.RangeEndTime.Ticks);
 							} else {
 								recItem.EndDate = recDate.Date.AddHours(appointment.EndDate.Hour).AddMinutes(appointment.EndDate.Minute);
