@@ -476,10 +476,10 @@ namespace AlarmManagementSystem
             {
                 this.labelAMSActiveSince.Text = Resources.NotActive;
             }
-            // Hours is the hours component only, so spans of a day or more drop the whole days;
+            // TotalHours is truncated to whole hours, so spans of a day or more count the whole days;
             // Minutes is already 0 to 59, so the modulo leaves it unchanged, e.g. 1 day 2 h 5 min
-            // shows "2h 5m".
-            this.labelAMSActiveTime.Text = this.AMSConfig.ActiveTime.Hours + "h " + (this.AMSConfig.ActiveTime.Minutes % 60) + "m";
+            // shows "26h 5m".
+            this.labelAMSActiveTime.Text = (int)this.AMSConfig.ActiveTime.TotalHours + "h " + (this.AMSConfig.ActiveTime.Minutes % 60) + "m";
             this.labelAMSAlarmsAcknowledged.Text = this.AMSConfig.AlarmsAcknowledgedSession.ToString();
             this.labelAMSAlarmsRecieved.Text = this.AMSConfig.AlarmsRecievedSession.ToString();
             this.labelAMSMessagesSent.Text = this.AMSConfig.SmsMessagesSentSession.ToString();
