@@ -31,7 +31,12 @@ namespace AlarmManagementSystem
                 // "1,5" both parse, for example as 1,5 under a comma culture.
                 tbSetValue.Text = tbSetValue.Text.Replace(",", numberSeparator);
                 tbSetValue.Text = tbSetValue.Text.Replace(".", numberSeparator);
-                cellValue.Value = Convert.ToDouble(tbSetValue.Text).ToString();
+                double setValue;
+                if (!double.TryParse(tbSetValue.Text, out setValue))
+                {
+                    return;
+                }
+                cellValue.Value = setValue.ToString();
             }
             else
             {
@@ -54,15 +59,19 @@ namespace AlarmManagementSystem
                 gridSmsCommands.Rows.Add(newSmsCommand);
                 gridSmsCommands.Rows[gridSmsCommands.Rows.Count - 1].Selected = true;
             }
-            else if (gridSmsCommands.SelectedRows.Count == 1)
+            else
             {
-                gridSmsCommands.SelectedRows[0].Cells[0].Value = cellMessage.Value;
-                gridSmsCommands.SelectedRows[0].Cells[1].Value = cellObjectArea.Value;
-                gridSmsCommands.SelectedRows[0].Cells[2].Value = cellAtom.Value;
-                gridSmsCommands.SelectedRows[0].Cells[2].Tag = cellAtom.Tag;
-                gridSmsCommands.SelectedRows[0].Cells[3].Value = cellServer.Value;
-                gridSmsCommands.SelectedRows[0].Cells[4].Value = cellType.Value;
-                gridSmsCommands.SelectedRows[0].Cells[5].Value = cellValue.Value;
+                var commandRow = findCommandRow(tbSmsMessage.Text.Trim());
+                if (commandRow != null)
+                {
+                    commandRow.Cells[0].Value = cellMessage.Value;
+                    commandRow.Cells[1].Value = cellObjectArea.Value;
+                    commandRow.Cells[2].Value = cellAtom.Value;
+                    commandRow.Cells[2].Tag = cellAtom.Tag;
+                    commandRow.Cells[3].Value = cellServer.Value;
+                    commandRow.Cells[4].Value = cellType.Value;
+                    commandRow.Cells[5].Value = cellValue.Value;
+                }
             }
 
             // Re-evaluated so the caption becomes Save now that the message exists in the grid.
@@ -149,6 +158,18 @@ namespace AlarmManagementSystem
             {
                 buttonAddCommand.Enabled = false;
             }
+        }
+
+        private DataGridViewRow findCommandRow(string message)
+        {
+            foreach (DataGridViewRow gridRow in gridSmsCommands.Rows)
+            {
+                if (message == gridRow.Cells[0].Value.ToString())
+                {
+                    return gridRow;
+                }
+            }
+            return null;
         }
 
         private void radioSmsValue_CheckedChanged(object sender, EventArgs e)
