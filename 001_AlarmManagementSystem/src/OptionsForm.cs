@@ -741,7 +741,7 @@ namespace AlarmManagementSystem
         /// <summary>
         /// When alarm restart is on, restart must be strictly greater than backup. Example: backup
         /// 10 with restart 10 is an error, restart 11 is not. Both handlers clear errorProvider1
-        /// first, so only one error shows at a time. Non-numeric text throws in Int32.Parse.
+        /// first, so only one error shows at a time. Non-numeric text also shows the error.
         /// </summary>
         private void tBMessageToBackupAfter_TextChanged(object sender, EventArgs e)
         {
@@ -754,8 +754,10 @@ namespace AlarmManagementSystem
                     errorProvider1.SetError(tBMessageToBackupAfter, Resources.ErrorBackupSmaller);
                     return;
                 }
-                if (Int32.Parse(tBRestartAlarmAfter.Text.ToString()) <=
-                    Int32.Parse(tBMessageToBackupAfter.Text.ToString()))
+                int restartAfter, backupAfter;
+                if (!Int32.TryParse(tBRestartAlarmAfter.Text, out restartAfter) ||
+                    !Int32.TryParse(tBMessageToBackupAfter.Text, out backupAfter) ||
+                    restartAfter <= backupAfter)
                 {
 
                     errorProvider1.SetError(tBMessageToBackupAfter, Resources.ErrorBackupSmaller);
@@ -776,8 +778,10 @@ namespace AlarmManagementSystem
                     errorProvider1.SetError(tBRestartAlarmAfter, Resources.ErrorRestartLarger);
                     return;
                 }
-                if (Int32.Parse(tBRestartAlarmAfter.Text.ToString()) <=
-                    Int32.Parse(tBMessageToBackupAfter.Text.ToString()))
+                int restartAfter, backupAfter;
+                if (!Int32.TryParse(tBRestartAlarmAfter.Text, out restartAfter) ||
+                    !Int32.TryParse(tBMessageToBackupAfter.Text, out backupAfter) ||
+                    restartAfter <= backupAfter)
                 {
 
                     errorProvider1.SetError(tBRestartAlarmAfter, Resources.ErrorRestartLarger);
