@@ -191,9 +191,10 @@ namespace AlarmManagementSystem
 
       AMSServer.IpAddress = tBIPAddress.Text;
 
-      // int.Parse throws on an empty or non-numeric port, so the port box must hold an integer
-      // before Add runs.
-      AMSServer.Port = int.Parse(tBPort.Text);
+      // An empty or non-numeric port leaves the new server's default port in place.
+      int port;
+      if (int.TryParse(tBPort.Text, out port))
+        AMSServer.Port = port;
 
       AMSServer.Username = tBUsername.Text;
 
@@ -500,6 +501,8 @@ namespace AlarmManagementSystem
 
       if (filterForm.TheFilter != null)
         cBFilters.Text = filterForm.TheFilter.Name;
+      else if (AMSServer.FilterGroup != null)
+        cBFilters.Text = AMSServer.FilterGroup.Name + " " + Properties.Resources._group_;
       else
         cBFilters.Text = Properties.Resources._none_;
     }
