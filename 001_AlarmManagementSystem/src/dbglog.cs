@@ -151,8 +151,14 @@ namespace AlarmManagementSystem
             // Returns null if the lock is not obtained within the wait.
             if (waitForFile())
             {
-                fileLines = File.ReadAllLines(m_file);
-                releaseFile();
+                try
+                {
+                    fileLines = File.ReadAllLines(m_file);
+                }
+                finally
+                {
+                    releaseFile();
+                }
             }
 
             return fileLines;
@@ -233,17 +239,24 @@ namespace AlarmManagementSystem
             // Exception details are written only when the message passed the level filter.
             if (logEvent(level, fmt, args) != null)
             {
-                if (ex != null)
+                if (ex != null && waitForFile())
                 {
-                    logException_internal( ex );
-
-                    // Inner exceptions are written outermost first, each after an "Inner
-                    // Exception" separator.
-                    while( ex.InnerException != null )
+                    try
                     {
-                        ex = ex.InnerException;
-                        File.AppendAllText(m_file, "\nInner Exception:\n" );
                         logException_internal( ex );
+
+                        // Inner exceptions are written outermost first, each after an "Inner
+                        // Exception" separator.
+                        while( ex.InnerException != null )
+                        {
+                            ex = ex.InnerException;
+                            File.AppendAllText(m_file, "\nInner Exception:\n" );
+                            logException_internal( ex );
+                        }
+                    }
+                    finally
+                    {
+                        releaseFile();
                     }
                 }
  
