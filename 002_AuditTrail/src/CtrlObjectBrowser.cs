@@ -24,8 +24,8 @@ namespace AuditTrail
         /// </summary>
         private bool m_init;
         /// <summary>
-        /// Five signed sort keys, most significant first. Each absolute value is a column position
-        /// plus one and is cast to BROWSEFIELD in bi_cmp. A negative key sorts that column
+        /// Five signed sort keys, most significant first. Each absolute value is the BROWSEFIELD
+        /// of a column and is cast to BROWSEFIELD in bi_cmp. A negative key sorts that column
         /// descending.
         /// </summary>
         private int[] m_sortOrder;
@@ -540,25 +540,36 @@ namespace AuditTrail
             }
         }
 
+        private int sortKey(int column)
+        {
+            string head = listView1.Columns[column].Text;
+            if (head == AuditTrail.Properties.Resources.IDS_BRHEAD_OBJECT) return (int) BROWSEFIELD.OBJECT;
+            if (head == AuditTrail.Properties.Resources.IDS_BRHEAD_DESCR) return (int) BROWSEFIELD.DESCR;
+            if (head == AuditTrail.Properties.Resources.IDS_BRHEAD_AREA) return (int) BROWSEFIELD.AREA;
+            if (head == AuditTrail.Properties.Resources.IDS_BRHEAD_TYPE) return (int) BROWSEFIELD.TYPE;
+            return (int) BROWSEFIELD.REDUCTION;
+        }
+
         private void listView1_ColumnClick(object sender, ColumnClickEventArgs e)
         {
+            int key = sortKey(e.Column);
             // Clicking the leading sort column again flips its direction, e.g. {1,2,3,4,5} becomes
             // {-1,2,3,4,5}.
-            if (e.Column + 1 == Math.Abs(m_sortOrder[0]))
+            if (key == Math.Abs(m_sortOrder[0]))
             {
                 m_sortOrder[0] = -m_sortOrder[0];
             }
             else
             {
                 // Any other column moves to the front ascending and the rest keep their order,
-                // e.g. clicking the third column of {1,2,3,4,5} gives {3,1,2,4,5}.
+                // e.g. clicking the column of field 3 in {1,2,3,4,5} gives {3,1,2,4,5}.
                 int i = 0;
                 int[] temp = new int[5];
 
-                temp[i++] = e.Column + 1;
+                temp[i++] = key;
                 for (int j = 0; j < 5; j++)
                 {
-                    if (Math.Abs(m_sortOrder[j]) != e.Column + 1)
+                    if (Math.Abs(m_sortOrder[j]) != key)
                     {
                         temp[i++] = m_sortOrder[j];
                     }
@@ -566,7 +577,19 @@ namespace AuditTrail
             m_sortOrder = temp;
             }
 
+            BrowseItem sel = selectedItem();
             m_items.Sort(bi_cmp);
+            if (sel != null)
+            {
+                int idx = m_items.IndexOf(sel);
+                listView1.SelectedIndices.Clear();
+                if (idx >= 0)
+                {
+                    listView1.Items[idx].Selected = true;
+                    listView1.Items[idx].Focused = true;
+                    listView1.EnsureVisible(idx);
+                }
+            }
             // Refresh makes the list fetch its rows again in the new order.
             listView1.Refresh();
         }
@@ -618,6 +641,7 @@ namespace AuditTrail
                     // Dragging is offered only when no onItemSelected delegate is set.
                     if (onItemSelected == null)
                     {
+                        m_mouseDown = false;
                         dropObject(true) ;
                     }
                 }
