@@ -154,13 +154,6 @@ namespace AuditTrail
 
             if (Args != null)
             {
-                // Runs before the default view is copied in. The default view therefore replaces
-                // any filter that the parameters applied, although the grid was already filled by
-                // applyFilter.
-                ProcessParameters(null, Args);
-
-                Args = null;
-
                 // Default filter ?
 
                 AuditTrailFilter theFilter = m_filterFile.getDefaultFilter();
@@ -168,6 +161,12 @@ namespace AuditTrail
                 {
                     m_activeFilter.copyFrom(theFilter);
                 }
+
+                // Runs after the default view is copied in, so any filter that the parameters
+                // apply replaces the default view.
+                ProcessParameters(null, Args);
+
+                Args = null;
             }
             else
             {
@@ -209,6 +208,7 @@ namespace AuditTrail
             {
                 m_fileWatcher = new FileSystemWatcher(Path.GetDirectoryName(m_fileName), Path.GetFileName(m_fileName));
                 m_fileWatcher.Changed += fileWatcher_Changed;
+                m_fileWatcher.SynchronizingObject = this;
                 m_fileWatcher.EnableRaisingEvents = true;
             }
             catch (Exception ex)
@@ -413,6 +413,16 @@ namespace AuditTrail
                 if (top + height > combinedBounds.Bottom)
                 {
                     top = combinedBounds.Bottom - height;
+                }
+
+                if (left < combinedBounds.Left)
+                {
+                    left = combinedBounds.Left;
+                }
+
+                if (top < combinedBounds.Top)
+                {
+                    top = combinedBounds.Top;
                 }
 
                 // Set
@@ -1433,7 +1443,10 @@ namespace AuditTrail
                 }
             }
 
-            refreshTimer.Start();
+            if (!m_frozen)
+            {
+                refreshTimer.Start();
+            }
         }
 
         private void filterStationCombo_ComboBoxTextChanged(object sender, EventArgs e)
@@ -1597,7 +1610,7 @@ namespace AuditTrail
 
         private void fileWatcher_Changed(object sender, FileSystemEventArgs e)
         {
-            // Raised on a thread-pool thread, often several times for one save. The file is loaded
+            // Raised on the UI thread, often several times for one save. The file is loaded
             // into a fresh object and only swapped in when its content differs, so duplicate
             // events do nothing. A file that fails to load is ignored.
             AuditTrailFilterFile checkFile = new AuditTrailFilterFile(m_fileName);
