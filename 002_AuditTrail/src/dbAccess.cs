@@ -243,6 +243,8 @@ namespace AuditTrail
             int count = getElmCount();
             // status number read elements.
             int elmIx = 0;
+            // configuration read ok flag.
+            bool ok = false;
             // The SELECT keeps type 64 and the types from 256 through 4096. Other element types
             // never reach felms.
             try
@@ -346,12 +348,14 @@ namespace AuditTrail
                             Properties.Resources.IDS_PGRS_CONFIG_START, false, true);
                     }
                 }
-                // If this read fails, control still falls through to getTables below. The config
-                // result is not returned on its own.
+                // If this read fails, ok stays false; getTables below still runs and both results
+                // are returned together.
                 rdr.Close();
                 // acknowledge 100% progress.
                 MainForm.app.showProgress(count, count,
                     Properties.Resources.IDS_PGRS_DONE, false, false);
+                // ok is set only after every configuration row has been read.
+                ok = true;
             }
             catch (Exception ex)
             {
@@ -371,7 +375,7 @@ namespace AuditTrail
                 }
             }
             // get the tables too.
-            return getTables(felms);
+            return getTables(felms) && ok;
         }
         /// <summary> Get table length information from database. </summary>
         public bool getTables(CFelms felms)
@@ -454,7 +458,7 @@ namespace AuditTrail
                     rdr.Close();
                 }
             }
-            // This value also becomes the return value of getConfig.
+            // This value also feeds the return value of getConfig.
             return ok;
         }
         /// <summary> Get unit text from database. </summary>
