@@ -109,12 +109,14 @@ namespace DashBoard
       try
       {
 
-        Stream fs = File.Create(fileFromName(name));
-        SoapFormatter sf = new SoapFormatter();
+        using (Stream fs = File.Create(fileFromName(name)))
+        {
+          SoapFormatter sf = new SoapFormatter();
 
-        sf.Serialize(fs, wc);
+          sf.Serialize(fs, wc);
 
-        fs.Close();
+          fs.Close();
+        }
       }
       catch (Exception ex)
       {
