@@ -616,9 +616,7 @@ namespace DashBoard
 			{
 				// The name is captured before the container reference is cleared.
 				string fileName = m_widgetContainer.Name;
-				clientPanel.Controls.Remove(m_widgetContainer);
-				m_widgetContainer = null;
-				Text = m_caption;
+				changeWidgetContainer(null);
 				m_dashFiles.delete(fileName, false);
 				enableControls();
 			}
