@@ -46,7 +46,7 @@ namespace AuditTrail {
             IntPtr handle = Printer.GlobalAlloc(GMEM_MOVEABLE | GMEM_ZEROINIT, ba.Length);
             IntPtr step2_lock = Printer.GlobalLock(handle);
             System.Runtime.InteropServices.Marshal.Copy(ba, 0, step2_lock, ba.Length);
-            return step2_lock;
+            return handle;
         }
     }
 }
