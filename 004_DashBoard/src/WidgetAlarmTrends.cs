@@ -1336,6 +1336,10 @@ namespace DashBoard
 					afterH += 24;
 				if (beforeH < 0)
 					beforeH += 24;
+				if (afterH > 23)
+					afterH -= 24;
+				if (beforeH > 23)
+					beforeH -= 24;
 			}
 
 			// Select rows to be removed
