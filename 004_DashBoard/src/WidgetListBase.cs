@@ -266,7 +266,7 @@ namespace DashBoard
 			{
 				if (m_editColumn != -1)
 				{
-					m_listFormat[m_editColumn].headText = listView.Columns[m_editColumn].Text = MainForm.app.textBoxHeader.ControlText;
+					m_listFormat[m_activeColumns[m_editColumn]].headText = listView.Columns[m_editColumn].Text = MainForm.app.textBoxHeader.ControlText;
 					setDirty();
 				}
 			}
@@ -351,7 +351,7 @@ namespace DashBoard
 				listView.VirtualListSize = 0;
 				foreach (ELMSELITEM e in m_curElms.Values)
 				{
-					if (Util.formatObjItem(e, m_browserType) == name)
+					if (Util.formatObjItem(e, m_browserType) == name || Util.formatObjItem(e, Util.dataSource2BrowsePane(e.src)) == name)
 					{
 						oan = e.e.oan;
 						break;
@@ -858,7 +858,7 @@ namespace DashBoard
 			try
 			{
 				m_ignoreTextBoxHeaderEvents++;
-				this.toggleSortOrder(e.Column);
+				this.toggleSortOrder(m_activeColumns[e.Column]);
 				m_editColumn = e.Column;
 				MainForm.app.textBoxHeader.ControlText = this.listView.Columns[m_editColumn].Text;
 				setDirty();
@@ -895,6 +895,7 @@ namespace DashBoard
 				{
 					foreach (OBJBROWSE_DRAGITEM di in dh.items)
 					{
+						if (m_curElms.ContainsKey(di.oan)) continue;
 						Element elm = m_conf.Felms[di.oan];
 						ELMSELITEM es = new ELMSELITEM(elm, di.itableIx, (DR)di.reduction, (di.redEnabled ? DATASOURCE.BCL : DATASOURCE.RAW));
 						this.acceptDrop(es);
@@ -1029,7 +1030,7 @@ namespace DashBoard
 		{
 			int col = -1;
 			ListViewHitTestInfo hti = this.listView.HitTest(p);
-			if (hti.Item != null)
+			if (hti.Item != null && hti.SubItem != null)
 			{
 				for (int i = 0; i < hti.Item.SubItems.Count; i++)
 				{
