@@ -201,9 +201,10 @@ namespace DashBoard
         private void setMemoFile(string newFile, bool createIt)
         {
             m_noteFile = newFile;
-            string noteFile = getMemoFilePath();
+            string noteFile = m_noteFile;
             try
             {
+                noteFile = getMemoFilePath();
                 if (createIt && !File.Exists(noteFile))
                 {
                     // Only an absent file is created empty; an existing file is never overwritten
@@ -243,9 +244,10 @@ namespace DashBoard
             // Set while reloading so the text change raised by loading the file is not taken for
             // typing and saved straight back.
             m_ignoreWatcherEvent = true;
-            string noteFile = getMemoFilePath();
+            string noteFile = m_noteFile;
             try
             {
+                noteFile = getMemoFilePath();
                 string text = File.ReadAllText(noteFile);
 
                 // Only update the text if it doesn't match current.
@@ -268,10 +270,9 @@ namespace DashBoard
         {
             if (m_noteDirty || forceIt)
             {
-                string noteFile = getMemoFilePath();
                 try
                 {
-                    File.WriteAllText(noteFile, richTextBox.Text);
+                    File.WriteAllText(getMemoFilePath(), richTextBox.Text);
                 }
                 catch
                 {
@@ -331,7 +332,8 @@ namespace DashBoard
 
         void textMemoFile_LostFocus(object sender, EventArgs e)
         {
-            setMemoFile(MainForm.app.textMemoFile.ControlText, true);
+            if (MainForm.app.textMemoFile.ControlText != m_noteFile)
+                setMemoFile(MainForm.app.textMemoFile.ControlText, true);
         }
 
         void checkMemoLock_CheckedChanged(object sender, CheckBoxChangeEventArgs e)
