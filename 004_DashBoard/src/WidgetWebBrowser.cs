@@ -373,11 +373,12 @@ namespace DashBoard
         private void comboWebBrowserRefresh1_ComboBoxTextChanged(object sender, EventArgs e)
         {
             int minutes = 0;
-            // An empty text counts as zero minutes; text that is not a whole number makes
-            // Convert.ToInt32 throw.
+            // An empty text counts as zero minutes; text that is not a whole number is
+            // ignored.
             if (MainForm.app.comboWebBrowserRefresh1.ControlText != "")
             {
-                minutes = Convert.ToInt32(MainForm.app.comboWebBrowserRefresh1.ControlText);
+                if (!int.TryParse(MainForm.app.comboWebBrowserRefresh1.ControlText, out minutes))
+                    return;
             }
             // Example: 5 minutes become 300 seconds.
             int newInterval = minutes * 60;
@@ -432,7 +433,8 @@ namespace DashBoard
             int minutes = 0;
             if (MainForm.app.comboWebBrowserRefresh2.ControlText != "")
             {
-                minutes = Convert.ToInt32(MainForm.app.comboWebBrowserRefresh2.ControlText);
+                if (!int.TryParse(MainForm.app.comboWebBrowserRefresh2.ControlText, out minutes))
+                    return;
             }
             int newInterval = minutes * 60;
             if (newInterval != m_RefreshInterval2)
