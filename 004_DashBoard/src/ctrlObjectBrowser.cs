@@ -402,7 +402,14 @@ namespace DashBoard
       // regex meaning.
       txt = txt.Replace( '?', '.' );
       txt = txt.Replace( "*", ".*" ); 
-      return ( new Regex( txt ) );
+      try
+        {
+        return ( new Regex( txt ) );
+        }
+      catch ( ArgumentException )
+        {
+        return ( null );
+        }
       }
 
 
@@ -478,10 +485,12 @@ namespace DashBoard
 
     void listView1_ColumnClick( object sender, ColumnClickEventArgs e )
       {
-      // Up to five sort keys are kept, each a column index plus one that bi_cmp reads back as a
-      // BROWSEFIELD. The sign gives the direction. Clicking the current first key only flips its
-      // sign.
-      if ( (e.Column + 1) == Math.Abs( m_sortOrder[ 0 ] ) )
+      // Up to five sort keys are kept, each a column index plus one (counting the atom column even
+      // when hidden) that bi_cmp reads back as a BROWSEFIELD. The sign gives the direction.
+      // Clicking the current first key only flips its sign.
+      int key = e.Column + 1;
+      if ( !checkSelAtom.Checked && e.Column >= 2 ) key++;
+      if ( key == Math.Abs( m_sortOrder[ 0 ] ) )
         m_sortOrder[ 0 ] = -m_sortOrder[ 0 ];
         else
         {
@@ -490,10 +499,10 @@ namespace DashBoard
         // gives {-3,1,2,4,5}.
         int i    = 0;
         int[] sO = new int[ 5 ];
-        sO[ i++ ] = e.Column + 1;
+        sO[ i++ ] = key;
         for ( int j = 0; j < 5; j++ )
           {
-          if ( Math.Abs( m_sortOrder[ j ] ) != (e.Column + 1) ) 
+          if ( Math.Abs( m_sortOrder[ j ] ) != key ) 
             sO[ i++ ] = m_sortOrder[ j ];
           }
         m_sortOrder = sO;
