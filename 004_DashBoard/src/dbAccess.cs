@@ -357,8 +357,8 @@ namespace DashBoard
                 }
 
                 // Tables are loaded even when the configuration read fails, and the result
-                // reflects only the table step.
-                return getTables(felms);
+                // reflects both the configuration and the table step.
+                return getTables(felms) && !bConnError;
             }
         }
 
@@ -513,7 +513,7 @@ namespace DashBoard
                 {
                     string conStr = String.Format(@"Driver={{Microsoft Access Driver (*.mdb)}};DBQ={0};", filePath);
                     // This connection is opened per call and not kept in a field, and the finally
-                    // block closes only the reader.
+                    // block closes it after the reader.
                     conn=new OdbcConnection(conStr);
                     conn.Open();
 
@@ -555,6 +555,8 @@ namespace DashBoard
                 {
                     if (rdr!=null && !rdr.IsClosed)
                         rdr.Close();
+                    if (conn!=null)
+                        conn.Dispose();
                 }
 
                 return bRes;
