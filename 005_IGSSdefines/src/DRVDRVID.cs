@@ -36,9 +36,9 @@ namespace IGSSdefines
         [FieldOffset(0)] public DRVID id;
 
         [FieldOffset(16)] public int spare;
-        [FieldOffset(23)] public int DrvControl;
+        [FieldOffset(20)] public int DrvControl;
         [FieldOffset(24)] public int stationnumber;
-        [FieldOffset(31)] public int tcpflag;
+        [FieldOffset(28)] public int tcpflag;
 
         /// <summary>
         /// Only driverId is set. The remaining fields keep their zero defaults.
