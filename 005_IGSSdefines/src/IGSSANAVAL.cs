@@ -64,14 +64,13 @@ namespace IGSSdefines
         }
 
         /// <summary>
-        /// Returns the value as it was before the decrement. The decrement acts only on the
-        /// parameter copy.
+        /// Returns the decremented value. The compiler assigns it back to the variable.
         /// </summary>
         public static IGSSANAVAL operator --(IGSSANAVAL x)
         {
             double ret = x.Value;
             x.Value--;
-            return (IGSSANAVAL)(double)ret;
+            return (IGSSANAVAL)(double)x.Value;
         }
 
         public static IGSSANAVAL operator +(IGSSANAVAL x, IGSSANAVAL y)
@@ -265,7 +264,9 @@ namespace IGSSdefines
                         case NUMFMT.OCTAL:
                             uint uval = (uint)this.val;
                             char[] buf = new char[len];
-                            int i = 0;
+                            int i;
+                            for (i = 0; i < buf.Length; i++) buf[i] = ' ';
+                            i = 0;
                             // At most 11 octal digits are written, enough for 32 bits. With len 8
                             // and a prefix, 5 digits are written from the right.
                             while (i < IGSSANAVAL.min(len - (bPrefixType ? 3 : 0), 11))
@@ -275,11 +276,11 @@ namespace IGSSdefines
                                 i++;
                             }
                             // Leading zeros inside the digit area become blanks. An all-zero value
-                            // turns every digit blank and then reads past the end of the buffer.
+                            // keeps its last digit.
                             if (!bZeroPad)
                             {
                                 i = len - IGSSANAVAL.min(len - (bPrefixType ? 3 : 0), 11);
-                                while (buf[i] == '0')
+                                while (i < len - 1 && buf[i] == '0')
                                 {
                                     buf[i] = ' ';
                                     i++;
@@ -312,7 +313,7 @@ namespace IGSSdefines
                             if (!bZeroPad)
                             {
                                 j = len - IGSSANAVAL.min(len - (bPrefixType ? 3 : 0), 32);
-                                while (buf2[j] == '0')
+                                while (j < len - 1 && buf2[j] == '0')
                                 {
                                     buf2[j] = ' ';
                                     j++;
