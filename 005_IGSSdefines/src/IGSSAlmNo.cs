@@ -73,11 +73,11 @@ namespace IGSSdefines
        
 
         /// <summary>
-        /// The cast throws when o is null or not an IGSSALMNO, instead of returning false.
+        /// Returns false when o is null or not an IGSSALMNO.
         /// </summary>
         public override bool Equals(Object o)
         {
-            return this == (IGSSALMNO)o;
+            return o is IGSSALMNO && this == (IGSSALMNO)o;
         }
 
         public override int GetHashCode()
@@ -246,11 +246,11 @@ namespace IGSSdefines
 
 
         /// <summary>
-        /// The cast throws for null or for a foreign type.
+        /// Returns false for null or for a foreign type.
         /// </summary>
         public override bool Equals(Object o)
         {
-            return this == (IGSSALMPRIO)o;
+            return o is IGSSALMPRIO && this == (IGSSALMPRIO)o;
         }
 
         public override int GetHashCode()
