@@ -24,7 +24,7 @@ namespace IGSSdefines
       public static IGSSDIGVAL operator <<(IGSSDIGVAL x, int y) { return (IGSSDIGVAL)(x.Value << y); }
       public static bool operator !=(IGSSDIGVAL x, IGSSDIGVAL y) { return !(x.Value == y.Value); }
       public static bool operator ==(IGSSDIGVAL x, IGSSDIGVAL y) { return (x.Value == y.Value); }
-      public static IGSSDIGVAL operator --(IGSSDIGVAL x) { uint uv; x.Value = (uv = x.Value) - 1; return (IGSSDIGVAL)uv; }
+      public static IGSSDIGVAL operator --(IGSSDIGVAL x) { return (IGSSDIGVAL)(x.Value - 1); }
       /// <summary>
       /// The int is reinterpreted as uint, so a negative int supplies its two's-complement bit
       /// pattern as the mask.
