@@ -1,5 +1,6 @@
 using System;
 using System.Data.Odbc;
+using System.Globalization;
 using System.Resources;
 
 namespace IgssPortal
@@ -100,10 +101,10 @@ namespace IgssPortal
 					{
 						timestr = "???";
 					}
-					// Anything after the last dot is cut off before msec is appended, so the time
-					// never ends up with two fractional parts.
+					// Anything after a last dot that follows the time separator is cut off before msec
+					// is appended, so the time never ends up with two fractional parts.
 					lidx = timestr.LastIndexOf(".");
-					if ( lidx >= 0 )
+					if ( lidx >= 0 && lidx > timestr.LastIndexOf( CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator ) )
 					{
 						timestr = timestr.Remove( lidx , timestr.Length-lidx );
 					}
