@@ -546,12 +546,12 @@ namespace IgssPortal
 								MREStart = new DateTime( NOW.Year,  NOW.Month, NOW.Day, MREStart.Hour, MREStart.Minute, MREStart.Second);
 								break;
 							case PortalUtilServerWorker.HDMDATATYPE.DAYS:
-								// For a saved day that does not exist in the current month, such
-								// as the 31st in a 30-day month, the DateTime constructor throws.
-								MREStart = new DateTime( NOW.Year,  NOW.Month, MREStart.Day, MREStart.Hour, MREStart.Minute, MREStart.Second);
+								// A saved day that does not exist in the current month, such as
+								// the 31st in a 30-day month, is moved to the month's last day.
+								MREStart = new DateTime( NOW.Year,  NOW.Month, Math.Min(MREStart.Day, DateTime.DaysInMonth(NOW.Year, NOW.Month)), MREStart.Hour, MREStart.Minute, MREStart.Second);
 								break;
 							case PortalUtilServerWorker.HDMDATATYPE.MONTHS:
-								MREStart = new DateTime( NOW.Year,  MREStart.Month, MREStart.Day, MREStart.Hour, MREStart.Minute, MREStart.Second);
+								MREStart = new DateTime( NOW.Year,  MREStart.Month, Math.Min(MREStart.Day, DateTime.DaysInMonth(NOW.Year, MREStart.Month)), MREStart.Hour, MREStart.Minute, MREStart.Second);
 								break;
 						}
 					}
@@ -672,10 +672,18 @@ namespace IgssPortal
 
 			//Store Changes to user profile 0
 			PortalUtilServerWorker.CuserProfileEntry  pEntry = (PortalUtilServerWorker.CuserProfileEntry)lst[0];
-			// Convert.ToInt32 throws FormatException on non-numeric text, so the profile is
-			// neither changed nor saved in that case.
-			pEntry.ItemCount = Convert.ToInt32(EditConfMaxHistAlm.Text);
-			pEntry.AlmHours  = Convert.ToInt32(EditConfMaxHistHours.Text);
+			// On non-numeric text the profile is neither changed nor saved, and the
+			// configuration form stays open.
+			int itemCount;
+			int almHours;
+			if( !Int32.TryParse(EditConfMaxHistAlm.Text, out itemCount) ||
+				!Int32.TryParse(EditConfMaxHistHours.Text, out almHours) )
+			{
+				ActiveForm = FormConfig;
+				return;
+			}
+			pEntry.ItemCount = itemCount;
+			pEntry.AlmHours  = almHours;
 
 			pEntry.bShow = ListConfShowAlm.Items[0].Selected;
 
@@ -1011,6 +1019,12 @@ namespace IgssPortal
 						}
 					}
 				}
+			}
+
+			if( null == pEntry.ulList )
+			{
+				populateEditQuickList();
+				return;
 			}
 
 			//Allocate the new, smaller list
