@@ -369,10 +369,9 @@ namespace IgssPortal
 
 			string UserName = (String)Session["UserName"];
 			Boolean AckRight = IgssAccess.hasAckRight(this.LblAreaInfo.Text, this.LblObjInfo.Text, UserName, this);
-			// ButAck is only hidden here and never shown again in this class, so once hidden it
-			// stays hidden for any later alarm opened in the same page state.
-			if(AckRight==false)
-				this.ButAck.Visible=false;
+			// ButAck is shown or hidden here for each alarm opened, following the user's right
+			// for that alarm.
+			this.ButAck.Visible=AckRight;
 			ActiveForm = FormDetails;
 		}
 
