@@ -244,7 +244,8 @@ public const int iGraphHeight = 590;
 			}
 		}
 		finally {
-			dbResult.Close();
+			if (dbResult!=null)
+				dbResult.Close();
 			dbCon.Close();
 		}
 		
