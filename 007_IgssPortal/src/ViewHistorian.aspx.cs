@@ -606,10 +606,10 @@ namespace IgssPortal
 					}
 					// Runs even when the list is empty or null, unlike the event queries above.
 					sql = "SELECT CONF.OAN "
-						   + "FROM CONF, DSC_MAIN "
+						   + "FROM CONF "
 						   + "WHERE  ( ";
 					fullName = true;
-					foreach (CselSingleField CsF in taglistArray)
+					foreach (CselSingleField CsF in (taglistArray != null ? taglistArray : new ArrayList ()))
 					{
 						if (!fullName)
 							sql += " OR ";
@@ -619,6 +619,9 @@ namespace IgssPortal
 						fullName = false;
 					}
 
+					// No entries: an empty select, so no OANs are listed.
+					if (fullName)
+						sql += "(CONF.OAN = 0)";
 					sql += ") ";
 
 					break;
