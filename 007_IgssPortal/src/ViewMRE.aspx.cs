@@ -236,13 +236,13 @@ namespace IgssPortal
 					break;
 				case OPENBY.REPFMT:
 					qryData=IgssAccess.gethdmData(dataType, startTime, itemCount, null, null, fmt, null);
-					qry="SELECT CONF.OAN FROM CONF, DSC_MAIN WHERE " +
+					qry="SELECT CONF.OAN FROM CONF WHERE " +
 						"( ";
 					tagList=(ArrayList)Session["SelTagList"];
 					bool bfirst=true;
-					// Builds one OR-joined (AREA, ENAME) pair per selected tag. An empty tag list
-					// leaves the WHERE clause as "( )".
-					foreach (CselSingleField itm in tagList)
+					// Builds one OR-joined (AREA, ENAME) pair per selected tag. An empty or missing
+					// tag list selects OAN 0, so no OANs are listed.
+					foreach (CselSingleField itm in (tagList != null ? tagList : new ArrayList()))
 					{
 						if(!bfirst)
 						{
@@ -252,6 +252,8 @@ namespace IgssPortal
 						qry +="  (CONF.ENAME = '"+sqlQuote(itm.Value)+"') ) ";
 						bfirst=false;
 					}
+					if(bfirst)
+						qry +="(CONF.OAN = 0)";
 					qry +=") ";
 
 					break;
