@@ -120,8 +120,8 @@ namespace IgssUpdateStarter
         }
 
         /// <summary>
-        /// Runs on the worker thread. A failed URL lookup is only logged, and DoneTransfer closes
-        /// the form only when true is returned.
+        /// Runs on the worker thread. A failed URL lookup is logged and reported, which closes the
+        /// form, and DoneTransfer closes the form only when true is returned.
         /// </summary>
         private bool Transfer()
         {
@@ -137,6 +137,7 @@ namespace IgssUpdateStarter
             catch (Exception ex)
             {
                 log.WriteLogFile(-1, ex.Message);
+                InvokeShowException(ex);
                 return false;
             }
 
