@@ -19,11 +19,8 @@ namespace PortalUtilServerWorker {
     private ArrayList    almInfos;
     private static int   serviceCnt = 0;
     private string       curConf    = "";
-    private static bool  bFileCreated = false;
 
     private int m_iInterval = 1000; // msec
-    private int m_iTime     = 0;
-    private bool bTimerStopped = false;
 
     //
     // DLL functions
@@ -365,7 +362,9 @@ namespace PortalUtilServerWorker {
     //---------------------------------------------
     // launchGraph
     public void launchGraph (string args,string username,string strPortalDir) {
-      bFileCreated = false;
+      bool bCreated = false;
+      int iTime = 0;
+      bool bTimerStopped = false;
       const int checktime=5000; //in msec
       string curIgssWorkPath = "";
 
@@ -373,8 +372,6 @@ namespace PortalUtilServerWorker {
 
       Process graph = new Process();
 
-      m_iTime = 0; // reset time counter
-      bTimerStopped = false;
       Util u = new Util();
       CleanupOldGraphs(username,u.AddSlashes(strPortalDir) + "ReportOutput");
       curIgssWorkPath = getIGSSWORK();
@@ -382,14 +379,15 @@ namespace PortalUtilServerWorker {
         // setup a watch for file creation
         FileSystemWatcher watcher = new FileSystemWatcher();
         watcher.Path = u.AddSlashes(strPortalDir) + "ReportOutput";
-        // watch for all jpg changes.
-        watcher.Filter = "*.jpg";
+        // watch for the user's jpg changes.
+        watcher.Filter = username + "*.jpg";
         watcher.NotifyFilter        = NotifyFilters.LastWrite | NotifyFilters.LastAccess;
-        watcher.Created += new FileSystemEventHandler(OnCreated);
-        watcher.Changed += new FileSystemEventHandler(OnCreated);
+        FileSystemEventHandler onCreated = delegate(object src, FileSystemEventArgs ev) { bCreated = true; };
+        watcher.Created += onCreated;
+        watcher.Changed += onCreated;
         // add a timer
         System.Timers.Timer timer = new System.Timers.Timer(); 
-        timer.Elapsed += new ElapsedEventHandler(OnTimerEvent); 
+        timer.Elapsed += delegate(object src, ElapsedEventArgs ev) { if (!bTimerStopped) iTime += m_iInterval; };
         timer.Interval = m_iInterval;
         
         curIgssWorkPath = u.AddSlashes(curIgssWorkPath) + "def.exe";
@@ -402,31 +400,21 @@ namespace PortalUtilServerWorker {
         graph.Start ();
 
 
-        while (!bFileCreated && (m_iTime < checktime)) 
+        while (!bCreated && (iTime < checktime)) 
           Thread.Sleep(0);
 
         timer.Stop();
         bTimerStopped = true;
-        if (!bFileCreated && m_iTime >= checktime)
+        if (!bCreated && iTime >= checktime)
             throw new Exception("Timeout creating graph file");
 
       } else {
         throw new Exception("IGSS path not found");
       }
-      bFileCreated = false;
-      bTimerStopped = false;
-    }
-
-    private static void OnCreated(object source, FileSystemEventArgs e) {
-      bFileCreated = true;
-    }
-
-    private void OnTimerEvent(object source, ElapsedEventArgs args) {
-      if (!bTimerStopped)
-        m_iTime += m_iInterval;
     }
 
     private void CleanupOldGraphs (string username,string path) {
+        checkUserName(username);
         DirectoryInfo dirInfo = new DirectoryInfo(path);
         FileInfo[] files = dirInfo.GetFiles(username + "*.jpg");
         foreach (FileInfo f in files) {
@@ -866,7 +854,7 @@ namespace PortalUtilServerWorker {
       Stream stream  = null;
       
       try {
-        stream = File.Open(curCfgPath+"portal_"+userName+".xml",FileMode.Create);
+        stream = File.Open(profileFileName(curCfgPath,userName),FileMode.Create);
         BinaryFormatter formatter = new BinaryFormatter();
         formatter.Serialize (stream,profile);
         stream.Close();
@@ -881,6 +869,17 @@ namespace PortalUtilServerWorker {
     }
 
 
+    // The user name goes into file names, so it may hold no path parts; '\\' counts as one too.
+    private static void checkUserName (string userName) {
+      if (userName!=null && (userName.IndexOfAny(Path.GetInvalidFileNameChars())>=0 || userName.IndexOf('\\')>=0))
+        throw new ArgumentException("Invalid user name");
+    }
+
+    private static string profileFileName (string cfgPath,string userName) {
+      checkUserName(userName);
+      return cfgPath+"portal_"+userName+".xml";
+    }
+
     public ArrayList readUserProfile (string userName) {
       logService();
 
@@ -889,7 +888,7 @@ namespace PortalUtilServerWorker {
       Stream    stream  = null;
       
       try {
-        string fn = curCfgPath+"portal_"+userName+".xml";
+        string fn = profileFileName(curCfgPath,userName);
         stream = File.Open(fn,FileMode.Open);
         BinaryFormatter formatter = new BinaryFormatter();
         retProfile = (ArrayList)formatter.Deserialize (stream);
