@@ -345,7 +345,7 @@ namespace RMS
             // marker and the XML comment are written, and it is protected again with the same
             // arguments used throughout this class.
             myxmlSheet.Unprotect(XmlSheetPassword);
-            myxmlSheet.Cells[maxxmlRow, columnNo] = "IGSS-xml";
+            myxmlSheet.Cells[ContentRowCount, columnNo] = "IGSS-xml";
             ((Microsoft.Office.Interop.Excel.Range)myxmlSheet.Cells[ContentRowCount, columnNo]).AddComment(objRmsString);
             // The arguments after the password are DrawingObjects false, Contents and Scenarios
             // true, UserInterfaceOnly true, and every Allow* option false.
