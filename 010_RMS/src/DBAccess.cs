@@ -39,6 +39,7 @@ namespace RMS
                             strQuery = "SELECT ENAME, AREA, ETYPE, DESCRIPTION, DRM_AVG, DRM_MIN, DRM_MAX, DRM_SUM, DRM_ACT, SUPERCONF.DRM_CHG, DRM_DIF, UNIT  from SUPERCONF where ETYPE>=256 and ETYPE<=2048 group by ENAME, AREA, ETYPE, DESCRIPTION, DRM_AVG, DRM_MIN, DRM_MAX, DRM_SUM, DRM_ACT, SUPERCONF.DRM_CHG, DRM_DIF, UNIT";
                             dsExprLogData = m_CallDataSetProcedure(strQuery, oOdbcConn);
                             dsGetLogData = dsExprLogData.Copy();
+                            if (dsExprLogData.Tables.Count == 0) dsExprLogData = null;
                         }
                         else
                         {
@@ -53,6 +54,7 @@ namespace RMS
                             strQuery = "SELECT ENAME, AREA, ETYPE, DESCRIPTION, DRM_AVG, DRM_MIN, DRM_MAX, DRM_SUM, DRM_ACT, SUPERCONF.DRM_CHG, DRM_DIF, UNIT  from SUPERCONF where ETYPE>=256 and ETYPE<=4096 group by ENAME, AREA, ETYPE, DESCRIPTION, DRM_AVG, DRM_MIN, DRM_MAX, DRM_SUM, DRM_ACT, SUPERCONF.DRM_CHG, DRM_DIF, UNIT";
                             dsLogData = m_CallDataSetProcedure(strQuery, oOdbcConn);
                             dsGetLogData = dsLogData.Copy();
+                            if (dsLogData.Tables.Count == 0) dsLogData = null;
                         }
                         else
                         {
@@ -68,6 +70,7 @@ namespace RMS
                         strQuery = "SELECT ENAME, AREA, ETYPE, DESCRIPTION, DRM_AVG, DRM_MIN, DRM_MAX, DRM_SUM, DRM_ACT, SUPERCONF.DRM_CHG, DRM_DIF, UNIT  from SUPERCONF where ETYPE =  256  group by ENAME, AREA, ETYPE, DESCRIPTION, DRM_AVG, DRM_MIN, DRM_MAX, DRM_SUM, DRM_ACT, SUPERCONF.DRM_CHG, DRM_DIF, UNIT";
                         dsLogDataEType = m_CallDataSetProcedure(strQuery, oOdbcConn);
                         dsGetLogData = dsLogDataEType.Copy();
+                        if (dsLogDataEType.Tables.Count == 0) dsLogDataEType = null;
                     }
                     else
                     {
@@ -131,6 +134,7 @@ namespace RMS
                         strQuery = "SELECT ENAME, AREA, ETYPE, DESCRIPTION, DRM_AVG, DRM_MIN, DRM_MAX, DRM_SUM, DRM_ACT, SUPERCONF.DRM_CHG, DRM_DIF, UNIT from SUPERCONF WHERE ((ETYPE>=256 and ETYPE<=2048)AND BCLASS>1and ((DRM_AVG>=1 and DRM_AVG<4) OR (DRM_MIN>=1 and DRM_MIN<4) OR (DRM_MAX>=1 and DRM_MAX<4) OR (DRM_SUM>=1 and DRM_SUM<4) OR (DRM_ACT>=1 and DRM_ACT<4) OR (DRM_CHG>=1 and DRM_CHG<4) OR (DRM_DIF>=1 and DRM_DIF<4))) group by ENAME, AREA, ETYPE, DESCRIPTION, DRM_AVG, DRM_MIN, DRM_MAX, DRM_SUM, DRM_ACT, SUPERCONF.DRM_CHG, DRM_DIF, UNIT";
                         dsBCLData = m_CallDataSetProcedure(strQuery, oOdbcConn);
                         dsGetBCLData = dsBCLData.Copy();
+                        if (dsBCLData.Tables.Count == 0) dsBCLData = null;
                     }
                     else
                     {
@@ -144,6 +148,7 @@ namespace RMS
                         strQuery = "SELECT ENAME, AREA, ETYPE, DESCRIPTION, DRM_AVG, DRM_MIN, DRM_MAX, DRM_SUM, DRM_ACT, SUPERCONF.DRM_CHG, DRM_DIF, UNIT from SUPERCONF WHERE (ETYPE=256 AND BCLASS>1 and ((DRM_AVG>=1 and DRM_AVG<4) OR (DRM_MIN>=1 and DRM_MIN<4) OR (DRM_MAX>=1 and DRM_MAX<4) OR (DRM_SUM>=1 and DRM_SUM<4) OR (DRM_ACT>=1 and DRM_ACT<4) OR (DRM_CHG>=1 and DRM_CHG<4) OR (DRM_DIF>=1 and DRM_DIF<4))) group by ENAME, AREA, ETYPE, DESCRIPTION, DRM_AVG, DRM_MIN, DRM_MAX, DRM_SUM, DRM_ACT, SUPERCONF.DRM_CHG, DRM_DIF, UNIT";
                         dsBCLDataEType = m_CallDataSetProcedure(strQuery, oOdbcConn);
                         dsGetBCLData = dsBCLDataEType.Copy();
+                        if (dsBCLDataEType.Tables.Count == 0) dsBCLDataEType = null;
 
                     }
                     else
@@ -185,6 +190,7 @@ namespace RMS
                         strQuery = "SELECT ENAME, AREA, ETYPE, DESCRIPTION, DRM_AVG, DRM_MIN, DRM_MAX, DRM_SUM, DRM_ACT, SUPERCONF.DRM_CHG, DRM_DIF, UNIT FROM SUPERCONF WHERE ( (ETYPE>=256 and ETYPE<=2048) and ((DRM_AVG>=1 and DRM_AVG<4) OR (DRM_MIN>=1 and DRM_MIN<4) OR (DRM_MAX>=1 and DRM_MAX<4) OR (DRM_SUM>=1 and DRM_SUM<4) OR(DRM_ACT>=1 and DRM_ACT<4) OR (DRM_CHG>=1 and DRM_CHG<4) OR (DRM_DIF>=1 and DRM_DIF<4))) group by ENAME, AREA, ETYPE, DESCRIPTION, DRM_AVG, DRM_MIN, DRM_MAX, DRM_SUM, DRM_ACT, SUPERCONF.DRM_CHG, DRM_DIF, UNIT ";
                         dsGetHDMData = m_CallDataSetProcedure(strQuery, oOdbcConn);
                         dsHDMResult = dsGetHDMData.Copy();
+                        if (dsGetHDMData.Tables.Count == 0) dsGetHDMData = null;
                     }
                     else
                     {
@@ -198,6 +204,7 @@ namespace RMS
                         strQuery = "SELECT ENAME, AREA, ETYPE, DESCRIPTION, DRM_AVG, DRM_MIN, DRM_MAX, DRM_SUM, DRM_ACT, SUPERCONF.DRM_CHG, DRM_DIF, UNIT FROM SUPERCONF WHERE (SCAN_CLASS<>1 and   ETYPE =256 and ((DRM_AVG>=1 and DRM_AVG<4) OR (DRM_MIN>=1 and DRM_MIN<4) OR (DRM_MAX>=1 and DRM_MAX<4) OR (DRM_SUM>=1 and DRM_SUM<4) OR (DRM_ACT>=1 and DRM_ACT<4) OR (DRM_CHG>=1 and DRM_CHG<4) OR (DRM_DIF>=1 and DRM_DIF<4))) group by ENAME, AREA, ETYPE, DESCRIPTION, DRM_AVG, DRM_MIN, DRM_MAX, DRM_SUM, DRM_ACT, SUPERCONF.DRM_CHG, DRM_DIF, UNIT ";
                         dsGetHDMDataEType = m_CallDataSetProcedure(strQuery, oOdbcConn);
                         dsHDMResult = dsGetHDMDataEType.Copy();
+                        if (dsGetHDMDataEType.Tables.Count == 0) dsGetHDMDataEType = null;
                     }
                     else
                     {
