@@ -533,6 +533,10 @@ namespace RMS
 					MessageBox.Show(Utilities.GetString("IDS_INPUT_INVALID"),Utilities.GetString("IDS_TXT_RMS_REPORT"),MessageBoxButtons.OK,MessageBoxIcon.Hand);
 					IntervalCombo.Focus();
 				}
+				else
+				{
+					bGridValidate = true;
+				}
 			}
 			return(bGridValidate);
 		}
