@@ -75,10 +75,11 @@ namespace RMS
 		/// </summary>
 		public void m_Export_Values_Reduction_To_xl(AxMSFlexGrid ValueGrid, bool finalGrid)
 		{	
+			string strUserDirection = strDirection;
 			try
 			{
-				// The direction is swapped on entry, so calling this method twice on the same
-				// instance flips it back; the rest of the method works with the swapped value.
+				// The direction is swapped on entry and restored on exit; the rest of the method
+				// works with the swapped value.
 				if(strDirection == "Top to bottom")
 					strDirection = "Left to right";
 				else if(strDirection == "Left to right")
@@ -367,6 +368,10 @@ namespace RMS
 				ErrorExceptionDetails ee = new ErrorExceptionDetails(e);
 				ee.ShowDialog();
 			}
+			finally
+			{
+				strDirection = strUserDirection;
+			}
 		}
 
         /// <summary>
@@ -475,12 +480,10 @@ namespace RMS
                                 // An empty DATE keeps the previous timestamp; for duration
                                 // reductions the raw DATE text is used without converting to local
                                 // time.
-                                if (Dr[contRow]["DATE"].ToString() != "")
+                                if (AdditionalRedt == "Duration(period)")
                                     strDateTime = Dr[contRow]["DATE"].ToString();
-                                if (AdditionalRedt != "Duration(period)")
-                                    strDateTime = Convert.ToDateTime(strDateTime).ToLocalTime().ToString();
-                                else
-                                    strDateTime = Dr[contRow]["DATE"].ToString();
+                                else if (Dr[contRow]["DATE"].ToString() != "")
+                                    strDateTime = Convert.ToDateTime(Dr[contRow]["DATE"].ToString()).ToLocalTime().ToString();
 
                                 m_TextToBeInserted(ref Fetch);
                                 //Time
@@ -503,9 +506,9 @@ namespace RMS
                                     if (ReductionPar == "Period(s)")
                                     {
                                         DateTime date1 = Convert.ToDateTime(strDateTime);
-                                        strDateTime = date1.ToString("HH") + ":" + date1.ToString("mm") + ":" + date1.ToString("ss");
-                                        m_TextToBeInserted(ref strDateTime);
-                                        ValueGrid.set_TextMatrix(strTimePos, strValuePos, strDateTime);
+                                        string strPeriodTime = date1.ToString("HH") + ":" + date1.ToString("mm") + ":" + date1.ToString("ss");
+                                        m_TextToBeInserted(ref strPeriodTime);
+                                        ValueGrid.set_TextMatrix(strTimePos, strValuePos, strPeriodTime);
                                     }
                                     else
                                         ValueGrid.set_TextMatrix(strTimePos, strValuePos, strDateTime);
@@ -543,6 +546,7 @@ namespace RMS
 		/// </summary>
 		private void m_Export_Values_SubReduction_To_xl(AxMSFlexGrid ValueGrid,bool finalGrid)
 		{
+			string strUserDirection = strDirection;
 			try
 			{
 				string strDateTime="";
@@ -579,8 +583,8 @@ namespace RMS
 				if(cntr>25)
 					cntr=25;
 
-				// The preview grid always runs top to bottom, so this overwrites strDirection for
-				// any later call on the same instance.
+				// The preview grid always runs top to bottom; strDirection is restored when the
+				// method ends.
 				if(!finalGrid)		
 				{
 					RowsCnt=RMSREPORTS.ArrayfinalValues.Length-1;
@@ -667,6 +671,10 @@ namespace RMS
 			{
 				ErrorExceptionDetails ee = new ErrorExceptionDetails(e);
 				ee.ShowDialog();
+			}
+			finally
+			{
+				strDirection = strUserDirection;
 			}
 		}
 
