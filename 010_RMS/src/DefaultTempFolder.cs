@@ -55,7 +55,7 @@ namespace RMS
                             // Empty segments are dropped and every segment gets a trailing
                             // backslash, so "C:\Reports\\Jan" becomes "C:\Reports\Jan\".
                             string[] strTemp = strTempDirectory.Split(@"\".ToCharArray());
-                            m_strFolderPath = "";
+                            m_strFolderPath = strTempDirectory.StartsWith(@"\\") ? @"\\" : "";
                             for (int i = 0; i < strTemp.Length; i++)
                             {
                                 if (strTemp[i] != "")
@@ -115,9 +115,9 @@ namespace RMS
                xmlDocConfigure.Load(strFilePath);
             else
                 xmlDocConfigure.LoadXml("<RmsConfigure><UserDefinedReport><History1></History1><History2></History2><History3></History3></UserDefinedReport><StandardReport><History1></History1><History2></History2><History3></History3></StandardReport><DefaultLocation></DefaultLocation></RmsConfigure>");
-            // Assumes the root element is the document's first child; its children are then
+            // Starts from the document's root element; its children are then
             // scanned for DefaultLocation.
-            XmlNode rootNode = xmlDocConfigure.FirstChild;
+            XmlNode rootNode = xmlDocConfigure.DocumentElement;
             rootNode = rootNode.FirstChild;
             if (rootNode != null)
             {
