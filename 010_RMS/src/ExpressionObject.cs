@@ -250,7 +250,8 @@ namespace RMS
         }
         private void LOGTab_Click_1(object sender, EventArgs e)
         {
-            m_LOG_DataSrc();
+            if (m_strDataSrc == "Log data")
+                m_LOG_DataSrc();
         }
 
         private void BCLTab_Click_1(object sender, EventArgs e)
