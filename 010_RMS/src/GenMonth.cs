@@ -433,6 +433,7 @@ namespace RMS
                 }
                 // This condition also keeps rows whose description is empty.
                 strFilter += "(DESCRIPTION LIKE '" + Monthfilter.Rows[0].Cells["DESCRIPTION"].Value.ToString().Replace("'", "''") + "' OR DESCRIPTION = '')";
+                bFilter = true;
             }
 
             if (Monthfilter.Rows[0].Cells["TYPE"].Value != null)
