@@ -310,21 +310,21 @@ namespace RMS
             match_record.AllowEdit = false;
             match_record.AllowNew = false;
             match_record.RowFilter = "";
-            if ((Log_Filter.Rows[0].Cells["OBJECT"].Value != null))
+            if ((Log_Filter.Rows[0].Cells[0].Value != null))
             {
-                strwhere = strwhere + " ENAME LIKE '" + Log_Filter.Rows[0].Cells["Object"].Value.ToString().Replace("'", "''") + "'";
+                strwhere = strwhere + " ENAME LIKE '" + Log_Filter.Rows[0].Cells[0].Value.ToString().Replace("'", "''") + "'";
                 bHeaderApplied = true;
             }
-            if ((Log_Filter.Rows[0].Cells["AREA"].Value != null))
+            if ((Log_Filter.Rows[0].Cells[2].Value != null))
             {
                 if ((bHeaderApplied))
                 {
                     strwhere = strwhere + " AND ";
                 }
-                strwhere = strwhere + " AREA LIKE '" + Log_Filter.Rows[0].Cells["AREA"].Value.ToString().Replace("'", "''") + "'";
+                strwhere = strwhere + " AREA LIKE '" + Log_Filter.Rows[0].Cells[2].Value.ToString().Replace("'", "''") + "'";
                 bHeaderApplied = true;
             }
-            if ((Log_Filter.Rows[0].Cells["DESCRIPTION"].Value != null))
+            if ((Log_Filter.Rows[0].Cells[1].Value != null))
             {
                 if ((bHeaderApplied))
                 {
@@ -332,12 +332,12 @@ namespace RMS
                 }
                 // Rows with an empty description also match whenever a description filter is
                 // given.
-                strwhere = strwhere + "(DESCRIPTION LIKE '" + Log_Filter.Rows[0].Cells["DESCRIPTION"].Value.ToString().Replace("'", "''") + "' OR DESCRIPTION = '')";
+                strwhere = strwhere + "(DESCRIPTION LIKE '" + Log_Filter.Rows[0].Cells[1].Value.ToString().Replace("'", "''") + "' OR DESCRIPTION = '')";
                 bHeaderApplied = true;
             }
-            if ((Log_Filter.Rows[0].Cells["TYPE"].Value != null))
+            if ((Log_Filter.Rows[0].Cells[3].Value != null))
             {
-                string strtype = m_FindObjType(Log_Filter.Rows[0].Cells["TYPE"].Value.ToString());
+                string strtype = m_FindObjType(Log_Filter.Rows[0].Cells[3].Value.ToString());
                 if ((bHeaderApplied))
                 {
                     strwhere = strwhere + " AND ";
@@ -347,7 +347,15 @@ namespace RMS
                 strwhere = strwhere + "(ETYPE = " + strtype + " )";
                 bHeaderApplied = true;
             }
-            match_record.RowFilter = strwhere;
+            try
+            {
+                match_record.RowFilter = strwhere;
+            }
+            catch (Exception ex)
+            {
+                ErrorExceptionDetails log = new ErrorExceptionDetails(ex);
+                log.ShowDialog();
+            }
         }
         
         /// <summary>
@@ -454,6 +462,34 @@ namespace RMS
                             LOG_Grid.Rows[y].Cells[3].Value = Utilities.GetString("IDS_TXT_STRING");
                             LOG_Grid.Rows[y].Cells[6].Value = "String";
                             break;
+                    }
+                    if (dtFiltered.Rows[i]["DRM_AVG"].ToString() != "")
+                    {
+                        LOG_Grid.Rows[y].Cells[4].Value = "Average";
+                    }
+                    else if (dtFiltered.Rows[i]["DRM_MIN"].ToString() != "")
+                    {
+                        LOG_Grid.Rows[y].Cells[4].Value = "Minimum";
+                    }
+                    else if (dtFiltered.Rows[i]["DRM_MAX"].ToString() != "")
+                    {
+                        LOG_Grid.Rows[y].Cells[4].Value = "Maximum";
+                    }
+                    else if (dtFiltered.Rows[i]["DRM_SUM"].ToString() != "")
+                    {
+                        LOG_Grid.Rows[y].Cells[4].Value = "Sum";
+                    }
+                    else if (dtFiltered.Rows[i]["DRM_ACT"].ToString() != "")
+                    {
+                        LOG_Grid.Rows[y].Cells[4].Value = "Actual";
+                    }
+                    else if (dtFiltered.Rows[i]["DRM_CHG"].ToString() != "")
+                    {
+                        LOG_Grid.Rows[y].Cells[4].Value = "Changes";
+                    }
+                    else if (dtFiltered.Rows[i]["DRM_DIF"].ToString() != "")
+                    {
+                        LOG_Grid.Rows[y].Cells[4].Value = "Difference";
                     }
                     // Get the unit text
                     string strUnitText = "";
@@ -574,6 +610,10 @@ namespace RMS
                     objxlApp.ActiveCell.Clear();
                     Utilities.ResetTheCurrentCulture();
                     ObjActionPane.m_IGSS_Object_xml_marker();
+                }
+                else
+                {
+                    Utilities.ResetTheCurrentCulture();
                 }
             }
         }
