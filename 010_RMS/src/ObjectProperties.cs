@@ -214,9 +214,9 @@ namespace RMS
 				ThisWorkbook.hdmType = "";
 			}
 			ObjPage1.ReductionPar.Text = Utilities.GetReductionMethodString(Convert.ToString(IGSSObject_Properties["Reduction1"]));
-			// ValueCount is restored only for these three reductions; for any other reduction the
+			// ValueCount is restored only for these four reductions; for any other reduction the
 			// box keeps its default.
-			if (Convert.ToString(IGSSObject_Properties["Reduction1"]) == "Value(s)" || Convert.ToString(IGSSObject_Properties["Reduction1"]) == "Changes" || Convert.ToString(IGSSObject_Properties["Reduction1"]) == "Period(s)")
+			if (Convert.ToString(IGSSObject_Properties["Reduction1"]) == "Value(s)" || Convert.ToString(IGSSObject_Properties["Reduction1"]) == "Changes" || Convert.ToString(IGSSObject_Properties["Reduction1"]) == "Text String" || Convert.ToString(IGSSObject_Properties["Reduction1"]) == "Period(s)")
 			{
 				ObjPage2.ValueCount.Text = Convert.ToString(IGSSObject_Properties["ValueCount"]);
 			}
