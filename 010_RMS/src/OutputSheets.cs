@@ -248,16 +248,30 @@ namespace RMS
                 // The settings sheet is never offered in either list.
                 if (CurrentSheetName != "xml")
                 {
-                    // FindItemWithText matches items whose text begins with the given name,
-                    // ignoring case, so it does not compare whole names.
-                    ItemToFind = OutSheetList.FindItemWithText(CurrentSheetName);
-                    ListViewItem ItemToFindNew = SheetList.FindItemWithText(CurrentSheetName);
+                    // m_FindExactItem compares whole names, case-sensitively.
+                    ItemToFind = m_FindExactItem(OutSheetList, CurrentSheetName);
+                    ListViewItem ItemToFindNew = m_FindExactItem(SheetList, CurrentSheetName);
                     if ((ItemToFind == null) && (ItemToFindNew == null))
                     {
                         OutSheetList.Items.Add(CurrentSheetName);
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Returns the first item whose text equals the given name exactly, or null.
+        /// </summary>
+        private static ListViewItem m_FindExactItem(ListView LVObj, string Text)
+        {
+            foreach (ListViewItem Item in LVObj.Items)
+            {
+                if (Item.Text == Text)
+                {
+                    return Item;
+                }
+            }
+            return null;
         }
 
         /// <summary>
@@ -332,12 +346,12 @@ namespace RMS
                     {
                         string vis = CheckTable.Rows[n_Counter - 1]["vis"].ToString();
                         // A stale name is removed from whichever list holds it.
-                        ItemToFind = OutSheetList.FindItemWithText(vis);
+                        ItemToFind = m_FindExactItem(OutSheetList, vis);
                         if (ItemToFind != null)
                         {
                             OutSheetList.Items.Remove(ItemToFind);
                         }
-                        ItemToFind = SheetList.FindItemWithText(vis);
+                        ItemToFind = m_FindExactItem(SheetList, vis);
                         if (ItemToFind != null)
                         {
                             SheetList.Items.Remove(ItemToFind);
