@@ -29,6 +29,7 @@ namespace RMS
         public static double mul(double l, double r) { return l*r; }
         public static double div(double l, double r) { return l/r; }
         public static double sin(double u) { return Math.Sin(u); }
+        private static double neg(double u) { return -u; }
 
         /// <summary>
         /// Shared by all instances; each new Polisher replaces it, so variables added through one
@@ -203,6 +204,11 @@ namespace RMS
                 
                 if(TokenType.Invalid != t.type)
                 {
+                    if(t.token=="-" && list.Count>0
+                       && (list[list.Count-1].type==TokenType.Binary
+                           || list[list.Count-1].type==TokenType.LeftParen))
+                        t = new Token("-", TokenType.Unary, Tokens.MaxPriority,
+                                      new unary(neg)) ;
                     list.Add(t) ;
                     where += chars ;
                     chars = 1 ;
