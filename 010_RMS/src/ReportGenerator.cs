@@ -78,12 +78,12 @@ namespace RMS
 
                 int count = DocProps.Count;
                 NameValueCollection AssemblyRefernce = new NameValueCollection();
-                for (int i = 1; i <= count; i++)
+                for (int i = count; i >= 1; i--)
                 {
-                    if (DocProps[1].Name == "_AssemblyName" || DocProps[1].Name == "_AssemblyLocation" || DocProps[1].Name == "Solution ID")
+                    if (DocProps[i].Name == "_AssemblyName" || DocProps[i].Name == "_AssemblyLocation" || DocProps[i].Name == "Solution ID")
                     {
-                        AssemblyRefernce.Add(DocProps[1].Name, DocProps[1].Value.ToString());
-                        DocProps[1].Delete();
+                        AssemblyRefernce.Add(DocProps[i].Name, DocProps[i].Value.ToString());
+                        DocProps[i].Delete();
                     }
                 }
 
@@ -102,9 +102,9 @@ namespace RMS
                 RunBook.SaveCopyAs(Path);
                 RunBook = null;
 
-                // The assembly properties are written back only when the loop above has removed
-                // every custom property.
-                if (DocProps.Count == 0)
+                // The assembly properties are written back when the loop above has removed any of
+                // them, or when no custom property is left.
+                if (DocProps.Count == 0 || AssemblyRefernce.Count > 0)
                 {
                     m_AssemblyWriter(((Excel.Application)xlApp), AssemblyRefernce);
                 }
@@ -178,9 +178,8 @@ namespace RMS
                             string temp = "";
                             XmlNode t_child = null;
 
-                            // Stops walking children once progress reaches 100 percent of the
-                            // count from m_TotalIGSSObjCount.
-                            while (child != null && complete_objects < 100)
+                            // Walks every child of the definition cell.
+                            while (child != null)
                             {
                                 string child_name = child.Name;
                                 string name = child.Name;
@@ -240,7 +239,7 @@ namespace RMS
                                     {
                                         t_child = child.FirstChild;
 
-                                        XmlNode objDataSource = t_child.SelectSingleNode("//DataSource");
+                                        XmlNode objDataSource = child.SelectSingleNode("DataSource");
                                         if (objDataSource != null)
                                             istValue = objDataSource.InnerText;
                                     }
@@ -1180,7 +1179,7 @@ namespace RMS
         /// </summary>
         private static void m_LeaveCell(Hashtable arrAdditionalPar, ref int n_Index, ref int rowPos, ref int colPos)
         {
-            if (RMSREPORTS.arrObjectDBValue[n_Index - 1].IsNull("DVAL") == false && RMSREPORTS.arrObjectDBValue[n_Index - 1]["DVAL"].ToString() != "")
+            if (RMSREPORTS.arrObjectDBValue[n_Index - 1] != null && RMSREPORTS.arrObjectDBValue[n_Index - 1].IsNull("DVAL") == false && RMSREPORTS.arrObjectDBValue[n_Index - 1]["DVAL"].ToString() != "")
             {
                 if (arrAdditionalPar["Direction"].ToString() == "Top to bottom")
                 {
@@ -1302,7 +1301,14 @@ namespace RMS
                                     RunSht.Cells[rowPos, colPos] = dtStart.ToString();
                                 }
                                 Utilities.ResetTheCurrentCulture();
-                                dtStart = dtStart.AddSeconds(Convert.ToDouble(arrAdditionalPar["IntervalValue"].ToString()));
+                                if (arrAdditionalPar["IntervalValue"].ToString().ToUpper() == "MONTH")
+                                {
+                                    dtStart = dtStart.AddMonths(1);
+                                }
+                                else
+                                {
+                                    dtStart = dtStart.AddSeconds(Convert.ToDouble(arrAdditionalPar["IntervalValue"].ToString()));
+                                }
                             }
 
                             // Writes up to ValueCount rows per entry and blanks the cells for
@@ -2417,7 +2423,7 @@ namespace RMS
                     {
                         Excel.Range RefCellobj = null;
                         string strref_obj = "";
-                        XmlNode objnode = xmlnod.SelectSingleNode("//CellRef");
+                        XmlNode objnode = xmlnod.SelectSingleNode("CellRef");
 
                         if (objnode != null)
                             strref_obj = objnode.InnerText;
@@ -2515,7 +2521,7 @@ namespace RMS
                                                 timestart = EventXMLStartDate.ToString();
                                                 timeEnd = EventXMLEndDate.ToString();
 
-                                                double hourdiff = EventXMLStartDate.Second + EventXMLEndDate.Second;
+                                                double hourdiff = EventXMLEndDate.Subtract(EventXMLStartDate).TotalSeconds;
 
                                                 if (EventList["EventDuration"].ToString() != "")
                                                 {
