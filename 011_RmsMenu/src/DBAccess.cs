@@ -49,7 +49,7 @@ namespace RmsMenu
                 // first read are not seen.
                 if (dsGetHDMData == null)
                 {
-                    dsGetHDMData = DBAccess.m_CallDataSetProcedure(sGetHDM, conn);
+                    dsGetHDMData = DBAccess.m_FillDataSet(sGetHDM, conn);
                     // A copy is returned so callers can change their DataSet without altering the
                     // shared cache.
                     dsGetHDM = dsGetHDMData.Copy();
@@ -97,6 +97,14 @@ namespace RmsMenu
 
             return dsReport;
         }
+
+        private static DataSet m_FillDataSet(string strQuery, OdbcConnection conn)
+        {
+            DataSet ds = new DataSet();
+            OdbcDataAdapter da = new OdbcDataAdapter(new OdbcCommand(strQuery, conn));
+            da.Fill(ds);
+            return ds;
+        }
         /// <summary>
         /// Getting the report format names
         /// </summary>
@@ -119,7 +127,7 @@ namespace RmsMenu
                 // result, even an empty one, is reused for the rest of the process.
                 if (dsReportNames == null)
                 {
-                    dsReportNames = DBAccess.m_CallDataSetProcedure(sReportName, conn);
+                    dsReportNames = DBAccess.m_FillDataSet(sReportName, conn);
                     dstReportName = dsReportNames.Copy();
                 }
                 else
