@@ -507,6 +507,11 @@ namespace RmsMenu
             int nIndexDot = strDate.IndexOf("(");
             int nIndexSep = strDate.IndexOf(")");
             int nCount = nIndexSep - nIndexDot;
+            if (nIndexSep <= nIndexDot)
+            {
+                strErrMessage = "Invalid date";
+                return;
+            }
             // The text between the first "(" and the first ")". The caller has only confirmed that
             // "(" exists, so the text must also contain ")" after it for this substring to be
             // valid.
@@ -697,23 +702,22 @@ namespace RmsMenu
                     int nHours = 0;
                     int nMinutes = 0;
                     int nSeconds = 0;
-                    if (strSplitTimeValues[0] != "")
-                    {
-                        // Non-numeric fields throw from Convert.ToInt32 here, outside the try
-                        // below. Only out-of-range values, such as 25 for the hour, are turned
-                        // into a message.
-                        nHours = Convert.ToInt32(strSplitTimeValues[0]);
-                    }
-                    if (strSplitTimeValues[1] != "")
-                    {
-                        nMinutes = Convert.ToInt32(strSplitTimeValues[1]);
-                    }
-                    if (strSplitTimeValues[2] != "")
-                    {
-                        nSeconds = Convert.ToInt32(strSplitTimeValues[2]);
-                    }
                     try
                     {
+                        if (strSplitTimeValues[0] != "")
+                        {
+                            // Non-numeric fields and out-of-range values, such as 25 for the
+                            // hour, are caught below and turned into a message.
+                            nHours = Convert.ToInt32(strSplitTimeValues[0]);
+                        }
+                        if (strSplitTimeValues[1] != "")
+                        {
+                            nMinutes = Convert.ToInt32(strSplitTimeValues[1]);
+                        }
+                        if (strSplitTimeValues[2] != "")
+                        {
+                            nSeconds = Convert.ToInt32(strSplitTimeValues[2]);
+                        }
                         currentDate = new DateTime(currentDate.Year, currentDate.Month, currentDate.Day, nHours, nMinutes, nSeconds);
                     }
                     catch (Exception e)
