@@ -19,6 +19,9 @@ catch(System.Exception e){
 return build;
 }
 System.String verstr=fvi.FileVersion;
+if(verstr==null){
+return build;
+}
 System.String[] array;
 array=verstr.Split('.');
 if(array.Length==4){
