@@ -293,7 +293,10 @@ namespace IGSS.Compression
                 if(n > 0)
                     s.Write(buff, 0, n);
                 else
+                {
+                    fs.Close();
                     return;
+                }
             }
         }
 
