@@ -95,7 +95,7 @@ namespace IGSS.Update.Core
 					//path is a directory
 					if ( aList.path.EndsWith( @"\" ) )
 					{
-						string targetpathname = aList.path.Replace(@"\","");
+						string targetpathname = aList.path.TrimEnd('\\');
 						string updatepath = TargetPath + "\\" + targetpathname;
 						IOHelper.CreateDir( updatepath );
 						string sourcepathname = aList.path.Replace(@"\","/");
@@ -329,7 +329,7 @@ namespace IGSS.Update.Core
 
 				// Create the correct subdir
 				if ( aList.path.Length != 0 )
-					strSourceFile += (@"\" + aList.path.Replace(@"\",""));
+					strSourceFile += (@"\" + aList.path.TrimEnd('\\'));
 
 				m_log.WriteLogFile(2, "Creating directory");
 				IOHelper.CreateDir(strSourceFile);
@@ -433,7 +433,7 @@ namespace IGSS.Update.Core
 			string strDateTemp = DateTime.Now.Year + "-" + DateTime.Now.Month + "-" + DateTime.Now.Day;
 
 			// Get time and make string out of it
-			string[] strArr = (System.DateTime.Now.ToLongTimeString()).Split( ':' );
+			string[] strArr = (System.DateTime.Now.ToLongTimeString()).Split( new string[] { System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator }, StringSplitOptions.None );
 			strDateTemp += '_' + strArr[0] + strArr[1] + strArr[2];
 
 			IOHelper.CreateDir( m_strGssPath + backupDirName );
