@@ -204,7 +204,7 @@ namespace IGSS.Update.Core
 							if ( arrSubDir != null )
 							{
 								for ( int i = 0;  i < arrSubDir.Length - 1 ; i++ )
-									IOHelper.CreateDir ( Config.GetIgssStartMenuPath() + Path.DirectorySeparatorChar + arrSubDir [ i ]);
+									IOHelper.CreateDir ( Config.GetIgssStartMenuPath() + Path.DirectorySeparatorChar + string.Join( Path.DirectorySeparatorChar.ToString(), arrSubDir, 0, i + 1 ));
 							}
 							string targetFile = Config.GetIgssStartMenuPath() + Path.DirectorySeparatorChar + item.menupath;
 							if ( File.Exists( srcPath ) && !File.Exists(targetFile) )
