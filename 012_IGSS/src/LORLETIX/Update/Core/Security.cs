@@ -12,11 +12,18 @@ namespace LORLETIX.Update.Core
     {
         public static void AddUserFolderAccess( string directory )
         {
-            SecurityIdentifier sid = new SecurityIdentifier(WellKnownSidType.AccountDomainUsersSid,GetDomainSid());
-            AddUserFolderAccess(directory, sid , FileSystemRights.Modify, AccessControlType.Allow);
+            try
+            {
+                SecurityIdentifier sid = new SecurityIdentifier(WellKnownSidType.AccountDomainUsersSid,GetDomainSid());
+                AddUserFolderAccess(directory, sid , FileSystemRights.Modify, AccessControlType.Allow);
+            }
+            catch ( Exception e )
+            {
+                Log.GetLogger().WriteLogFile( -1, e.Message );
+            }
 
-            sid = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
-            AddUserFolderAccess(directory, sid, FileSystemRights.Modify, AccessControlType.Allow);
+            SecurityIdentifier sidUsers = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
+            AddUserFolderAccess(directory, sidUsers, FileSystemRights.Modify, AccessControlType.Allow);
         }
 
         public static void AddUserFileAccess( string file )
