@@ -67,13 +67,19 @@ namespace MenuListNS
 		{
 			// Steps past the wrapper start tag. The loop reads entries until the wrapper's end
 			// tag, and MoveToContent skips whitespace between them.
+			bool wasEmpty = reader.IsEmptyElement;
 			reader.Read();
+			if (wasEmpty)
+			{
+				return;
+			}
 			while(reader.NodeType != System.Xml.XmlNodeType.EndElement)
 			{
 				MenuList entity = Serializer.Deserialize(reader) as MenuList;
 				reader.MoveToContent();
 				Dictionary.Add(entity.path,entity);
 			}
+			reader.ReadEndElement();
 		}
 
 		public System.Xml.Schema.XmlSchema GetSchema()
