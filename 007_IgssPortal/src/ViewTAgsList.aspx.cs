@@ -632,9 +632,10 @@ namespace IgssPortal {
 			if (e.ListItem[1] == "*" || e.ListItem[1] == "**") {
 				// display alarm details
 				string atime = e.ListItem[4];
-				// If the time text has no ".", IndexOf returns -1: the whole text becomes msec and
-				// Substring(0, -1) throws.
-				int f = atime.IndexOf(".");
+				// The last "." is the one before msec; the date may hold dots too. If the time text
+				// has no ".", LastIndexOf returns -1: the whole text becomes msec and Substring(0, -1)
+				// throws.
+				int f = atime.LastIndexOf(".");
 				string msec = atime.Substring(f + 1);
 				DateTime tim = Convert.ToDateTime(atime.Substring(0, f));
 				string almno = e.ListItem[3];
@@ -714,9 +715,8 @@ namespace IgssPortal {
 					string username = (string)Session["UserName"];
 					// This check runs after the reader has filled the area and object labels,
 					// because the right is checked on those values.
-					if (!IgssAccess.hasAckRight(LblAlmInfoArea.Text, LblAlmInfoObject.Text,
-								username, this))
-						ButAlmDetailsAck.Visible = false;
+					ButAlmDetailsAck.Visible = IgssAccess.hasAckRight(LblAlmInfoArea.Text, LblAlmInfoObject.Text,
+								username, this);
 				}
 
 				ActiveForm = FormAlmDetails;
