@@ -60,7 +60,7 @@ namespace AuditTrailLib
         {
             // Only a boxed IGSSOBJOAN with the same value compares equal. A boxed int with that
             // value does not.
-            return ((typeof(IGSSOBJOAN) == o.GetType()) && (this == (IGSSOBJOAN)o));
+            return (o != null && (typeof(IGSSOBJOAN) == o.GetType()) && (this == (IGSSOBJOAN)o));
         }
         public override int GetHashCode()
         {

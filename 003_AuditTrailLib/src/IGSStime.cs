@@ -73,7 +73,7 @@ namespace AuditTrailLib
 
 		public override bool Equals(object o)
 		{
-			if (! (o.GetType() == typeof(IGSSTIME) && this.uvalue == ((IGSSTIME)o).uvalue))
+			if (! (o != null && o.GetType() == typeof(IGSSTIME) && this.uvalue == ((IGSSTIME)o).uvalue))
 				return false;
 
 			return true;

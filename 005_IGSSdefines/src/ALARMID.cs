@@ -54,7 +54,7 @@ namespace IGSSdefines
         }
         public override bool Equals(object o)
         {
-            return (this == (ALARMID)o);
+            return o is ALARMID && this == (ALARMID)o;
         }
         /// <summary>
         /// The hash comes from the same Guid that equality uses, so the id can serve as a

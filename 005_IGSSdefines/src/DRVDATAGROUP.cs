@@ -20,7 +20,7 @@ namespace IGSSdefines
       /// example, 10 + 5 gives 15.
       /// </summary>
       public static DRVDATAGROUP operator +(DRVDATAGROUP x, uint y) { return new DRVDATAGROUP() { Value = x.Value + y }; }
-      public override bool Equals(object o) { return (this == (DRVDATAGROUP)o); }
+      public override bool Equals(object o) { return o is DRVDATAGROUP && this == (DRVDATAGROUP)o; }
       public override int GetHashCode() { return uvalue.GetHashCode(); }
       public override string ToString() { return uvalue.ToString(); }
    }

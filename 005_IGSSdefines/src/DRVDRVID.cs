@@ -20,7 +20,7 @@ namespace IGSSdefines
         public static implicit operator uint(DRVDRVID u) { return u.uvalue; }
         public static bool operator ==(DRVDRVID  x, DRVDRVID y) { return x.uvalue==y.uvalue; }
         public static bool operator !=(DRVDRVID x, DRVDRVID y) { return !(x.uvalue == y.uvalue); }
-        public override bool Equals(object o) { return (this == (DRVDRVID)o); }
+        public override bool Equals(object o) { return o is DRVDRVID && this == (DRVDRVID)o; }
         public override int GetHashCode() { return uvalue.GetHashCode(); }
         public override string ToString() { return uvalue.ToString(); }
     }

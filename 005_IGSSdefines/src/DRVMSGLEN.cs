@@ -15,7 +15,7 @@ namespace IGSSdefines
         public static implicit operator uint(DRVMSGLEN u) { return u.val; }
         public static bool operator !=(DRVMSGLEN x, DRVMSGLEN y) { return !(x.val == y.val); }
         public static bool operator ==(DRVMSGLEN x, DRVMSGLEN y) { return (x.val == y.val); }
-        public override bool Equals(object o) { return (this == (DRVMSGLEN)o); }
+        public override bool Equals(object o) { return o is DRVMSGLEN && this == (DRVMSGLEN)o; }
         public override int GetHashCode() { return val.GetHashCode(); }
         /// <summary>
         /// Formats as the plain unsigned number.

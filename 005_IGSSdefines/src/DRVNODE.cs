@@ -23,7 +23,7 @@ namespace IGSSdefines
 
       public static bool operator !=(DRVNODE x, DRVNODE y) { return !(x.Value == y.Value); }
       public static bool operator ==(DRVNODE x, DRVNODE y) { return x.Value == y.Value; }
-        public override bool Equals(object o) { return (this == (DRVNODE)o); }
+        public override bool Equals(object o) { return o is DRVNODE && this == (DRVNODE)o; }
         public override int GetHashCode() { return uvalue.GetHashCode(); }
       /// <summary>
       /// Formats as the plain unsigned number.

@@ -20,7 +20,7 @@ namespace IGSSdefines
       /// For example, 0xFFFFFFFF + 1 wraps to 0.
       /// </summary>
       public static DRVOFFSET operator +(DRVOFFSET x, uint y) { return new DRVOFFSET() { Value = x.Value + y }; }
-      public override bool Equals(object o) { return (this == (DRVOFFSET)o); }
+      public override bool Equals(object o) { return o is DRVOFFSET && this == (DRVOFFSET)o; }
         public override int GetHashCode() { return uvalue.GetHashCode(); }
       public override string ToString() { return uvalue.ToString(); }
    }

@@ -35,11 +35,11 @@ namespace IGSSdefines
         }
 
         /// <summary>
-        /// The cast throws for any object that is not a DRVSUBERRRC, and also for null.
+        /// Returns false for any object that is not a DRVSUBERRRC, and also for null.
         /// </summary>
         public override bool Equals(Object o)
         {
-            return this == (DRVSUBERRRC)o;
+            return o is DRVSUBERRRC && this == (DRVSUBERRRC)o;
         }
 
         public override int GetHashCode()

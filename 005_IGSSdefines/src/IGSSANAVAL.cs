@@ -155,11 +155,11 @@ namespace IGSSdefines
        
 
         /// <summary>
-        /// The cast throws for null or for a foreign type. NaN never equals itself here.
+        /// Returns false for null or for a foreign type. NaN never equals itself here.
         /// </summary>
         public override bool Equals(Object o)
         {
-            return this == (IGSSANAVAL)o;
+            return o is IGSSANAVAL && this == (IGSSANAVAL)o;
         }
 
         public override int GetHashCode()

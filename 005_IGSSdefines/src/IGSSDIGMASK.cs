@@ -39,7 +39,7 @@ namespace IGSSdefines
       /// A mask is empty when no bit is set.
       /// </summary>
       public bool IsEmpty() { return Value == 0; }
-      public override bool Equals(object o) { return (this == (IGSSDIGMASK)o); }
+      public override bool Equals(object o) { return o is IGSSDIGMASK && this == (IGSSDIGMASK)o; }
       public override int GetHashCode() { return uvalue.GetHashCode(); }
     }
 

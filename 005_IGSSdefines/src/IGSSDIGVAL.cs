@@ -41,7 +41,7 @@ namespace IGSSdefines
       /// </summary>
       public static IGSSDIGVAL operator >>(IGSSDIGVAL x, int y) { return (IGSSDIGVAL)(x.Value >> y); }
 
-        public override bool Equals(object o) { return (this == (IGSSDIGVAL)o); }
+        public override bool Equals(object o) { return o is IGSSDIGVAL && this == (IGSSDIGVAL)o; }
       public override int GetHashCode() { return uvalue.GetHashCode(); }
    }
 }

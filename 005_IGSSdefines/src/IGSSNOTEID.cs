@@ -69,7 +69,7 @@ namespace IGSSdefines
         }
         public override bool Equals(object o)
         {
-            return (this == (IGSSNOTEID)o);
+            return o is IGSSNOTEID && this == (IGSSNOTEID)o;
         }
         /// <summary>
         /// Hashes the same Guid that equality compares, so equal ids always land in the same

@@ -12,7 +12,7 @@ namespace IGSSdefines
 
         public static bool operator !=(IGSSOPCGROUP x, IGSSOPCGROUP y) { return !(x.val == y.val); }
         public static bool operator ==(IGSSOPCGROUP x, IGSSOPCGROUP y) { return (x.val == y.val); }
-        public override bool Equals(object o) { return (this == (IGSSOPCGROUP)o); }
+        public override bool Equals(object o) { return o is IGSSOPCGROUP && this == (IGSSOPCGROUP)o; }
         public override int GetHashCode() { return val.GetHashCode(); }
     }
 }

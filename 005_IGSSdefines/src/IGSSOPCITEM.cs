@@ -12,7 +12,7 @@ namespace IGSSdefines
 
         public static bool operator !=(IGSSOPCITEM x, IGSSOPCITEM y) { return !(x.val == y.val); }
         public static bool operator ==(IGSSOPCITEM x, IGSSOPCITEM y) { return (x.val == y.val); }
-        public override bool Equals(object o) { return (this == (IGSSOPCITEM)o); }
+        public override bool Equals(object o) { return o is IGSSOPCITEM && this == (IGSSOPCITEM)o; }
         public override int GetHashCode() { return val.GetHashCode(); }
     }
 }

@@ -12,7 +12,7 @@ namespace IGSSdefines
 
         public static bool operator !=(IGSSOPCSERVER x, IGSSOPCSERVER y) { return !(x.val == y.val); }
         public static bool operator ==(IGSSOPCSERVER x, IGSSOPCSERVER y) { return (x.val == y.val); }
-        public override bool Equals(object o) { return (this == (IGSSOPCSERVER)o); }
+        public override bool Equals(object o) { return o is IGSSOPCSERVER && this == (IGSSOPCSERVER)o; }
         public override int GetHashCode() { return val.GetHashCode(); }
     }
 }

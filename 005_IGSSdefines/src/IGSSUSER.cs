@@ -32,7 +32,7 @@ namespace IGSSdefines
 
         public static bool operator !=(IGSSUSER x, IGSSUSER y) { return !(x.val == y.val); }
         public static bool operator ==(IGSSUSER x, IGSSUSER y) { return (x.val == y.val); }
-        public override bool Equals(object o) { return (this == (IGSSUSER)o); }
+        public override bool Equals(object o) { return o is IGSSUSER && this == (IGSSUSER)o; }
         public override int GetHashCode() { return val.GetHashCode(); }
     }
 }

@@ -12,7 +12,7 @@ namespace IGSSdefines
         public static bool operator ==(IGSS_CALCIX x, IGSS_CALCIX y) { return (x.value == y.value); }
         public static implicit operator IGSS_CALCIX(Guid g) { IGSS_CALCIX retval = new IGSS_CALCIX(); retval.value = g; return retval; }
         public static implicit operator Guid(IGSS_CALCIX g) { return g.value; }
-        public override bool Equals(object o) { return (this == (IGSS_CALCIX)o); }
+        public override bool Equals(object o) { return o is IGSS_CALCIX && this == (IGSS_CALCIX)o; }
         public override int GetHashCode() { return value.GetHashCode(); }
 
         /// <summary>

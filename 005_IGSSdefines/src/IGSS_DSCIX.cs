@@ -15,7 +15,7 @@ namespace IGSSdefines
 
         public static bool operator !=(IGSS_DSCIX x, IGSS_DSCIX y) { return (x.uvalue != y.uvalue); }
         public static bool operator ==(IGSS_DSCIX x, IGSS_DSCIX y) { return (x.uvalue == y.uvalue); }
-        public override bool Equals(object o) { return (this == (IGSS_DSCIX)o); }
+        public override bool Equals(object o) { return o is IGSS_DSCIX && this == (IGSS_DSCIX)o; }
         public override int GetHashCode() { return uvalue.GetHashCode(); }
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace IGSSdefines
         public static bool operator != (IGSS_FONTIX x, IGSS_FONTIX y) { return (x.value != y.value); }
         public static bool operator == (IGSS_FONTIX x, IGSS_FONTIX y) { return (x.value == y.value); }
 
-        public override bool Equals(object o) { return (this == (IGSS_FONTIX)o); }
+        public override bool Equals(object o) { return o is IGSS_FONTIX && this == (IGSS_FONTIX)o; }
         public override int GetHashCode() { return value.GetHashCode(); }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace IGSSdefines
         public static bool operator ==(IGSS_TEXTIX x, IGSS_TEXTIX y) { return (x.value == y.value); }
         public static implicit operator IGSS_TEXTIX(Guid g) { IGSS_TEXTIX retval = new IGSS_TEXTIX(); retval.value = g; return retval; }
         public static implicit operator Guid(IGSS_TEXTIX g) { return g.value; }
-        public override bool Equals(object o) { return (this == (IGSS_TEXTIX)o); }
+        public override bool Equals(object o) { return o is IGSS_TEXTIX && this == (IGSS_TEXTIX)o; }
         public override int GetHashCode() { return value.GetHashCode(); }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace IGSSdefines
         public static bool operator ==(IGSS_UNITIX x, IGSS_UNITIX y) { return (x.value == y.value); }
         public static implicit operator IGSS_UNITIX(Guid g) { IGSS_UNITIX retval = new IGSS_UNITIX(); retval.value = g; return retval; }
         public static implicit operator Guid(IGSS_UNITIX u) { return u.value; }
-        public override bool Equals(object o) { return (this == (IGSS_UNITIX)o); }
+        public override bool Equals(object o) { return o is IGSS_UNITIX && this == (IGSS_UNITIX)o; }
         public override int GetHashCode() { return value.GetHashCode(); }
 
         /// <summary>

@@ -561,9 +561,8 @@ namespace IGSSdefines
 		/// <returns>If the other object is equal to this object, return true</returns>
 		public override bool Equals(object o)
 		{
-			// The unboxing cast throws when o is null or is not an IGSSOBJOAN, so mixed-type
-			// collections must not compare these by Equals.
-			return(this==(IGSSOBJOAN)o);
+			// False when o is null or is not an IGSSOBJOAN.
+			return o is IGSSOBJOAN && this==(IGSSOBJOAN)o;
 		}
 
 		/// <summary>
@@ -1176,9 +1175,8 @@ namespace IGSSdefines
 		/// </summary>
 		public override bool Equals(object o)
 		{
-			// The cast throws InvalidCastException when o is not an IGSSTIME, and
-			// NullReferenceException when o is null, instead of returning false.
-			return ((IGSSTIME)this).uvalue == ((IGSSTIME)o).uvalue;
+			// False when o is null or is not an IGSSTIME.
+			return o is IGSSTIME && ((IGSSTIME)this).uvalue == ((IGSSTIME)o).uvalue;
 		} 
 	
 		/// <summary>
@@ -2069,9 +2067,8 @@ namespace IGSSdefines
 		/// </summary>
 		public override bool Equals(object o)
 		{
-			// Like the other Equals overrides, this unboxes without a type check, so a null or
-			// foreign object throws instead of returning false.
-			return this==(IGSS_ATOMIX)o;
+			// False for a null or foreign object.
+			return o is IGSS_ATOMIX && this==(IGSS_ATOMIX)o;
 		}
 
 		/// <summary>

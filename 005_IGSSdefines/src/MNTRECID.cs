@@ -20,7 +20,7 @@ namespace IGSSdefines
         public static bool operator !=(MNTRECID x, MNTRECID y) { return !(x.val == y.val); }
         public static bool operator ==(MNTRECID x, MNTRECID y) { return (x.val == y.val); }
         public static implicit operator MNTRECID(int i) { return new MNTRECID() { val = i }; }
-        public override bool Equals(object o) { return (this == (MNTRECID)o); }
+        public override bool Equals(object o) { return o is MNTRECID && this == (MNTRECID)o; }
         public override int GetHashCode() { return val.GetHashCode(); }
         public static MNTRECID GetEmpty() { return (MNTRECID)0;  }
         public static implicit operator int(MNTRECID id) { return id.val; }

@@ -13,7 +13,7 @@ namespace IGSSdefines
         public static bool operator ==(PICTUREID x, PICTUREID y) { return (x.value == y.value); }
         public static implicit operator PICTUREID(Guid g) { PICTUREID retval = new PICTUREID(); retval.value = g; return retval; }
         public static implicit operator Guid(PICTUREID g) { return g.value; }
-        public override bool Equals(object o) { return (this == (PICTUREID)o); }
+        public override bool Equals(object o) { return o is PICTUREID && this == (PICTUREID)o; }
         public override int GetHashCode() { return value.GetHashCode(); }
 
         /// <summary>
