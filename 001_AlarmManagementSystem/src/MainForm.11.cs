@@ -406,7 +406,7 @@ namespace AlarmManagementSystem
                                         // On the last day of an end-by-time recurrence, the
                                         // occurrence ends at RangeEndTime instead of the usual end
                                         // time.
-                                        if (appointment3.m_Recurrence.RangeStartTime != TimeSpan.Zero && appointment3.m_Recurrence.RangeType == Recurrence.Range.EndByTime && appointment3.m_Recurrence.RangeEndDate == time.Date)
+                                        if (appointment3.m_Recurrence.RangeEndTime != TimeSpan.Zero && appointment3.m_Recurrence.RangeType == Recurrence.Range.EndByTime && appointment3.m_Recurrence.RangeEndDate == time.Date)
                                         {
                                             appointment3.EndDate = time.Date.AddTicks(appointment3.m_Recurrence.RangeEndTime.Ticks);
                                         }

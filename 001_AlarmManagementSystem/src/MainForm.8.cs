@@ -566,10 +566,10 @@ namespace AlarmManagementSystem
                             newApp.AppointmentDaddy = item;
                             newApp.StartDate = date.Date.AddHours(item.StartDate.Hour).AddMinutes(item.StartDate.Minute);
 
-                            // On the last day of an EndBy range with a start time set, the
+                            // On the last day of an EndBy range with an end time set, the
                             // occurrence ends at the range end time instead of the appointment's
                             // usual end time.
-                            if (newApp.m_Recurrence.RangeType == Recurrence.Range.EndBy && newApp.m_Recurrence.RangeEndDate == date.Date && newApp.m_Recurrence.RangeStartTime != TimeSpan.Zero)
+                            if (newApp.m_Recurrence.RangeType == Recurrence.Range.EndBy && newApp.m_Recurrence.RangeEndDate == date.Date && newApp.m_Recurrence.RangeEndTime != TimeSpan.Zero)
                                 newApp.EndDate = date.Date.AddTicks(newApp.m_Recurrence.RangeEndTime.Ticks);
                             else
                                 newApp.EndDate = date.Date.AddHours(item.EndDate.Hour).AddMinutes(item.EndDate.Minute);
@@ -762,7 +762,7 @@ namespace AlarmManagementSystem
                             newApp.AppointmentDaddy = item;
                             newApp.StartDate = date.Date.AddHours(item.StartDate.Hour).AddMinutes(item.StartDate.Minute);
 
-                            if (newApp.m_Recurrence.RangeType == Recurrence.Range.EndBy && newApp.m_Recurrence.RangeEndDate == date.Date && newApp.m_Recurrence.RangeStartTime != TimeSpan.Zero)
+                            if (newApp.m_Recurrence.RangeType == Recurrence.Range.EndBy && newApp.m_Recurrence.RangeEndDate == date.Date && newApp.m_Recurrence.RangeEndTime != TimeSpan.Zero)
                                 newApp.EndDate = date.Date.AddTicks(newApp.m_Recurrence.RangeEndTime.Ticks);
                             else
                                 newApp.EndDate = date.Date.AddHours(item.EndDate.Hour).AddMinutes(item.EndDate.Minute);

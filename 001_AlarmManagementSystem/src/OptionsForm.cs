@@ -75,10 +75,11 @@ namespace AlarmManagementSystem
                 tempConfig.AcknowledgeType = Acknowledgetypes.ObjectNumber;
             else if (rBBoth.Checked)
                 tempConfig.AcknowledgeType = Acknowledgetypes.Both;
-            if (tBMessageToBackupAfter.Text.Trim().Length > 0)
-                tempConfig.MessageToBackupAfter = Int32.Parse(tBMessageToBackupAfter.Text.Trim());
-            if (tBRestartAlarmAfter.Text.Trim().Length > 0)
-                tempConfig.RestartAlarmAfter = Int32.Parse(tBRestartAlarmAfter.Text.Trim());
+            int minutes;
+            if (Int32.TryParse(tBMessageToBackupAfter.Text.Trim(), out minutes))
+                tempConfig.MessageToBackupAfter = minutes;
+            if (Int32.TryParse(tBRestartAlarmAfter.Text.Trim(), out minutes))
+                tempConfig.RestartAlarmAfter = minutes;
             if (tBCycleAlarms.Text.Trim().Length > 0)
                 tempConfig.CycleAlarms = Int32.Parse(tBCycleAlarms.Text.Trim());
             tempConfig.RestartAlarmActive = checkRestartAlarmProcess.Checked;
