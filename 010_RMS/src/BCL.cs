@@ -296,37 +296,37 @@ namespace RMS
             match_record.AllowEdit = false;
             match_record.AllowNew = false;
             match_record.RowFilter = "";
-            // Cells are found by column name, so these keys must match the names given from
-            // Utilities.GetString. DataGridView name lookup ignores case.
-            if (BCL_filter.Rows[0].Cells["Object"].Value != null)
+            // Cells are found by position, in the column order of m_MakeFilterGrid, as their
+            // names come from Utilities.GetString.
+            if (BCL_filter.Rows[0].Cells[0].Value != null)
             {
                 // Doubling single quotes keeps user text inside the RowFilter string literal. LIKE
                 // without * or % behaves as an exact match.
-                realFilter += " ENAME LIKE '" + BCL_filter.Rows[0].Cells["Object"].Value.ToString().Replace("'", "''") + "'";
+                realFilter += " ENAME LIKE '" + BCL_filter.Rows[0].Cells[0].Value.ToString().Replace("'", "''") + "'";
                 bFilter = true;
             }
-            if (BCL_filter.Rows[0].Cells["AREA"].Value != null)
+            if (BCL_filter.Rows[0].Cells[2].Value != null)
             {
                 if (bFilter)
                 {
                     realFilter += " AND ";
                 }
-                realFilter += " AREA LIKE '" + BCL_filter.Rows[0].Cells["AREA"].Value.ToString().Replace("'", "''") + "'";
+                realFilter += " AREA LIKE '" + BCL_filter.Rows[0].Cells[2].Value.ToString().Replace("'", "''") + "'";
                 bFilter = true;
             }
-            if (BCL_filter.Rows[0].Cells["DESCRIPTION"].Value != null)
+            if (BCL_filter.Rows[0].Cells[1].Value != null)
             {
                 if (bFilter)
                 {
                     realFilter += " AND ";
                 }
                 // Rows with an empty description also pass the description test.
-                realFilter += "(DESCRIPTION LIKE '" + BCL_filter.Rows[0].Cells["DESCRIPTION"].Value.ToString().Replace("'", "''") + "' OR DESCRIPTION = '')";
+                realFilter += "(DESCRIPTION LIKE '" + BCL_filter.Rows[0].Cells[1].Value.ToString().Replace("'", "''") + "' OR DESCRIPTION = '')";
                 bFilter = true;
             }
-            if (BCL_filter.Rows[0].Cells["TYPE"].Value != null)
+            if (BCL_filter.Rows[0].Cells[3].Value != null)
             {
-                    string strObjType = m_FindObjType(BCL_filter.Rows[0].Cells["TYPE"].Value.ToString());
+                    string strObjType = m_FindObjType(BCL_filter.Rows[0].Cells[3].Value.ToString());
                     if (bFilter)
                     {
                         realFilter += " AND ";
@@ -336,9 +336,9 @@ namespace RMS
                     realFilter += "(ETYPE = " + strObjType + " )";
                     bFilter = true;
             }
-            if (BCL_filter.Rows[0].Cells["REDUCTION"].Value != null)
+            if (BCL_filter.Rows[0].Cells[4].Value != null)
             {
-                string strReduction = m_FindReduction(BCL_filter.Rows[0].Cells["REDUCTION"].Value.ToString());
+                string strReduction = m_FindReduction(BCL_filter.Rows[0].Cells[4].Value.ToString());
 
                 if (bFilter)
                 {
@@ -349,7 +349,15 @@ namespace RMS
                 // value of 0 or more in this reduction column are kept.
                 realFilter += "(" + strReduction + " >= 0  )";
             }
-            match_record.RowFilter = realFilter;
+            try
+            {
+                match_record.RowFilter = realFilter;
+            }
+            catch (Exception ex)
+            {
+                ErrorExceptionDetails log = new ErrorExceptionDetails(ex);
+                log.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -621,6 +629,10 @@ namespace RMS
                     objExcel.ActiveCell.Clear();
                     Utilities.ResetTheCurrentCulture();
                     ObjActionPane.m_IGSS_Object_xml_marker();
+                }
+                else
+                {
+                    Utilities.ResetTheCurrentCulture();
                 }
             }
         }

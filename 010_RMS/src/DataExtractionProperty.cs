@@ -381,6 +381,7 @@ namespace RMS
         /// </summary>
         public void m_Export_ReductionValuesforAll_To_xl(AxMSFlexGrid ValueGrid, bool finalGrid)
         {
+            string strUserDirection = strDirection;
             try
             {
                 if (strDirection == "Top to bottom")
@@ -535,6 +536,10 @@ namespace RMS
             {
                 ErrorExceptionDetails ee = new ErrorExceptionDetails(e);
                 ee.ShowDialog();
+            }
+            finally
+            {
+                strDirection = strUserDirection;
             }
         }
 

@@ -338,36 +338,36 @@ namespace RMS
             match_record.AllowNew = false;
             match_record.RowFilter = "";
 
-            if (DayFilter.Rows[0].Cells["OBJECT"].Value != null)
+            if (DayFilter.Rows[0].Cells[0].Value != null)
             {
                 // Quotes in the user's text are doubled so the value stays one string literal
                 // inside the RowFilter expression. LIKE also lets the user type the DataView
                 // wildcards * or %.
-                strTempFilter = strTempFilter + " ENAME LIKE '" + DayFilter.Rows[0].Cells["Object"].Value.ToString().Replace("'", "''") + "'";
+                strTempFilter = strTempFilter + " ENAME LIKE '" + DayFilter.Rows[0].Cells[0].Value.ToString().Replace("'", "''") + "'";
                 bCondition = true;
             }
-            if (DayFilter.Rows[0].Cells["AREA"].Value != null)
+            if (DayFilter.Rows[0].Cells[2].Value != null)
             {
                 if (bCondition)
                 {
                     strTempFilter += " AND ";
                 }
-                strTempFilter = strTempFilter + " AREA LIKE '" + DayFilter.Rows[0].Cells["AREA"].Value.ToString().Replace("'", "''") + "'";
+                strTempFilter = strTempFilter + " AREA LIKE '" + DayFilter.Rows[0].Cells[2].Value.ToString().Replace("'", "''") + "'";
                 bCondition = true;
             }
-            if (DayFilter.Rows[0].Cells["DESCRIPTION"].Value != null)
+            if (DayFilter.Rows[0].Cells[1].Value != null)
             {
                 if (bCondition)
                 {
                     strTempFilter += " AND ";
                 }
                 // Objects with an empty description still pass a description filter.
-                strTempFilter = strTempFilter + "(DESCRIPTION LIKE '" + DayFilter.Rows[0].Cells["DESCRIPTION"].Value.ToString().Replace("'", "''") + "' OR DESCRIPTION = '')";
+                strTempFilter = strTempFilter + "(DESCRIPTION LIKE '" + DayFilter.Rows[0].Cells[1].Value.ToString().Replace("'", "''") + "' OR DESCRIPTION = '')";
                 bCondition = true;
             }
-            if (DayFilter.Rows[0].Cells["TYPE"].Value != null)
+            if (DayFilter.Rows[0].Cells[3].Value != null)
             {
-                string strCondition = m_FindObjType(DayFilter.Rows[0].Cells["TYPE"].Value.ToString());
+                string strCondition = m_FindObjType(DayFilter.Rows[0].Cells[3].Value.ToString());
                 if (bCondition)
                 {
                     strTempFilter += " AND ";
@@ -377,9 +377,9 @@ namespace RMS
                 strTempFilter = strTempFilter + "(ETYPE = " + strCondition + " )";
                 bCondition = true;
             }
-            if (DayFilter.Rows[0].Cells["REDUCTION"].Value != null)
+            if (DayFilter.Rows[0].Cells[4].Value != null)
             {
-                string strRed = m_FindReduction(DayFilter.Rows[0].Cells["REDUCTION"].Value.ToString());
+                string strRed = m_FindReduction(DayFilter.Rows[0].Cells[4].Value.ToString());
                 if (bCondition)
                 {
                     strTempFilter += " AND ";
@@ -390,7 +390,15 @@ namespace RMS
             }
             // With no cell filled the filter is empty and the view holds every row. For example,
             // Object "P1*" plus Type "Digital" gives " ENAME LIKE 'P1*' AND (ETYPE = 256 )".
-            match_record.RowFilter = strTempFilter;
+            try
+            {
+                match_record.RowFilter = strTempFilter;
+            }
+            catch (Exception ex)
+            {
+                ErrorExceptionDetails log = new ErrorExceptionDetails(ex);
+                log.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -677,6 +685,10 @@ namespace RMS
                     appObj.ActiveCell.Clear();
                     Utilities.ResetTheCurrentCulture();
                     ObjActionPane.m_IGSS_Object_xml_marker();
+                }
+                else
+                {
+                    Utilities.ResetTheCurrentCulture();
                 }
             }
         }

@@ -359,37 +359,37 @@ namespace RMS
             match_record.AllowNew = false;
             match_record.RowFilter = "";
 
-            if (Hourfilter.Rows[0].Cells["OBJECT"].Value != null)
+            if (Hourfilter.Rows[0].Cells[0].Value != null)
             {
-                temp_Filter = temp_Filter + " ENAME LIKE '" + m_EscapeFilterValue(Hourfilter.Rows[0].Cells["Object"].Value.ToString()) + "'";
+                temp_Filter = temp_Filter + " ENAME LIKE '" + m_EscapeFilterValue(Hourfilter.Rows[0].Cells[0].Value.ToString()) + "'";
                 bFlagConcat = true; 
             }
-            if (Hourfilter.Rows[0].Cells["AREA"].Value != null)
+            if (Hourfilter.Rows[0].Cells[2].Value != null)
             {
                 if (bFlagConcat)
                     temp_Filter += " AND ";
-                temp_Filter = temp_Filter + " AREA LIKE '" + m_EscapeFilterValue(Hourfilter.Rows[0].Cells["AREA"].Value.ToString()) + "'";
+                temp_Filter = temp_Filter + " AREA LIKE '" + m_EscapeFilterValue(Hourfilter.Rows[0].Cells[2].Value.ToString()) + "'";
                 bFlagConcat = true;
             }
-            if (Hourfilter.Rows[0].Cells["DESCRIPTION"].Value != null)
+            if (Hourfilter.Rows[0].Cells[1].Value != null)
             {
                 if (bFlagConcat)
                     temp_Filter += " AND ";
                 // Rows with an empty description also pass the description criterion.
-                temp_Filter = temp_Filter + "(DESCRIPTION LIKE '" + m_EscapeFilterValue(Hourfilter.Rows[0].Cells["DESCRIPTION"].Value.ToString()) + "' OR DESCRIPTION = '')";
+                temp_Filter = temp_Filter + "(DESCRIPTION LIKE '" + m_EscapeFilterValue(Hourfilter.Rows[0].Cells[1].Value.ToString()) + "' OR DESCRIPTION = '')";
                 bFlagConcat = true;
             }
-            if (Hourfilter.Rows[0].Cells["TYPE"].Value != null)
+            if (Hourfilter.Rows[0].Cells[3].Value != null)
             {
-                string drType = m_FindObjType(Hourfilter.Rows[0].Cells["TYPE"].Value.ToString());
+                string drType = m_FindObjType(Hourfilter.Rows[0].Cells[3].Value.ToString());
                 if (bFlagConcat)
                     temp_Filter += " AND ";
                 temp_Filter = temp_Filter + "(ETYPE = " + drType + " )";
                 bFlagConcat = true; 
             }
-            if (Hourfilter.Rows[0].Cells["REDUCTION"].Value != null)
+            if (Hourfilter.Rows[0].Cells[4].Value != null)
             {
-                string drType = m_FindReduction(Hourfilter.Rows[0].Cells["REDUCTION"].Value.ToString());
+                string drType = m_FindReduction(Hourfilter.Rows[0].Cells[4].Value.ToString());
 
                 if (bFlagConcat)
                     temp_Filter += " AND ";
@@ -397,7 +397,15 @@ namespace RMS
                 // the ">= 0" comparison, so only objects that carry that reduction remain.
                 temp_Filter = temp_Filter + "(" + drType + " >= 0  )";
             }
-            match_record.RowFilter = temp_Filter;
+            try
+            {
+                match_record.RowFilter = temp_Filter;
+            }
+            catch (Exception ex)
+            {
+                ErrorExceptionDetails log = new ErrorExceptionDetails(ex);
+                log.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -685,6 +693,10 @@ namespace RMS
                     xcelApp.ActiveCell.Clear();
                     Utilities.ResetTheCurrentCulture();
                     ObjActionPane.m_IGSS_Object_xml_marker();
+                }
+                else
+                {
+                    Utilities.ResetTheCurrentCulture();
                 }
             }
         }

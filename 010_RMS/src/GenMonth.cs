@@ -405,42 +405,42 @@ namespace RMS
             match_record.AllowEdit = false;
             match_record.AllowNew = false;
             match_record.RowFilter = "";
-            // Cells are found by column name, and those names come from Utilities.GetString in
-            // m_MakeFilterGrid, so these keys must match the resource texts.
-            if (Monthfilter.Rows[0].Cells["OBJECT"].Value != null)
+            // Cells are found by position, in the column order of m_MakeFilterGrid, as their
+            // names come from Utilities.GetString.
+            if (Monthfilter.Rows[0].Cells[0].Value != null)
             {
                 // Single quotes are doubled to keep the value inside the DataView string literal;
                 // O'Neil becomes 'O''Neil'. LIKE matches exactly unless the operator types * or %.
-                strFilter += " ENAME LIKE '" + Monthfilter.Rows[0].Cells["Object"].Value.ToString().Replace("'", "''") + "'";
+                strFilter += " ENAME LIKE '" + Monthfilter.Rows[0].Cells[0].Value.ToString().Replace("'", "''") + "'";
                 bFilter = true;
             }
 
-            if (Monthfilter.Rows[0].Cells["AREA"].Value != null)
+            if (Monthfilter.Rows[0].Cells[2].Value != null)
             {
                 if (bFilter)
                 {
                     strFilter += " AND ";
                 }
-                strFilter += " AREA LIKE '" + Monthfilter.Rows[0].Cells["AREA"].Value.ToString().Replace("'", "''") + "'";
+                strFilter += " AREA LIKE '" + Monthfilter.Rows[0].Cells[2].Value.ToString().Replace("'", "''") + "'";
                 bFilter = true;
             }
             
-            if (Monthfilter.Rows[0].Cells["DESCRIPTION"].Value != null)
+            if (Monthfilter.Rows[0].Cells[1].Value != null)
             {
                 if (bFilter)
                 {
                     strFilter += " AND ";
                 }
                 // This condition also keeps rows whose description is empty.
-                strFilter += "(DESCRIPTION LIKE '" + Monthfilter.Rows[0].Cells["DESCRIPTION"].Value.ToString().Replace("'", "''") + "' OR DESCRIPTION = '')";
+                strFilter += "(DESCRIPTION LIKE '" + Monthfilter.Rows[0].Cells[1].Value.ToString().Replace("'", "''") + "' OR DESCRIPTION = '')";
                 bFilter = true;
             }
 
-            if (Monthfilter.Rows[0].Cells["TYPE"].Value != null)
+            if (Monthfilter.Rows[0].Cells[3].Value != null)
             {
                 // Type names are mapped back to their numeric codes. An unknown name is returned
                 // unchanged and ends up unquoted in the expression.
-                string strObjType = m_FindObjType(Monthfilter.Rows[0].Cells["TYPE"].Value.ToString());
+                string strObjType = m_FindObjType(Monthfilter.Rows[0].Cells[3].Value.ToString());
                 if (bFilter)
                 {
                     strFilter += " AND ";
@@ -451,9 +451,9 @@ namespace RMS
                 bFilter = true;
             }
 
-            if (Monthfilter.Rows[0].Cells["REDUCTION"].Value != null)
+            if (Monthfilter.Rows[0].Cells[4].Value != null)
             {
-                String strMetaColumn = m_FindReduction(Monthfilter.Rows[0].Cells["REDUCTION"].Value.ToString());
+                String strMetaColumn = m_FindReduction(Monthfilter.Rows[0].Cells[4].Value.ToString());
                 if (bFilter)
                 {
                     strFilter += " AND ";
@@ -463,7 +463,15 @@ namespace RMS
                 strFilter += "(" + strMetaColumn + " > 0  )";
             }
 
-            match_record.RowFilter = strFilter;
+            try
+            {
+                match_record.RowFilter = strFilter;
+            }
+            catch (Exception ex)
+            {
+                ErrorExceptionDetails log = new ErrorExceptionDetails(ex);
+                log.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -816,6 +824,10 @@ namespace RMS
                     xl_tmp.ActiveCell.Clear();
                     Utilities.ResetTheCurrentCulture();
                     ObjActionPane.m_IGSS_Object_xml_marker();
+                }
+                else
+                {
+                    Utilities.ResetTheCurrentCulture();
                 }
             }
         }

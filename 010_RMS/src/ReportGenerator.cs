@@ -1795,7 +1795,14 @@ namespace RMS
                                 RunSht.Cells[rowPos, colPos] = dtStart.ToString();
                             }
                             Utilities.ResetTheCurrentCulture();
-                            dtStart = dtStart.AddSeconds(Convert.ToDouble(arrAdditionalPar["IntervalValue"].ToString()));
+                            if (arrAdditionalPar["IntervalValue"].ToString().ToUpper() == "MONTH")
+                            {
+                                dtStart = dtStart.AddMonths(1);
+                            }
+                            else
+                            {
+                                dtStart = dtStart.AddSeconds(Convert.ToDouble(arrAdditionalPar["IntervalValue"].ToString()));
+                            }
                         }
 
                         if (strdir == "Top to bottom")

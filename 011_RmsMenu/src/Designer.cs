@@ -2534,7 +2534,7 @@ namespace RmsMenu
                         // becomes "C:\Data\Reports\".
                         string[] words = strText.Split(Path.DirectorySeparatorChar);
 
-                        strFilePath = Path.DirectorySeparatorChar == '/' && Path.IsPathRooted(strText) ? "/" : "";
+                        strFilePath = Path.DirectorySeparatorChar == '/' ? (Path.IsPathRooted(strText) ? "/" : "") : (strText.StartsWith(@"\\") ? @"\\" : "");
 
                         for (int j = 0; j < words.Length; j++)
                         {

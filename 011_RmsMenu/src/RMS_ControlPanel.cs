@@ -175,7 +175,7 @@ namespace RmsMenu
 			XmlElement root = XmlDocumentRptDir.DocumentElement;
 			XmlNode parent  = XmlDocumentRptDir.ParentNode;
 		
-			XmlNode xmlRmsChild = XmlDocumentRptDir.FirstChild;
+			XmlNode xmlRmsChild = XmlDocumentRptDir.DocumentElement;
 		
 			if(xmlRmsChild != null)
 			{
@@ -257,7 +257,7 @@ namespace RmsMenu
 			{
 				XmlDocumentRptDir.Load(RmsMenuUtilities.m_getReportDirectory()+"RmsConfigure.xml");
 
-				XmlNode xmlRmsChild = XmlDocumentRptDir.FirstChild;
+				XmlNode xmlRmsChild = XmlDocumentRptDir.DocumentElement;
 
 				// These placeholders are shown when the configuration file has no entry for a
 				// slot.
