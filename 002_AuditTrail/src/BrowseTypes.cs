@@ -14,8 +14,8 @@ namespace AuditTrail
         RED = BCL | HOUR | DAY | MONTH, SPOT = LOG | ONLINE }
 
     /// <summary>
-    /// Object browser column a criterion or sort key applies to; the sort keys are column
-    /// positions plus one (Object, Description, Atom/Reduction, Area, Type).
+    /// Object browser column a criterion or sort key applies to, in column order (Object,
+    /// Description, Atom/Reduction, Area, Type); the sort keys are these values.
     /// </summary>
     public enum BROWSEFIELD : int { NONE = 0, OBJECT = 1, DESCR = 2, REDUCTION = 3, AREA = 4, TYPE = 5 }
 

@@ -598,8 +598,7 @@ namespace AuditTrail
                             Properties.Resources.IDS_PGRS_USER_START, false, true);
                     }
                 }
-                // Only the reader is closed here. The connection object con is not closed in this
-                // method.
+                // The connection con is closed in the finally block.
                 rdr.Close();
                 // acknowledge 100% progress.
                 MainForm.app.showProgress(100, 100,
@@ -623,6 +622,10 @@ namespace AuditTrail
                 {
                     // An exception thrown mid-loop leaves the reader open, and it is closed here.
                     rdr.Close();
+                }
+                if (con != null)
+                {
+                    con.Dispose();
                 }
             }
             // false means the dictionary may be only partly filled.

@@ -140,12 +140,12 @@ namespace DashBoard
       {
         try
         {
-          Stream fs = File.OpenRead(f);
-          SoapFormatter sf = new SoapFormatter();
+          using (Stream fs = File.OpenRead(f))
+          {
+            SoapFormatter sf = new SoapFormatter();
 
-          wc = (WidgetContainer)sf.Deserialize(fs);
-
-          fs.Close();
+            wc = (WidgetContainer)sf.Deserialize(fs);
+          }
           updateMRU(name);
         }
         catch (Exception ex)

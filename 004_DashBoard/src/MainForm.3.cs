@@ -358,6 +358,8 @@ namespace DashBoard
                 // right edge of 3840, a left of 3000 and a width of 1200, left becomes 2640.
                 if ((left + width > r.Right)) left = r.Right - width;
                 if ((top + height > r.Bottom)) top = r.Bottom - height;
+                if (left < r.Left) left = r.Left;
+                if (top < r.Top) top = r.Top;
                 // The bounds are set before the state, so a maximized window restores to these
                 // bounds.
                 SetBounds(left, top, width, height);

@@ -508,8 +508,17 @@ namespace DashBoard
         m_sortOrder = sO;
         }
       // Sorting reorders m_items in place, and Refresh makes the virtual list fetch its rows again
-      // by index.
+      // by index. The selected item stays selected at its new row.
+      BrowseItem sel = selectedItem();
       m_items.Sort( bi_cmp );
+      if ( sel != null )
+        {
+        int idx = m_items.IndexOf( sel );
+        listView1.SelectedIndices.Clear();
+        listView1.Items[ idx ].Selected = true;
+        listView1.Items[ idx ].Focused  = true;
+        listView1.EnsureVisible( idx );
+        }
       listView1.Refresh();
       }
 
@@ -566,7 +575,11 @@ namespace DashBoard
           // Dragging is offered only when no onItemSelected handler is attached. With a handler, a
           // double-click hands the item over instead.
           if ( onItemSelected == null )
+            {
+            // The drag loop takes the button release, so MouseUp never clears the flag.
+            m_mouseDown = false;
             dropObject( true );
+            }
           }
         }
       }
