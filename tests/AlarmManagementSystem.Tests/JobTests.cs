@@ -158,6 +158,27 @@ namespace AlarmManagementSystem.Tests
             Appointment copy = f.getAppointmentsAt(day.AddDays(1).AddHours(12)).Single();
             Assert.Equal(day.AddDays(1).AddHours(18), copy.EndDate);
             Assert.Equal("Ann", copy.Operators.Single().Name);
+
+            view.SelectedAppointment = null;
+            Get<DateTimePicker>(f, "dateTimePickerStart").Value = day.AddDays(3);
+            Get<DateTimePicker>(f, "dateTimePickerEnd").Value = day.AddDays(5);
+            Get<TextBoxItem>(f, "textBoxPlanName").ControlText = "Long shift";
+            Call(f, "buttonCreatePlan_Click", null, EventArgs.Empty);
+            Assert.Equal("Long shift", f.AMSAppointments.Last().Title);
+        }
+
+        [Fact]
+        public void TheDutySmsListsTheMorningOfANightDutyOnTheNextDay()
+        {
+            MainForm f = NewMainForm();
+            Operator ann = AddOperator(f, "Ann", "ann@example.com");
+            DateTime weekAgo = DateTime.Today.AddDays(-7);
+            Appointment night = new Appointment { Title = "Night", StartDate = weekAgo.AddHours(22), EndDate = weekAgo.AddDays(1).AddHours(6) };
+            night.addOperator(ann, OperatorType.PRIMARY);
+            night.m_Recurrence = new Recurrence(weekAgo) { HowOften = Recurrence.TimeLy.Weekly };
+            f.AMSAppointments.Add(night);
+            DateTime tomorrow = DateTime.Today.AddDays(1);
+            Assert.Contains("\n" + tomorrow.ToShortTimeString() + "-" + tomorrow.AddHours(6).ToShortTimeString() + "(", f.generateOperatorDutySms(ann, true));
         }
 
         [Fact]

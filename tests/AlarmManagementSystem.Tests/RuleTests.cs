@@ -125,7 +125,11 @@ namespace AlarmManagementSystem.Tests
             Appointment span = new Appointment { Title = "span", StartDate = day.AddDays(14), EndDate = day.AddDays(14).AddHours(23).AddMinutes(59) };
             span.m_Recurrence = new Recurrence(span.StartDate) { RangeType = Recurrence.Range.EndByDate, RangeEndDate = day.AddDays(16),
                 RangeStartTime = TimeSpan.FromHours(8), RangeEndTime = TimeSpan.FromHours(16) };
-            f.AMSAppointments.AddRange(new[] { plain, paused, off, weekly, span });
+            // And one from 00:00 on the first to 06:00 on the last.
+            Appointment dawn = new Appointment { Title = "dawn", StartDate = day.AddDays(21), EndDate = day.AddDays(21).AddHours(23).AddMinutes(59) };
+            dawn.m_Recurrence = new Recurrence(dawn.StartDate) { RangeType = Recurrence.Range.EndByDate, RangeEndDate = day.AddDays(23),
+                RangeStartTime = TimeSpan.Zero, RangeEndTime = TimeSpan.FromHours(6) };
+            f.AMSAppointments.AddRange(new[] { plain, paused, off, weekly, span, dawn });
             f.getConguration().SpecialDates.Add(new SpecialDay(day.AddDays(14), main));
 
             Func<DateTime, string> on = t => string.Join(",", f.getAppointmentsAt(t).Select(a => a.Title).OrderBy(x => x).ToArray());
@@ -140,6 +144,8 @@ namespace AlarmManagementSystem.Tests
             Assert.Equal("span", on(day.AddDays(15).AddHours(3)));
             Assert.Equal("span", on(day.AddDays(16).AddHours(15)));
             Assert.Equal("", on(day.AddDays(16).AddHours(17)));
+            Assert.Equal("dawn", on(day.AddDays(23).AddHours(5)));
+            Assert.Equal("", on(day.AddDays(23).AddHours(7)));
         }
 
         [Fact]
