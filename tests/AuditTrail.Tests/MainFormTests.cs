@@ -60,6 +60,16 @@ namespace AuditTrail.Tests
             Assert.Equal("TT101", filter.m_objectID);
             Assert.Equal(AuditPeriod.PERIODTYPE.ALL, filter.m_auditPeriod.periodType);
             Assert.Equal(new[] { "TT101", "TT101" }, column(form, 8));
+
+            // a default view gives way to the object of the command line
+            Ui.Get<ComboBoxItem>(form, "filterObjectCombo").ControlText = "P101";
+            Ui.Answering(Ui.Enter("Pump"), () => Ui.Call(form, "viewsSaveAsButton_Click", null, EventArgs.Empty));
+            Ui.Call(form, "viewsMakeDefaultButton_Click", null, EventArgs.Empty);
+            form.Close();
+            form = start("10");
+            refresh(form);
+            Assert.Equal("TT101", Ui.Get<AuditTrailFilter>(form, "m_activeFilter").m_objectID);
+            Assert.Equal(new[] { "TT101", "TT101" }, column(form, 8));
         }
 
         [Fact]
@@ -127,6 +137,8 @@ namespace AuditTrail.Tests
                 ListView list = Ui.Get<ListView>(browser, "listView1");
                 List<BrowseItem> items = Ui.Get<List<BrowseItem>>(browser, "m_items");
                 list.Items[items.FindIndex(i => i.objName == "P101")].Selected = true;
+                // sorted by a column header, the picked object stays selected
+                Ui.Call(browser, "listView1_ColumnClick", list, new ColumnClickEventArgs(1));
                 Ui.Get<Button>(browse, "m_ok").PerformClick();
             }, () => Ui.Call(form, "filterObjectBrowse_Click", null, EventArgs.Empty));
             Assert.Equal("P101", Ui.Get<AuditTrailFilter>(form, "m_activeFilter").m_objectID);

@@ -109,11 +109,15 @@ namespace DashBoard.Tests
             Ui.Get<ComboBoxItem>(form, "comboDashView").SelectedItem = "Plant";
             Ui.Call(form, "comboDashView_Click", form, EventArgs.Empty);
 
-            // configuration mode, delete
+            // configuration mode, delete with the note selected
             Ui.Call(form, "buttonConfigMode_Click", form, EventArgs.Empty);
             Assert.True(form.m_widgetContainer.editMode);
+            Ui.Call(form.m_widgetContainer.listWidgets(false, false)[0], "makeWidgetSelected");
+            Assert.True(form.ribbonTabMemo.Visible);
             Ui.Answering(Ui.Close(DialogResult.Yes), () => Ui.Call(form, "butDelDash_Click", form, EventArgs.Empty));
             Assert.Null(form.m_widgetContainer);
+            Assert.False(form.ribbonTabWidget.Visible);
+            Assert.False(form.ribbonTabMemo.Visible);
             Assert.False(File.Exists(Path.Combine(report, "Plant.DASH")));
 
             // close with no dashboard open

@@ -100,6 +100,10 @@ namespace DashBoard.Tests
             Assert.InRange(names.Count, 23, 25);
             Assert.All(names, n => Assert.Equal("TT101", n));
             Assert.Contains("65.0", rows(log, 5));
+
+            // dropped again, the object is listed once
+            drop(log, "WidgetListBase_DragOver", "WidgetListBase_DragDrop", "TT101", IGSS_ATOMIX.ANA_ACT, DR.UNKNOWN, DATASOURCE.LOG);
+            Assert.Single(Ui.Get<ComboBoxItem>(m_form, "comboObj").Items);
         }
         [Fact]
         public void ATimeOffsetTypedIntoTheRibbonReachesTheList()
