@@ -38,10 +38,14 @@ namespace IgssPortal.Tests
 			Browser b = new Browser(portal).Login("Operator", "oper");
 			b.Click("Configure").Click("OK", "EditConfMaxHistAlm", "3", "EditConfMaxHistHours", "12");
 			Assert.Contains("name=\"EditConfMaxHistAlm\" value=\"3\"", b.Click("Configure").Html);
+			b.Click("OK", "EditConfMaxHistAlm", "many");
+			Assert.True(b.HasButton("Quick buttons"), b.Text);
+			Assert.Contains("name=\"EditConfMaxHistAlm\" value=\"3\"", b.Get("Default.aspx").Click("Configure").Html);
 
 			b.Click("Quick buttons").Click("New");
 			b.Click("OK", "SelQuickType", b.Option("SelQuickType", "Tag list"), "EditQuickName", "Boilers");
-			b.Click("Edit tags", "ListConfig", b.Option("ListConfig", "Boilers")).Click("Add tags");
+			b.Click("Edit tags", "ListConfig", b.Option("ListConfig", "Boilers")).Click("Delete selected");
+			b.Click("Add tags");
 			b.Click("By name").Click("Add", "ComboArea", b.Option("ComboArea", "Boiler"), "EditObjName", "PT102");
 			Assert.Contains("PT102 @ Boiler Value", b.Text);
 			b.Click("Done").Click("OK");

@@ -9,6 +9,7 @@ using System.Xml.Serialization;
 using IGSS;
 using IGSS.Update.Core;
 using IGSS.Update.Core.localhost;
+using IGSS.Utilities;
 using MenuListNS;
 using UpdateServiceStub;
 using Xunit;
@@ -169,6 +170,24 @@ namespace IgssUpdateStarter.Tests
             Assert.Single(contents);
             Assert.Equal("old text", File.ReadAllText(Path.Combine(gss, "changed.txt")));
             Assert.Equal("german text", File.ReadAllText(Path.Combine(gss, "de", "missing.txt")));
+        }
+
+        [Fact]
+        public void FilesInNestedFoldersAreTransferredAndBackedUp()
+        {
+            string deep = Path.Combine("sub", "deep");
+            Directory.CreateDirectory(Path.Combine(served, deep));
+            Directory.CreateDirectory(Path.Combine(gss, deep));
+            Write(Path.Combine(served, deep), "x.txt", "new text");
+            Write(Path.Combine(gss, deep), "x.txt", "old text");
+            // the service lists first-level folders only, so the entry is made here
+            UpdateList entry = Entry("x.txt", -1, "sub\\deep\\");
+            entry.strMd5sum = Util.MD5sum(Path.Combine(served, deep, "x.txt"));
+
+            Assert.True(Transfer(StartService(), new List<UpdateList> { entry }));
+            Assert.Equal("new text", File.ReadAllText(Path.Combine(gss, deep, "x.txt")));
+            string backup = Directory.GetDirectories(Path.Combine(gss, "backup")).Single();
+            Assert.Equal("old text", File.ReadAllText(Path.Combine(backup, deep, "x.txt")));
         }
 
         [Fact]

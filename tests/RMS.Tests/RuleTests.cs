@@ -31,6 +31,8 @@ namespace RMS.Tests
             Assert.Equal(14, Eval("[Log data|TT101@Plant:2:0|Average] + [BCL data|PT-102@Boiler(1):1:0|Maximum]", objects));
             Assert.Equal(22, Eval("2 + [Log data|TT101@Plant:2:0|Average] * 2", objects));
             Assert.Equal(3, Eval("8 - 3 - 2", objects));
+            Assert.Equal(11, Eval("8 - (-3)", objects));
+            Assert.Equal(-6, Eval("2 * (-3)", objects));
             Assert.Equal(512, Eval("2 ^ 3 ^ 2", objects));
             Assert.Equal(-6, Eval("-([Log data|TT101@Plant:2:0|Average] - [BCL data|PT-102@Boiler(1):1:0|Maximum])", objects));
             Assert.Equal(2.5, Eval("[Log data|TT101@Plant:2:0|Average] / [BCL data|PT-102@Boiler(1):1:0|Maximum]", objects));

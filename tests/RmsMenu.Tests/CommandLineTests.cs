@@ -48,9 +48,13 @@ namespace RmsMenu.Tests
             Assert.Equal("Invalid HH:MM:SS format", error);
             Date("$(WEEK-1)", out error);
             Assert.Equal("Invalid date", error);
+            Date("$(MONTH-1", out error);
+            Assert.Equal("Invalid date", error);
             Date("$(MONTH+1-1)", out error);
             Assert.Equal("Operator error", error);
             Date("$25:00:00", out error);
+            Assert.NotEqual("", error);
+            Date("$-1 aa:bb:cc", out error);
             Assert.NotEqual("", error);
             Date("yesterday", out error);
             Assert.Equal("$ symbol missing for date offset", error);
