@@ -264,13 +264,13 @@ namespace RmsMenu
 		/// </summary>
 		public void m_AvailableSection()
 		{
-			// Rebuilds the available list only while no section has been moved into the report, so
+			// Rebuilds the report's section list only while no section has been taken out of it, so
 			// going back and forward keeps the user's choice. In that case the format id also
 			// keeps its earlier value.
-			if (ObjStdPage2.SectionInReprts.Items.Count<=0)
+			if (ObjStdPage2.AvailableSections.Items.Count<=0)
             {
             string strText = "";
-			ObjStdPage2.SectionsAvailable.Items.Clear();
+			ObjStdPage2.SectionsInReport.Items.Clear();
 			// Set before the DB call, which takes this id. m_DefaultAvailableSectionObj later
 			// reuses it.
 			n_ReportFormatID=m_ReportFormatTypeIdentifier(); /// To get report format id of report selected //
@@ -282,7 +282,7 @@ namespace RmsMenu
 			  strText=ds1.Tables[0].Rows[i]["Description"].ToString();
                     // Key and text are both the section description; m_DefaultAvailableSectionObj
                     // reads Text back as the section name.
-                    ObjStdPage2.SectionsAvailable.Items.Add(strText,strText);
+                    ObjStdPage2.SectionsInReport.Items.Add(strText,strText);
 			}
 			}
 			}
@@ -519,18 +519,18 @@ namespace RmsMenu
 			bool bValue=true;
 			DataSet ds1=new DataSet();
             // i holds the item count and j is the index. Every section still listed in
-            // SectionsAvailable is loaded into ds, with one DB call per section.
-            for (int i = this.ObjStdPage2.SectionsAvailable.Items.Count, j = 0; j < i; j++)
+            // SectionsInReport is loaded into ds, with one DB call per section.
+            for (int i = this.ObjStdPage2.SectionsInReport.Items.Count, j = 0; j < i; j++)
             {
 				SectionObjectTable.Clear();
-				string str=ObjStdPage2.SectionsAvailable.Items[j].Text;
+				string str=ObjStdPage2.SectionsInReport.Items[j].Text;
 				ds1=DBAccess.GetDefaultAvailableSectionObj(n_ReportFormatID,str);
 				// The first section whose DB call returns null ends the loop with false; sections
 				// already added stay in ds.
 				if(ds1!=null)
 				{
 					SectionObjectTable=ds1.Tables[0];
-						m_SaveSection_And_SectionObjects(ObjStdPage2.SectionsAvailable.Items[j].Text,SectionObjectTable);
+						m_SaveSection_And_SectionObjects(ObjStdPage2.SectionsInReport.Items[j].Text,SectionObjectTable);
 				}
 				else
 				{

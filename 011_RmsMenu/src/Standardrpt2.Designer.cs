@@ -32,9 +32,9 @@ namespace RmsMenu
         /// </summary>
         private void InitializeComponent()
         {
-            this.SectionInReprts = new System.Windows.Forms.ListView();
+            this.AvailableSections = new System.Windows.Forms.ListView();
             this.label1 = new System.Windows.Forms.Label();
-            this.SectionsAvailable = new System.Windows.Forms.ListView();
+            this.SectionsInReport = new System.Windows.Forms.ListView();
             this.label4 = new System.Windows.Forms.Label();
             this.ShiftRight = new System.Windows.Forms.Button();
             this.label3 = new System.Windows.Forms.Label();
@@ -44,16 +44,16 @@ namespace RmsMenu
             this.RMSMenuHelp = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // SectionInReprts
+            // AvailableSections
             // 
-            this.SectionInReprts.FullRowSelect = true;
-            this.SectionInReprts.Location = new System.Drawing.Point(13, 67);
-            this.SectionInReprts.Name = "SectionInReprts";
-            this.SectionInReprts.Size = new System.Drawing.Size(212, 231);
-            this.SectionInReprts.TabIndex = 57;
-            this.SectionInReprts.TileSize = new System.Drawing.Size(168, 15);
-            this.SectionInReprts.UseCompatibleStateImageBehavior = false;
-            this.SectionInReprts.View = System.Windows.Forms.View.Tile;
+            this.AvailableSections.FullRowSelect = true;
+            this.AvailableSections.Location = new System.Drawing.Point(13, 67);
+            this.AvailableSections.Name = "AvailableSections";
+            this.AvailableSections.Size = new System.Drawing.Size(212, 231);
+            this.AvailableSections.TabIndex = 57;
+            this.AvailableSections.TileSize = new System.Drawing.Size(168, 15);
+            this.AvailableSections.UseCompatibleStateImageBehavior = false;
+            this.AvailableSections.View = System.Windows.Forms.View.Tile;
             // 
             // label1
             // 
@@ -65,16 +65,16 @@ namespace RmsMenu
             this.label1.TabIndex = 56;
             this.label1.Text = "Select section";
             // 
-            // SectionsAvailable
+            // SectionsInReport
             // 
-            this.SectionsAvailable.FullRowSelect = true;
-            this.SectionsAvailable.Location = new System.Drawing.Point(284, 67);
-            this.SectionsAvailable.Name = "SectionsAvailable";
-            this.SectionsAvailable.Size = new System.Drawing.Size(208, 231);
-            this.SectionsAvailable.TabIndex = 49;
-            this.SectionsAvailable.TileSize = new System.Drawing.Size(168, 15);
-            this.SectionsAvailable.UseCompatibleStateImageBehavior = false;
-            this.SectionsAvailable.View = System.Windows.Forms.View.Tile;
+            this.SectionsInReport.FullRowSelect = true;
+            this.SectionsInReport.Location = new System.Drawing.Point(284, 67);
+            this.SectionsInReport.Name = "SectionsInReport";
+            this.SectionsInReport.Size = new System.Drawing.Size(208, 231);
+            this.SectionsInReport.TabIndex = 49;
+            this.SectionsInReport.TileSize = new System.Drawing.Size(168, 15);
+            this.SectionsInReport.UseCompatibleStateImageBehavior = false;
+            this.SectionsInReport.View = System.Windows.Forms.View.Tile;
             // 
             // label4
             // 
@@ -158,9 +158,9 @@ namespace RmsMenu
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.RMSMenuHelp);
-            this.Controls.Add(this.SectionInReprts);
+            this.Controls.Add(this.AvailableSections);
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.SectionsAvailable);
+            this.Controls.Add(this.SectionsInReport);
             this.Controls.Add(this.label4);
             this.Controls.Add(this.ShiftRight);
             this.Controls.Add(this.label3);
@@ -175,9 +175,9 @@ namespace RmsMenu
         }
 
         #endregion
-        public ListView SectionInReprts;
+        public ListView AvailableSections;
         private Label label1;
-        public ListView SectionsAvailable;
+        public ListView SectionsInReport;
         private Label label4;
         private Button ShiftRight;
         private Label label3;

@@ -15,42 +15,42 @@ namespace RmsMenu
         }
 
         /// <summary>
-        /// SectionInReprts sits under the "Available section" label, so "&gt;" moves a section into
-        /// the list shown as "Sections in report". Only the first selected item moves, and nothing
-        /// happens when nothing is selected.
+        /// "&gt;" moves a section from AvailableSections ("Available section") into SectionsInReport
+        /// ("Sections in report"). Only the first selected item moves, and nothing happens when
+        /// nothing is selected.
         /// </summary>
         private void ShiftRight_Click(object sender, EventArgs e)
         {
-            int ItemCount = SectionInReprts.SelectedIndices.Count;
+            int ItemCount = AvailableSections.SelectedIndices.Count;
             if (ItemCount > 0)
             {
-                string ItemTobe = SectionInReprts.SelectedItems[0].Text;
-                SectionInReprts.SelectedItems[0].Remove();
-                SectionsAvailable.Items.Add(ItemTobe, ItemTobe);
+                string ItemTobe = AvailableSections.SelectedItems[0].Text;
+                AvailableSections.SelectedItems[0].Remove();
+                SectionsInReport.Items.Add(ItemTobe, ItemTobe);
             }
         }
 
         private void GroupShiftRt_Click(object sender, EventArgs e)
         {
-            int ItemsCount = SectionInReprts.SelectedIndices.Count;
+            int ItemsCount = AvailableSections.SelectedIndices.Count;
             // The count is taken before the loop because each Remove also drops the item from
             // SelectedItems, so index 0 is the next selected item every pass.
             for(; ItemsCount != 0; ItemsCount--)
             {
-                string MultiItem = SectionInReprts.SelectedItems[0].Text;
-                SectionInReprts.SelectedItems[0].Remove();
-                SectionsAvailable.Items.Add(MultiItem, MultiItem);
+                string MultiItem = AvailableSections.SelectedItems[0].Text;
+                AvailableSections.SelectedItems[0].Remove();
+                SectionsInReport.Items.Add(MultiItem, MultiItem);
             }
         }
 
         private void ShiftLeft_Click(object sender, EventArgs e)
         {
-            int ItemCount = SectionsAvailable.SelectedIndices.Count;
+            int ItemCount = SectionsInReport.SelectedIndices.Count;
             if (ItemCount > 0)
             {
-                string ItemTobe = SectionsAvailable.SelectedItems[0].Text;
-                SectionsAvailable.SelectedItems[0].Remove();
-                SectionInReprts.Items.Add(ItemTobe, ItemTobe);
+                string ItemTobe = SectionsInReport.SelectedItems[0].Text;
+                SectionsInReport.SelectedItems[0].Remove();
+                AvailableSections.Items.Add(ItemTobe, ItemTobe);
             }
         }
 
@@ -59,12 +59,12 @@ namespace RmsMenu
         /// </summary>
         private void GroupShiftLf_Click(object sender, EventArgs e)
         {
-            int ItemsCount = SectionsAvailable.SelectedIndices.Count;
+            int ItemsCount = SectionsInReport.SelectedIndices.Count;
             for (; ItemsCount != 0; ItemsCount--)
             {
-                string MultiItem = SectionsAvailable.SelectedItems[0].Text;
-                SectionsAvailable.SelectedItems[0].Remove();
-                SectionInReprts.Items.Add(MultiItem, MultiItem);
+                string MultiItem = SectionsInReport.SelectedItems[0].Text;
+                SectionsInReport.SelectedItems[0].Remove();
+                AvailableSections.Items.Add(MultiItem, MultiItem);
             }
         }
 

@@ -43,13 +43,13 @@ namespace RmsMenu.Tests
             designer.ObjStdPage1.Daily.Checked = daily;
             Button next = RmsHost.FindButton(designer, "Next >");
             next.PerformClick();
-            Assert.Equal(new[] { "Temperatures", "Boiler" }, designer.ObjStdPage2.SectionsAvailable.Items.Cast<ListViewItem>().Select(i => i.Text));
-            designer.ObjStdPage2.SectionsAvailable.Items[1].Selected = true;
+            Assert.Equal(new[] { "Temperatures", "Boiler" }, designer.ObjStdPage2.SectionsInReport.Items.Cast<ListViewItem>().Select(i => i.Text));
+            designer.ObjStdPage2.SectionsInReport.Items[1].Selected = true;
             RmsHost.Invoke(designer.ObjStdPage2, "ShiftLeft_Click", null, EventArgs.Empty);
-            Assert.Equal(1, designer.ObjStdPage2.SectionsAvailable.Items.Count);
-            designer.ObjStdPage2.SectionInReprts.Items[0].Selected = true;
+            Assert.Equal(1, designer.ObjStdPage2.SectionsInReport.Items.Count);
+            designer.ObjStdPage2.AvailableSections.Items[0].Selected = true;
             RmsHost.Invoke(designer.ObjStdPage2, "GroupShiftRt_Click", null, EventArgs.Empty);
-            Assert.Equal(2, designer.ObjStdPage2.SectionsAvailable.Items.Count);
+            Assert.Equal(2, designer.ObjStdPage2.SectionsInReport.Items.Count);
             next.PerformClick();
             designer.ObjStdPage3.Columnar.Checked = columnar;
             designer.ObjStdPage3.Tabular.Checked = !columnar;
