@@ -17,7 +17,7 @@ namespace RmsMenu
         private String strExceptionDetails = "";
 
         Exception exHandling;
-        Boolean bHide = false;
+        Boolean bDetailsShown = false;
         
         /// <summary>
         /// Message and stack trace are captured here, before the controls exist, and are copied
@@ -33,24 +33,23 @@ namespace RmsMenu
         }
 
         /// <summary>
-        /// Toggles the details box. bHide true means the details are shown: 333 is the expanded
-        /// height and 129 the collapsed one.
+        /// Toggles the details box: 333 is the expanded height and 129 the collapsed one.
         /// </summary>
         private void DetailsBtn(object sender, EventArgs e)
         {
-            if (!bHide)
+            if (!bDetailsShown)
             {
                 ErrorBtn.Text = RmsMenuUtilities.GetString("IDS_TXT_ERRORDETAILS");
                 ExceptionDetails.Visible = true;
                 this.Height = 333;
-                bHide = true;
+                bDetailsShown = true;
             }
             else
             {
                 ErrorBtn.Text = RmsMenuUtilities.GetString("IDS_TXT_ERRORDETAILS_EXT");
                 ExceptionDetails.Visible = false;
                 this.Height = 129;
-                bHide = false;
+                bDetailsShown = false;
             }
         }
 
