@@ -1297,7 +1297,7 @@ namespace RMS
         /// </summary>
         private void m_ExprEdit()
         {
-            bool blTrue = false;
+            bool bXmlRead = false;
             try
             {
                 int N_Cellvalue = 10;
@@ -1314,7 +1314,7 @@ namespace RMS
                         {
                             System.Xml.XmlDataDocument objxml = new System.Xml.XmlDataDocument();
                             objxml.XmlResolver = null;
-                            // A matching cell without a comment throws here. Since blTrue is still
+                            // A matching cell without a comment throws here. Since bXmlRead is still
                             // false, this is reported as missing expression xml.
                             string str = ((Microsoft.Office.Interop.Excel.Range)myxmlSheet.Cells[Defines.XML_EXPRESSION_ROW, i]).Comment.Text("", 1, false);
                             objxml.LoadXml(str);
@@ -1346,7 +1346,7 @@ namespace RMS
                         }
                     }
                     Utilities.ResetTheCurrentCulture();
-                    blTrue = true;
+                    bXmlRead = true;
                     // The dialog opens even when no matching cell was found; n_EditCell then holds
                     // 10.
                     RMSExpressionBuilder frm = new RMSExpressionBuilder(this.Exp_listView, Utilities.GetString("IDS_TXT_EDIT"));
@@ -1363,9 +1363,9 @@ namespace RMS
             }
             catch (Exception ex)
             {
-                // blTrue false means the failure happened while reading the stored xml; true means
+                // bXmlRead false means the failure happened while reading the stored xml; true means
                 // it happened after the dialog was set up.
-                if (blTrue == false)
+                if (bXmlRead == false)
                 {
                     MessageBox.Show(Utilities.GetString("IDS_EXPRESSION_XML_MISSING"), Utilities.GetString("IDS_TXT_RMS_REPORT"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
@@ -1383,7 +1383,7 @@ namespace RMS
         /// </summary>
         private void m_EventEdit()
         {    
-            bool blTrue = false;
+            bool bXmlRead = false;
             try
             {
                 if (this.Event_listView.SelectedItems.Count > 0)
@@ -1412,7 +1412,7 @@ namespace RMS
                         int nCellNo = Convert.ToInt32(strIndex);
                         Microsoft.Office.Interop.Excel.Worksheet myxmlSheet = (Microsoft.Office.Interop.Excel.Worksheet)excel.ActiveWorkbook.Worksheets["xml"];
                         Utilities.SetUSCulture();
-                        // If the cell has no comment, Comment is null and this throws. blTrue is
+                        // If the cell has no comment, Comment is null and this throws. bXmlRead is
                         // still false, so the missing-xml message is shown.
                         string str = ((Microsoft.Office.Interop.Excel.Range)myxmlSheet.Cells[Defines.XML_EVENT_ROW, nCellNo]).Comment.Text("", 1, false);
                         Utilities.ResetTheCurrentCulture();
@@ -1447,7 +1447,7 @@ namespace RMS
                         }
                         // Marks that the stored xml was read. Later exceptions show full details
                         // instead of the missing-xml message.
-                        blTrue = true;
+                        bXmlRead = true;
                         EventDlg.m_EventPropertiesBuilder(EventValues);
                     }
                     
@@ -1474,7 +1474,7 @@ namespace RMS
             }
             catch(Exception ex)
             {
-                if (blTrue == false)
+                if (bXmlRead == false)
                 {
                     MessageBox.Show(Utilities.GetString("IDS_EVENT_XML_MISSING"), Utilities.GetString("IDS_TXT_RMS_REPORT"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
