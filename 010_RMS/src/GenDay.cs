@@ -62,7 +62,7 @@ namespace RMS
 
         private void m_PopulateGridWithoutFilter()
         {
-            int nTemp1 = 0;
+            int nRecordCount = 0;
             try
             {
                 // getting records from DB
@@ -70,7 +70,7 @@ namespace RMS
                 ds = DBAccess.m_GetHDM_Data();
 
                 // Display records...
-                nTemp1 = ds.Tables[0].Rows.Count;
+                nRecordCount = ds.Tables[0].Rows.Count;
 
                 // Columns are created only once, so later reloads reuse them instead of adding a
                 // second set.
@@ -120,16 +120,16 @@ namespace RMS
                     // do nothing
                 }
                 // Initialize record counter
-                int nTemp2 = 0;
+                int nRecordIndex = 0;
                 string szType;
 
-                // i and nTemp2 advance together, so grid row i always shows table row i.
-                for (int i = 0; i < nTemp1; i++)
+                // i and nRecordIndex advance together, so grid row i always shows table row i.
+                for (int i = 0; i < nRecordCount; i++)
                 {
-                    GenDay_Grid.Rows[i].Cells[0].Value = ds.Tables[0].Rows[nTemp2]["ENAME"].ToString();
-                    GenDay_Grid.Rows[i].Cells[1].Value = ds.Tables[0].Rows[nTemp2]["DESCRIPTION"].ToString();
-                    GenDay_Grid.Rows[i].Cells[2].Value = ds.Tables[0].Rows[nTemp2]["AREA"].ToString();
-                    szType = ds.Tables[0].Rows[nTemp2]["ETYPE"].ToString();
+                    GenDay_Grid.Rows[i].Cells[0].Value = ds.Tables[0].Rows[nRecordIndex]["ENAME"].ToString();
+                    GenDay_Grid.Rows[i].Cells[1].Value = ds.Tables[0].Rows[nRecordIndex]["DESCRIPTION"].ToString();
+                    GenDay_Grid.Rows[i].Cells[2].Value = ds.Tables[0].Rows[nRecordIndex]["AREA"].ToString();
+                    szType = ds.Tables[0].Rows[nRecordIndex]["ETYPE"].ToString();
                     switch (szType)
                     {
                         case "256":
@@ -159,49 +159,49 @@ namespace RMS
                     // row with only DRM_AVG and DRM_MAX set shows the AVG and MAX names joined by
                     // one comma.
                     string szRedn = "";
-                    if (ds.Tables[0].Rows[nTemp2]["DRM_AVG"].ToString() != "")
+                    if (ds.Tables[0].Rows[nRecordIndex]["DRM_AVG"].ToString() != "")
                     {
                         if (szRedn != "")
                             szRedn += ",";
                         szRedn += Utilities.GetString("DR_AVG");
                     }
 
-                    if (ds.Tables[0].Rows[nTemp2]["DRM_MIN"].ToString() != "")
+                    if (ds.Tables[0].Rows[nRecordIndex]["DRM_MIN"].ToString() != "")
                     {
                         if (szRedn != "")
                             szRedn += ",";
                         szRedn += Utilities.GetString("DR_MIN");
                     }
 
-                    if (ds.Tables[0].Rows[nTemp2]["DRM_MAX"].ToString() != "")
+                    if (ds.Tables[0].Rows[nRecordIndex]["DRM_MAX"].ToString() != "")
                     {
                         if (szRedn != "")
                             szRedn += ",";
                         szRedn += Utilities.GetString("DR_MAX");
                     }
 
-                    if (ds.Tables[0].Rows[nTemp2]["DRM_SUM"].ToString() != "")
+                    if (ds.Tables[0].Rows[nRecordIndex]["DRM_SUM"].ToString() != "")
                     {
                         if (szRedn != "")
                             szRedn += ",";
                         szRedn += Utilities.GetString("DR_SUM");
                     }
 
-                    if (ds.Tables[0].Rows[nTemp2]["DRM_ACT"].ToString() != "")
+                    if (ds.Tables[0].Rows[nRecordIndex]["DRM_ACT"].ToString() != "")
                     {
                         if (szRedn != "")
                             szRedn += ",";
                         szRedn += Utilities.GetString("DR_ACT");
                     }
 
-                    if (ds.Tables[0].Rows[nTemp2]["DRM_CHG"].ToString() != "")
+                    if (ds.Tables[0].Rows[nRecordIndex]["DRM_CHG"].ToString() != "")
                     {
                         if (szRedn != "")
                             szRedn += ",";
                         szRedn += Utilities.GetString("DR_CHG");
                     }
 
-                    if (ds.Tables[0].Rows[nTemp2]["DRM_DIF"].ToString() != "")
+                    if (ds.Tables[0].Rows[nRecordIndex]["DRM_DIF"].ToString() != "")
                     {
                         if (szRedn != "")
                             szRedn += ",";
@@ -213,14 +213,14 @@ namespace RMS
                     string unitStr = "";
                     // The unit text is looked up only when the row has a unit, otherwise the cell
                     // stays empty.
-                    string unitRes = ds.Tables[0].Rows[nTemp2]["Unit"].ToString();
+                    string unitRes = ds.Tables[0].Rows[nRecordIndex]["Unit"].ToString();
                     if (unitRes != "")
                     {
                         unitStr = DBAccess.m_GetUnitTxt(unitRes);
                     }
                     GenDay_Grid.Rows[i].Cells[5].Value = unitStr;
 
-                    nTemp2++;
+                    nRecordIndex++;
                 }
             }
             catch (Exception Ex)
