@@ -425,7 +425,7 @@ namespace RMS
             else if (ReportType == "SHOW")
             {
                 string filename = ((Excel.Application)xlObj).Workbooks[1].Name;
-                bool Isunencrypt = false;
+                bool bSaveFailed = false;
                 // The workbook name must contain ".xls", or Remove gets -1 and throws.
                 int n_Inde = filename.IndexOf(".xls");
 
@@ -484,7 +484,7 @@ namespace RMS
                     catch (Exception ex)
                     {
                         // Marks the save as failed, so the reopen below is skipped.
-                        Isunencrypt = true;
+                        bSaveFailed = true;
                         PropertyInfo propinfo = null;
                         propinfo = ex.GetType().GetProperty("ErrorCode");
 
@@ -524,7 +524,7 @@ namespace RMS
                     {
                         Utilities.SetUSCulture();
                         // Reopens the saved file for the user only after a successful save.
-                        if (!Isunencrypt) 
+                        if (!bSaveFailed) 
                             xl.Workbooks.Open(sFolder, Type.Missing, false, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                             Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                    
