@@ -785,12 +785,12 @@ namespace RMS
                     
                     // The latest non-null value is copied into the last element, because
                     // m_ActualFinder looks only at the last element.
-                    int n_temp = arrObjectDBValue.Length - 1;
-                    for (int n_temp1 = n_temp; n_temp1 >= 0; n_temp1--)
+                    int n_LastIndex = arrObjectDBValue.Length - 1;
+                    for (int n_Index = n_LastIndex; n_Index >= 0; n_Index--)
                     {
-                        if (!arrObjectDBValue[n_temp1].IsNull("DVAL"))
+                        if (!arrObjectDBValue[n_Index].IsNull("DVAL"))
                         {
-                            arrObjectDBValue[n_temp]["DVAL"] = arrObjectDBValue[n_temp1]["DVAL"];
+                            arrObjectDBValue[n_LastIndex]["DVAL"] = arrObjectDBValue[n_Index]["DVAL"];
                             break;
                         }
                     }
