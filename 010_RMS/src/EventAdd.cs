@@ -283,12 +283,12 @@ namespace RMS
                 // back, but the dialog still closes.
                 if (ObjEventList.bStartEvent)
                 {
-                    ObjEventList.strStartArea = (string)selected_area;
-                    strArea = (string)selected_area;
+                    ObjEventList.strStartArea = selected_area;
+                    strArea = selected_area;
                     // strStDataSrc is set through the type, so it is shared by all ReportEventList
                     // instances rather than kept per list.
                     ReportEventList.strStDataSrc = Datasrc;
-                    ObjEventList.StartObject.Text = (string)selected_obj_name;
+                    ObjEventList.StartObject.Text = selected_obj_name;
                     if (Datasrc == "Log data")
                     {
                         // For log data the atom index is whatever m_LOG_DataSrc left in
@@ -306,10 +306,10 @@ namespace RMS
                 }
                 else if (ObjEventList.bEndEvent)
                 {
-                    ObjEventList.strStopArea = (string)selected_area;
-                    strArea = (string)selected_area;
+                    ObjEventList.strStopArea = selected_area;
+                    strArea = selected_area;
                     ReportEventList.strSpDataSrc = Datasrc;
-                    ObjEventList.EndObject.Text = (string)selected_obj_name;
+                    ObjEventList.EndObject.Text = selected_obj_name;
 
                     if (Datasrc == "Log data")
                     {

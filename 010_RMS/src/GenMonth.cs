@@ -819,7 +819,7 @@ namespace RMS
                 Utilities.SetUSCulture();
 
                 /*if the dropped object name is in the active cell, clear it and place the object marker */
-                if(((String)xl_tmp.ActiveCell.Text).ToString() == GenMonth_Grid.Rows[e.RowIndex].Cells[0].Value.ToString())
+                if((String)xl_tmp.ActiveCell.Text == GenMonth_Grid.Rows[e.RowIndex].Cells[0].Value.ToString())
                 {
                     xl_tmp.ActiveCell.Clear();
                     Utilities.ResetTheCurrentCulture();

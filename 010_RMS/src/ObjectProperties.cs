@@ -584,7 +584,7 @@ namespace RMS
 									// The colour index is read before the Clear below, because
 									// Clear also removes the cell's formatting. SetColor gets this
 									// value back after the cell has been rewritten.
-									int count = System.Convert.ToInt32((object)((Microsoft.Office.Interop.Excel.Range)objExcel.ActiveCell[1,1]).Interior.ColorIndex);
+									int count = System.Convert.ToInt32(((Microsoft.Office.Interop.Excel.Range)objExcel.ActiveCell[1,1]).Interior.ColorIndex);
 									// The old comment is deleted before Clear and before
 									// AddComment, for the same reason: a cell may hold only one
 									// comment.

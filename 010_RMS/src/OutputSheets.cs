@@ -592,8 +592,8 @@ namespace RMS
             Utilities.SetUSCulture();
             // The comment is read only when the cell also shows text. A comment on an empty cell
             // is ignored, and the left-out list then starts empty.
-            if (!string.IsNullOrEmpty(((Excel.Range)((Excel.Worksheet)CommentSheet).Cells[1, Pos]).Text.ToString()) &&
-                ((Excel.Range)((Excel.Worksheet)CommentSheet).Cells[1, Pos]).Comment != null)
+            if (!string.IsNullOrEmpty(((Excel.Range)CommentSheet.Cells[1, Pos]).Text.ToString()) &&
+                ((Excel.Range)CommentSheet.Cells[1, Pos]).Comment != null)
             {
                 // Called with empty text, Comment.Text returns the stored text and does not change
                 // it.

@@ -600,7 +600,7 @@ namespace RMS
             {
                 sFolder = Utilities.m_DefaultReportLocation() + "REPORTS.xls";
             }
-            app.Windows[((Excel.Application)app).Workbooks[SheetCount].Name].Visible = true;
+            app.Windows[app.Workbooks[SheetCount].Name].Visible = true;
 
             try
             {
@@ -686,7 +686,7 @@ namespace RMS
         {
             ArrayList SheetNames = new ArrayList();
             Excel.Application XLApp = (Excel.Application)xl;
-            Excel.Worksheet xmlSht = (Excel.Worksheet)((Excel.Application)XLApp).ActiveWorkbook.Worksheets["xml"];
+            Excel.Worksheet xmlSht = (Excel.Worksheet)XLApp.ActiveWorkbook.Worksheets["xml"];
             string comments = "";
             if (((Excel.Range)xmlSht.Cells[Defines.XML_SHEET_TO_OUTPUT_ROW, Defines.XML_SHEET_TO_OUTPUT_COL]).Comment != null)
                 comments = ((Excel.Range)xmlSht.Cells[Defines.XML_SHEET_TO_OUTPUT_ROW, Defines.XML_SHEET_TO_OUTPUT_COL]).Comment.Text("", 1, false);
@@ -750,7 +750,7 @@ namespace RMS
             if (xlObj != null)
             {
                 Excel.Application xl = (Excel.Application)xlObj;
-                Excel.Workbook RunBook = ((Excel.Application)xl).ActiveWorkbook;
+                Excel.Workbook RunBook = xl.ActiveWorkbook;
 
                 try
                 {
@@ -771,7 +771,7 @@ namespace RMS
                                 CProperty.Add("Solution ID", false, Office.MsoDocProperties.msoPropertyTypeString, reference["Solution ID"], Type.Missing);
                         }
                     }
-                    ((Excel.Application)xl).ActiveWorkbook.Save();
+                    xl.ActiveWorkbook.Save();
                 }
                 catch (Exception ex)
                 {
@@ -787,7 +787,7 @@ namespace RMS
             bool CellValueEpmty = true;
             int iTotalObjCount = 0;
             Excel.Application Xlobj = (Excel.Application)xl;
-            Excel.Worksheet sheet = (Excel.Worksheet)((Excel.Application)Xlobj).ActiveWorkbook.Worksheets["xml"];
+            Excel.Worksheet sheet = (Excel.Worksheet)Xlobj.ActiveWorkbook.Worksheets["xml"];
 
             for (int rowPos = 3; rowPos >= 3; rowPos++)
             {
@@ -2022,7 +2022,7 @@ namespace RMS
                 Excel.Worksheet RunSht = (Excel.Worksheet)RunBook.Worksheets[intSheetCount];
                 Excel.Range RefCell = RunSht.get_Range("a1", "a1");
 
-                string shtName = ((Excel.Worksheet)RunSht).Name;
+                string shtName = RunSht.Name;
 
                 RefCell = RunSht.get_Range("a1", "a1");
                 xlDataFormat(NonIGSSObjects);
@@ -2373,7 +2373,7 @@ namespace RMS
 
                 Excel.Range RefCell = RunSht.get_Range("a1", "a1");
 
-                string shtName = ((Excel.Worksheet)RunSht).Name;
+                string shtName = RunSht.Name;
 
                 DateTime dtStart = new DateTime();
 

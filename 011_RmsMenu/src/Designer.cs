@@ -726,14 +726,14 @@ namespace RmsMenu
             // A "0" is written into the cell before ActionsPane1 attaches the marker to it.
             ActiveSheet.Cells[markerrow,markercol] = "0";
             AdditionalParameter ["AddOtherType"] = "Report start time"  ;
-           Microsoft.Office.Interop.Excel.Range itemfunction = (Microsoft.Office.Interop.Excel.Range )((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[markerrow,markercol];
+           Microsoft.Office.Interop.Excel.Range itemfunction = (Microsoft.Office.Interop.Excel.Range )ActiveSheet.Cells[markerrow,markercol];
 
            RmsMenuUtilities.ResetTheCurrentCulture();
            ActionsPane1.m_Non_IGSS_Xml_Marker(app,true, AdditionalParameter,itemfunction,"");
 
             markercol++; RmsMenuUtilities.SetUSCulture();
-            ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[markerrow,markercol] = "0";
-           itemfunction =(Microsoft.Office.Interop.Excel.Range ) ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[markerrow,markercol]  ;
+            ActiveSheet.Cells[markerrow,markercol] = "0";
+           itemfunction =(Microsoft.Office.Interop.Excel.Range ) ActiveSheet.Cells[markerrow,markercol]  ;
             AdditionalParameter ["AddOtherType"] = "Report stop time";
 
             RmsMenuUtilities.ResetTheCurrentCulture();
@@ -909,17 +909,17 @@ namespace RmsMenu
             int markercol = 2;
             ActiveSheet.Cells[markerrow, markercol] = "0";
             AdditionalParameter["AddOtherType"] = "Report start time";
-            Microsoft.Office.Interop.Excel.Range itemfunction = (Microsoft.Office.Interop.Excel.Range)((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[markerrow, markercol];
+            Microsoft.Office.Interop.Excel.Range itemfunction = (Microsoft.Office.Interop.Excel.Range)ActiveSheet.Cells[markerrow, markercol];
             RmsMenuUtilities.ResetTheCurrentCulture();
             ActionsPane1.m_Non_IGSS_Xml_Marker(app, true, AdditionalParameter, itemfunction, "");
 
             markercol++;
             RmsMenuUtilities.SetUSCulture();
-            ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[markerrow, markercol] = "0"; 
+            ActiveSheet.Cells[markerrow, markercol] = "0"; 
             AdditionalParameter["AddOtherType"] = "Report stop time";
 
             RmsMenuUtilities.ResetTheCurrentCulture();
-            itemfunction = (Microsoft.Office.Interop.Excel.Range)((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[markerrow, markercol];
+            itemfunction = (Microsoft.Office.Interop.Excel.Range)ActiveSheet.Cells[markerrow, markercol];
             ActionsPane1.m_Non_IGSS_Xml_Marker(app, true, AdditionalParameter, itemfunction, "");
 
             /////////// End of Xml Marker Addition /////////
@@ -993,11 +993,11 @@ namespace RmsMenu
             RmsMenuUtilities.SetUSCulture();
             // ColorIndex picks a slot in the workbook palette, not an RGB value.
             Microsoft.Office.Interop.Excel.Range oRng = (Microsoft.Office.Interop.Excel.Range)((Microsoft.Office.Interop.Excel._Worksheet)ActiveSheet).get_Range(strStart,strEnd);
-            ((Microsoft.Office.Interop.Excel.Range)oRng).Interior.ColorIndex = 37;
-            ((Microsoft.Office.Interop.Excel.Range)oRng).RowHeight = 14;
-            ((Microsoft.Office.Interop.Excel.Range)oRng).Font.Size = 8;
-            ((Microsoft.Office.Interop.Excel.Range)oRng).EntireRow.Font.Bold = true;
-            ((Microsoft.Office.Interop.Excel.Range)oRng).Font.FontStyle = "Italic";
+            oRng.Interior.ColorIndex = 37;
+            oRng.RowHeight = 14;
+            oRng.Font.Size = 8;
+            oRng.EntireRow.Font.Bold = true;
+            oRng.Font.FontStyle = "Italic";
             RmsMenuUtilities.ResetTheCurrentCulture();
             
 		}		
@@ -1014,9 +1014,9 @@ namespace RmsMenu
         {
             RmsMenuUtilities.SetUSCulture();
             Microsoft.Office.Interop.Excel.Range oRng = (Microsoft.Office.Interop.Excel.Range)((Microsoft.Office.Interop.Excel._Worksheet)ActiveSheet).get_Range(strStart,strEnd);
-            ((Microsoft.Office.Interop.Excel.Range)oRng).Font.Bold = true;
-            ((Microsoft.Office.Interop.Excel.Range)oRng).Font.FontStyle = "Italic";
-            ((Microsoft.Office.Interop.Excel.Range)oRng).Font.Size = 8;
+            oRng.Font.Bold = true;
+            oRng.Font.FontStyle = "Italic";
+            oRng.Font.Size = 8;
             RmsMenuUtilities.ResetTheCurrentCulture();
         
 		}		
@@ -1025,8 +1025,8 @@ namespace RmsMenu
 		{
 			RmsMenuUtilities.SetUSCulture();
 			Microsoft.Office.Interop.Excel.Range oRng = (Microsoft.Office.Interop.Excel.Range)((Microsoft.Office.Interop.Excel._Worksheet)ActiveSheet).get_Range(strStart,strEnd); 
-			((Microsoft.Office.Interop.Excel.Range)oRng).EntireRow.RowHeight = 10; 
-			((Microsoft.Office.Interop.Excel.Range)oRng).EntireRow.Font.Size = 7.5;
+			oRng.EntireRow.RowHeight = 10; 
+			oRng.EntireRow.Font.Size = 7.5;
            RmsMenuUtilities.ResetTheCurrentCulture();
 	    }
 
@@ -1034,8 +1034,8 @@ namespace RmsMenu
 		{			
 			RmsMenuUtilities.SetUSCulture();
 			Microsoft.Office.Interop.Excel.Range oRng = (Microsoft.Office.Interop.Excel.Range)((Microsoft.Office.Interop.Excel._Worksheet)ActiveSheet).get_Range(strStart,strEnd); 
-			((Microsoft.Office.Interop.Excel.Range)oRng).EntireRow.RowHeight = 12; 
-			((Microsoft.Office.Interop.Excel.Range)oRng).EntireRow.Font.Size = 7.5;
+			oRng.EntireRow.RowHeight = 12; 
+			oRng.EntireRow.Font.Size = 7.5;
            RmsMenuUtilities.ResetTheCurrentCulture();
 		}
         
@@ -1217,7 +1217,7 @@ namespace RmsMenu
                                      {
                                          m_ReductionMethod_CellPos_Changer(AdditionalParameter, j);
                                      }
-                                     ActionsPane1.m_ObjxmlMaker(grid_data, AdditionalParameter, true, itemfunction, (Object)app);
+                                     ActionsPane1.m_ObjxmlMaker(grid_data, AdditionalParameter, true, itemfunction, app);
                                  }
                                 if (bPreview == true)
                                 {
@@ -1253,7 +1253,7 @@ namespace RmsMenu
                                     {
                                         m_ReductionMethod_CellPos_Changer ( AdditionalParameter, j ) ;
                                     }
-                                    ActionsPane1.m_ObjxmlMaker(grid_data,AdditionalParameter,true,itemfunction,(Object)app) ;
+                                    ActionsPane1.m_ObjxmlMaker(grid_data,AdditionalParameter,true,itemfunction,app) ;
                                 }
                                 if (bPreview == true)
                                 {
@@ -1353,7 +1353,7 @@ namespace RmsMenu
             AdditionalParameter["SkipCell"]="true";
             AdditionalParameter["LeaveCell"]="false";
             AdditionalParameter["ValueCount"]="";
-            AdditionalParameter["SheetName"]=((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Name;
+            AdditionalParameter["SheetName"]=ActiveSheet.Name;
             AdditionalParameter["Direction"]="Top to bottom";
             AdditionalParameter["ValuesDir"]="";
             AdditionalParameter["CellCount"]="";
@@ -1527,7 +1527,7 @@ namespace RmsMenu
                                     if (ncount == 2)
                                     {
                                         RmsMenuUtilities.SetUSCulture();
-                                        ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).HPageBreaks.Add(ActiveSheet.Cells[nTotalPos + 4, 1]);
+                                        ActiveSheet.HPageBreaks.Add(ActiveSheet.Cells[nTotalPos + 4, 1]);
                                         RmsMenuUtilities.ResetTheCurrentCulture();
                                     }
                                     // Keeps the n_Row ± 4 relations that the marker, format and
@@ -1563,7 +1563,7 @@ namespace RmsMenu
                                         if (ncount == 3)
                                         {
                                             RmsMenuUtilities.SetUSCulture();
-                                             ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).HPageBreaks.Add(ActiveSheet.Cells[(nTotalPos + 4), 1]);
+                                             ActiveSheet.HPageBreaks.Add(ActiveSheet.Cells[(nTotalPos + 4), 1]);
                                             RmsMenuUtilities.ResetTheCurrentCulture();
                                         }                                   
                                     n_xmlObjPos = n_Row + 4;
@@ -1593,7 +1593,7 @@ namespace RmsMenu
                                     if (ncount == 3)
                                     {
                                         RmsMenuUtilities.SetUSCulture();
-                                         ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).HPageBreaks.Add(ActiveSheet.Cells[(nTotalPos + 4), 1]);
+                                         ActiveSheet.HPageBreaks.Add(ActiveSheet.Cells[(nTotalPos + 4), 1]);
                                         RmsMenuUtilities.ResetTheCurrentCulture();
                                     }
                                     n_xmlObjPos = n_Row + 4;
@@ -1623,7 +1623,7 @@ namespace RmsMenu
                                     if (ncount == 1)
                                     {
                                         RmsMenuUtilities.SetUSCulture();
-                                         ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).HPageBreaks.Add(ActiveSheet.Cells[(nTotalPos + 4), 1]);
+                                         ActiveSheet.HPageBreaks.Add(ActiveSheet.Cells[(nTotalPos + 4), 1]);
                                         RmsMenuUtilities.ResetTheCurrentCulture();
                                     }
                                     n_xmlObjPos = n_Row + 4;
@@ -1654,7 +1654,7 @@ namespace RmsMenu
                                     if (ncount == 1)
                                     {
                                         RmsMenuUtilities.SetUSCulture();
-                                         ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).HPageBreaks.Add(ActiveSheet.Cells[nTotalPos + 4, 1]);
+                                         ActiveSheet.HPageBreaks.Add(ActiveSheet.Cells[nTotalPos + 4, 1]);
                                         RmsMenuUtilities.ResetTheCurrentCulture();
                                     }
                                     n_xmlObjPos = n_Row + 4;
@@ -1682,7 +1682,7 @@ namespace RmsMenu
                         if (strReportType == "Quarterly")
                         {
                             RmsMenuUtilities.SetUSCulture();
-                             ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).HPageBreaks.Add(ActiveSheet.Cells[(n_xmlObjPos + 64), 1]);
+                             ActiveSheet.HPageBreaks.Add(ActiveSheet.Cells[(n_xmlObjPos + 64), 1]);
                             RmsMenuUtilities.ResetTheCurrentCulture();
                         }
                         RmsMenuUtilities.SetUSCulture();
@@ -1722,7 +1722,7 @@ namespace RmsMenu
 
                         AdditionalParameter["Reduction1"] = "Average";
 
-                        Microsoft.Office.Interop.Excel.Range itemfunction= (Microsoft.Office.Interop.Excel.Range) ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[n_xmlObjPos,n_Pos];
+                        Microsoft.Office.Interop.Excel.Range itemfunction= (Microsoft.Office.Interop.Excel.Range) ActiveSheet.Cells[n_xmlObjPos,n_Pos];
 
                         if (strReportType == "Daily")
                         {
@@ -1742,23 +1742,23 @@ namespace RmsMenu
                             AdditionalParameter["Intervals"] = "all";
                             AdditionalParameter["IntervalValue"] = "Month"; 
                         }
-                        ActionsPane1.m_ObjxmlMaker(grid_data,AdditionalParameter,true,itemfunction,(Object)app);
+                        ActionsPane1.m_ObjxmlMaker(grid_data,AdditionalParameter,true,itemfunction,app);
 
                         // The three summary cells take Sum, the object's own reduction and Var as
                         // AdditionalRed. These line up with the Total, reduction and Var labels in
                         // column A. AdditionalRed keeps its last value until m_xmlMaker resets it
                         // for the next object.
-                        itemfunction = (Microsoft.Office.Interop.Excel.Range)((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[(nTotalPos + 1), n_Pos];
+                        itemfunction = (Microsoft.Office.Interop.Excel.Range)ActiveSheet.Cells[(nTotalPos + 1), n_Pos];
                         AdditionalParameter["AdditionalRed"] = "Sum"; 
-                        ActionsPane1.m_ObjxmlMaker(grid_data, AdditionalParameter, true, itemfunction, (Object)app);
+                        ActionsPane1.m_ObjxmlMaker(grid_data, AdditionalParameter, true, itemfunction, app);
 
                         AdditionalParameter["AdditionalRed"] = m_ReductionFinder(drObjDetails[i]["Reduction"].ToString());
-                        itemfunction = (Microsoft.Office.Interop.Excel.Range)((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[(nTotalPos + 2), n_Pos];
-                        ActionsPane1.m_ObjxmlMaker(grid_data, AdditionalParameter, true, itemfunction, (Object)app);
+                        itemfunction = (Microsoft.Office.Interop.Excel.Range)ActiveSheet.Cells[(nTotalPos + 2), n_Pos];
+                        ActionsPane1.m_ObjxmlMaker(grid_data, AdditionalParameter, true, itemfunction, app);
 
                         AdditionalParameter["AdditionalRed"] = "Var";
-                        itemfunction = (Microsoft.Office.Interop.Excel.Range)((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[(nTotalPos + 3), n_Pos];
-                        ActionsPane1.m_ObjxmlMaker(grid_data, AdditionalParameter, true, itemfunction, (Object)app);
+                        itemfunction = (Microsoft.Office.Interop.Excel.Range)ActiveSheet.Cells[(nTotalPos + 3), n_Pos];
+                        ActionsPane1.m_ObjxmlMaker(grid_data, AdditionalParameter, true, itemfunction, app);
 
                         // The increment comes before GetStartEndPos, which maps the new n_Pos back
                         // to the column just filled.
@@ -1820,7 +1820,7 @@ namespace RmsMenu
                                     n_HeadPos = n_Row - 4;
                                     nTotalPos = n_xmlObjPos + 23;
                                     RmsMenuUtilities.SetUSCulture();
-                                    ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).HPageBreaks.Add(ActiveSheet.Cells[n_HeadPos, 1]);
+                                    ActiveSheet.HPageBreaks.Add(ActiveSheet.Cells[n_HeadPos, 1]);
                                     RmsMenuUtilities.ResetTheCurrentCulture();
                                     // false puts the time-slot label one row above the data
                                     // (n_xmlObjPos − 1), which is the unit row of the block.
@@ -1834,7 +1834,7 @@ namespace RmsMenu
                                     n_HeadPos = n_Row - 4;
                                     nTotalPos = n_xmlObjPos + 6;
                                     RmsMenuUtilities.SetUSCulture();
-                                     ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).HPageBreaks.Add(ActiveSheet.Cells[n_HeadPos,1]);
+                                     ActiveSheet.HPageBreaks.Add(ActiveSheet.Cells[n_HeadPos,1]);
                                     RmsMenuUtilities.ResetTheCurrentCulture();
                                     m_ReportType_DateTimeObject_Setter(app, n_xmlObjPos, false);
 
@@ -1846,7 +1846,7 @@ namespace RmsMenu
                                     n_HeadPos = n_Row - 4;
                                     nTotalPos = n_xmlObjPos + 11;
                                     RmsMenuUtilities.SetUSCulture();
-                                    ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).HPageBreaks.Add(ActiveSheet.Cells[n_HeadPos, 1]);
+                                    ActiveSheet.HPageBreaks.Add(ActiveSheet.Cells[n_HeadPos, 1]);
                                     RmsMenuUtilities.ResetTheCurrentCulture();
                                     m_ReportType_DateTimeObject_Setter(app, n_xmlObjPos, false);
 
@@ -1859,7 +1859,7 @@ namespace RmsMenu
                                     n_HeadPos = n_Row - 4;
                                     nTotalPos = n_xmlObjPos + 30;
                                     RmsMenuUtilities.SetUSCulture();
-                                     ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).HPageBreaks.Add(ActiveSheet.Cells[n_HeadPos,1]);
+                                     ActiveSheet.HPageBreaks.Add(ActiveSheet.Cells[n_HeadPos,1]);
                                     RmsMenuUtilities.ResetTheCurrentCulture();
                                     m_ReportType_DateTimeObject_Setter(app, n_xmlObjPos, false);
 
@@ -1871,7 +1871,7 @@ namespace RmsMenu
                                     n_HeadPos = n_Row - 4;
                                     nTotalPos = n_xmlObjPos + 92;
                                     RmsMenuUtilities.SetUSCulture();
-                                    ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).HPageBreaks.Add(ActiveSheet.Cells[n_HeadPos, 1]);
+                                    ActiveSheet.HPageBreaks.Add(ActiveSheet.Cells[n_HeadPos, 1]);
                                     RmsMenuUtilities.ResetTheCurrentCulture();
                                     m_ReportType_DateTimeObject_Setter(app, n_xmlObjPos, false);
 
@@ -1894,7 +1894,7 @@ namespace RmsMenu
 
                         AdditionalParameter["Reduction1"] = "Average";
 
-                        Microsoft.Office.Interop.Excel.Range itemfunction = (Microsoft.Office.Interop.Excel.Range)((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[n_xmlObjPos, n_Pos];
+                        Microsoft.Office.Interop.Excel.Range itemfunction = (Microsoft.Office.Interop.Excel.Range)ActiveSheet.Cells[n_xmlObjPos, n_Pos];
                         if (strReportType == "Daily")
                         {
                             AdditionalParameter["SkipCell"] = "true";
@@ -1912,19 +1912,19 @@ namespace RmsMenu
                             AdditionalParameter["Intervals"] = "all";
                             AdditionalParameter["IntervalValue"] = "Month";
                         }
-                        ActionsPane1.m_ObjxmlMaker(grid_data,AdditionalParameter,true,itemfunction,(Object)app);
+                        ActionsPane1.m_ObjxmlMaker(grid_data,AdditionalParameter,true,itemfunction,app);
                         
-                        itemfunction = (Microsoft.Office.Interop.Excel.Range)((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[(nTotalPos + 1), n_Pos];
+                        itemfunction = (Microsoft.Office.Interop.Excel.Range)ActiveSheet.Cells[(nTotalPos + 1), n_Pos];
                         AdditionalParameter["AdditionalRed"] = "Sum";
-                        ActionsPane1.m_ObjxmlMaker(grid_data, AdditionalParameter, true, itemfunction, (Object)app);
+                        ActionsPane1.m_ObjxmlMaker(grid_data, AdditionalParameter, true, itemfunction, app);
 
                         AdditionalParameter["AdditionalRed"] = m_ReductionFinder(drObjDetails[i]["Reduction"].ToString());
-                        itemfunction = (Microsoft.Office.Interop.Excel.Range)((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[(nTotalPos + 2), n_Pos];
-                        ActionsPane1.m_ObjxmlMaker(grid_data, AdditionalParameter, true, itemfunction, (Object)app);
+                        itemfunction = (Microsoft.Office.Interop.Excel.Range)ActiveSheet.Cells[(nTotalPos + 2), n_Pos];
+                        ActionsPane1.m_ObjxmlMaker(grid_data, AdditionalParameter, true, itemfunction, app);
 
                         AdditionalParameter["AdditionalRed"] = "Var";
-                        itemfunction = (Microsoft.Office.Interop.Excel.Range)((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[(nTotalPos + 3), n_Pos];
-                        ActionsPane1.m_ObjxmlMaker(grid_data, AdditionalParameter, true, itemfunction, (Object)app);
+                        itemfunction = (Microsoft.Office.Interop.Excel.Range)ActiveSheet.Cells[(nTotalPos + 3), n_Pos];
+                        ActionsPane1.m_ObjxmlMaker(grid_data, AdditionalParameter, true, itemfunction, app);
 
                         n_Pos = n_Pos + 1;
                         GetStartEndPos(ActiveSheet, n_Row, n_Pos, drObjDetails[i]["Decimals"].ToString());
@@ -2125,27 +2125,27 @@ namespace RmsMenu
                         // Yearly 9 + 11 = 20. The same spans are used in the block advance of both
                         // columnar designers and in GetStartEndPos, so they change together.
                         nTotalPos = 32;
-                        ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[nTotalPos + 1, 1] = RmsMenuUtilities.GetString("IDS_TXT_TOTAL");
+                        ActiveSheet.Cells[nTotalPos + 1, 1] = RmsMenuUtilities.GetString("IDS_TXT_TOTAL");
                     }
                     if (Designer.strReportType == "Weekly")
                     {
                         nTotalPos = 15;
-                        ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[nTotalPos + 1, 1] = RmsMenuUtilities.GetString("IDS_TXT_TOTAL");
+                        ActiveSheet.Cells[nTotalPos + 1, 1] = RmsMenuUtilities.GetString("IDS_TXT_TOTAL");
                     }
                     if (Designer.strReportType == "Monthly")
                     {
                         nTotalPos = 39;
-                        ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[nTotalPos + 1, 1] = RmsMenuUtilities.GetString("IDS_TXT_TOTAL");
+                        ActiveSheet.Cells[nTotalPos + 1, 1] = RmsMenuUtilities.GetString("IDS_TXT_TOTAL");
                     }
                     if (Designer.strReportType == "Quarterly")
                     {
                         nTotalPos = 101;
-                        ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[nTotalPos + 1, 1] = RmsMenuUtilities.GetString("IDS_TXT_TOTAL");
+                        ActiveSheet.Cells[nTotalPos + 1, 1] = RmsMenuUtilities.GetString("IDS_TXT_TOTAL");
                     }
                     if (Designer.strReportType == "Yearly")
                     {
                         nTotalPos = 20;
-                        ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[nTotalPos + 1, 1] = RmsMenuUtilities.GetString("IDS_TXT_TOTAL");
+                        ActiveSheet.Cells[nTotalPos + 1, 1] = RmsMenuUtilities.GetString("IDS_TXT_TOTAL");
                     }
                 }
                 // Margins are in points. Preview also gets a bold italic 8-point footer with "Page
@@ -2155,32 +2155,32 @@ namespace RmsMenu
                 {
                     if (this.ObjStdPage3.Tabular.Checked == true)
                     {
-                        ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.PaperSize = Microsoft.Office.Interop.Excel.XlPaperSize.xlPaperA4;
-                        ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.TopMargin = 42.5;
-                        ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.BottomMargin = 42.5;
-                        ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.LeftMargin = 64.8;
-                        ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.RightMargin = 42.5;
+                        ActiveSheet.PageSetup.PaperSize = Microsoft.Office.Interop.Excel.XlPaperSize.xlPaperA4;
+                        ActiveSheet.PageSetup.TopMargin = 42.5;
+                        ActiveSheet.PageSetup.BottomMargin = 42.5;
+                        ActiveSheet.PageSetup.LeftMargin = 64.8;
+                        ActiveSheet.PageSetup.RightMargin = 42.5;
                     }
                     else if (this.ObjStdPage3.Columnar.Checked == true)
                     {
-                        ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.TopMargin = 57;
-                        ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.BottomMargin = 42.5;
-                        ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.LeftMargin = 61;
-                        ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.RightMargin = 5;
-                        ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.PaperSize = Microsoft.Office.Interop.Excel.XlPaperSize.xlPaperA4;
+                        ActiveSheet.PageSetup.TopMargin = 57;
+                        ActiveSheet.PageSetup.BottomMargin = 42.5;
+                        ActiveSheet.PageSetup.LeftMargin = 61;
+                        ActiveSheet.PageSetup.RightMargin = 5;
+                        ActiveSheet.PageSetup.PaperSize = Microsoft.Office.Interop.Excel.XlPaperSize.xlPaperA4;
                     }
-                    ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.RightFooter = "&B &I &08 Page &P of &N &08 &I &B";
-                    ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.LeftFooter = "&B &I &08" + DateTime.Now.ToLongDateString() + "&08 &I &B";
-                    ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.PrintTitleRows = "A1:f3";
+                    ActiveSheet.PageSetup.RightFooter = "&B &I &08 Page &P of &N &08 &I &B";
+                    ActiveSheet.PageSetup.LeftFooter = "&B &I &08" + DateTime.Now.ToLongDateString() + "&08 &I &B";
+                    ActiveSheet.PageSetup.PrintTitleRows = "A1:f3";
                 }
                 else if (this.ObjStdPage3.Columnar.Checked == true)
                 {
-                    ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.Orientation = Microsoft.Office.Interop.Excel.XlPageOrientation.xlLandscape;
-                    ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.PaperSize = Microsoft.Office.Interop.Excel.XlPaperSize.xlPaperA4;
-                    ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.TopMargin = 25;
-                    ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.BottomMargin = 10;
-                    ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.LeftMargin = 43.5;
-                    ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).PageSetup.RightMargin = 5;
+                    ActiveSheet.PageSetup.Orientation = Microsoft.Office.Interop.Excel.XlPageOrientation.xlLandscape;
+                    ActiveSheet.PageSetup.PaperSize = Microsoft.Office.Interop.Excel.XlPaperSize.xlPaperA4;
+                    ActiveSheet.PageSetup.TopMargin = 25;
+                    ActiveSheet.PageSetup.BottomMargin = 10;
+                    ActiveSheet.PageSetup.LeftMargin = 43.5;
+                    ActiveSheet.PageSetup.RightMargin = 5;
                 }
                 RmsMenuUtilities.ResetTheCurrentCulture();
                 //////// End of Excel Page Properties Settings ////////
@@ -2287,7 +2287,7 @@ namespace RmsMenu
                 // The comment holds the invariant type name. Excel's AddComment fails on a cell
                 // that already has a comment, hence the check.
                 if (itemfunction.Comment== null)
-                    itemfunction.AddComment((Object)comment);
+                    itemfunction.AddComment(comment);
             }
         }
         #endregion
@@ -2407,7 +2407,7 @@ namespace RmsMenu
             ((Microsoft.Office.Interop.Excel.Range)ActiveSheet.Cells[4,7]).Value2 =RmsMenuUtilities.GetString("IDS_TXT_REDUCED");
             ((Microsoft.Office.Interop.Excel.Range)ActiveSheet.Cells[4,8]).Value2 =RmsMenuUtilities.GetString("IDS_TXT_VARIANCE");
 
-            ((Microsoft.Office.Interop.Excel.Worksheet)ActiveSheet).Cells[1,3] = strReportDisplayType + RmsMenuUtilities.GetString("IDS_TXT_REPORT");
+            ActiveSheet.Cells[1,3] = strReportDisplayType + RmsMenuUtilities.GetString("IDS_TXT_REPORT");
             ((Microsoft.Office.Interop.Excel.Range)ActiveSheet.Cells[1,3]).Font.Size=16;
 
             //For changing Style, Size Etc..if Print View nothing else should be there//
