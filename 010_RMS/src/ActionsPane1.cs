@@ -572,7 +572,7 @@ namespace RMS
             // This loop has no upper row bound and ends only once a cell with empty text is met.
             // Rows from 3 are scanned in columns 1 to 9, so entries after the first empty cell are
             // never visited.
-            for (int i = 3; i >= 3; i++)
+            for (int i = Defines.XML_IGSS_NONIGSS_ROW; i >= Defines.XML_IGSS_NONIGSS_ROW; i++)
             {
                 if (bTrue)
                 {
@@ -1300,7 +1300,7 @@ namespace RMS
             bool bXmlRead = false;
             try
             {
-                int N_Cellvalue = 10;
+                int N_Cellvalue = Defines.XML_EXPRESSION_COL;
                 if (this.Exp_listView.SelectedItems.Count > 0)
                 {
                     Microsoft.Office.Interop.Excel.Application excel = (Microsoft.Office.Interop.Excel.Application)ExcelApp;
@@ -1308,7 +1308,7 @@ namespace RMS
                     Utilities.SetUSCulture();
                     // Searches columns 10 to 99 of the expression row and uses the first cell
                     // whose text equals the selected name. If none matches, N_Cellvalue keeps 10.
-                    for (int i = 10; i < 100; i++)
+                    for (int i = Defines.XML_EXPRESSION_COL; i < 100; i++)
                     {
                         if (((Microsoft.Office.Interop.Excel.Range)myxmlSheet.Cells[Defines.XML_EXPRESSION_ROW, i]).Text.ToString() == this.Exp_listView.SelectedItems[0].Text)
                         {

@@ -213,7 +213,7 @@ namespace RMS
             // Only the left-out names are read back, from the comment on row 1, column 7 of the
             // xml sheet. The output list is still empty at this point and is rebuilt below from
             // every other sheet.
-            m_OutPut_And_BlockedSheetxmlReader(SheetList, 7);
+            m_OutPut_And_BlockedSheetxmlReader(SheetList, Defines.XML_SHEET_TO_OUTPUT_COL);
 
             // Both lists are empty only when nothing was saved or the saved list was empty, so
             // every sheet then starts as output. When saved names exist, the output list stays

@@ -141,7 +141,7 @@ namespace RMS
             public Tokens()
             {
                 TokenList = new List<Token> () ;
-                TokenList.Add(new Token("^", TokenType.Binary, 6,
+                TokenList.Add(new Token("^", TokenType.Binary, MaxPriority,
                               new binary(Math.Pow))) ;
                 TokenList.Add(new Token("*", TokenType.Binary, 5, 
                               new binary(mul))) ;

@@ -133,7 +133,7 @@ namespace RMS
                 // Scans the xml sheet from row 3 across columns 1 to 9; each filled cell holds an
                 // object definition as XML in its comment. The loop has no upper bound and ends
                 // only through the incomplete flag.
-                for (int rowPos = 3; rowPos >= 3; rowPos++)
+                for (int rowPos = Defines.XML_IGSS_NONIGSS_ROW; rowPos >= Defines.XML_IGSS_NONIGSS_ROW; rowPos++)
                 {
                     if (incomplete == true)
                         break;
@@ -789,7 +789,7 @@ namespace RMS
             Excel.Application Xlobj = (Excel.Application)xl;
             Excel.Worksheet sheet = (Excel.Worksheet)Xlobj.ActiveWorkbook.Worksheets["xml"];
 
-            for (int rowPos = 3; rowPos >= 3; rowPos++)
+            for (int rowPos = Defines.XML_IGSS_NONIGSS_ROW; rowPos >= Defines.XML_IGSS_NONIGSS_ROW; rowPos++)
             {
                 for (int colPos = 1; colPos <= 9; colPos++)
                 {
@@ -2641,8 +2641,8 @@ namespace RMS
             string event_value = "";
             int index = 1;
             Excel.Worksheet sheet = (Excel.Worksheet)RunBook.Worksheets["xml"];
-            if (((Excel.Range)sheet.Cells[1, 3]).Comment != null)
-                Comment_Value = ((Excel.Range)sheet.Cells[1, 3]).Comment.Text("", 1, false);
+            if (((Excel.Range)sheet.Cells[Defines.XML_EVENT_LIST_ROW, Defines.XML_EVENT_LIST_COL]).Comment != null)
+                Comment_Value = ((Excel.Range)sheet.Cells[Defines.XML_EVENT_LIST_ROW, Defines.XML_EVENT_LIST_COL]).Comment.Text("", 1, false);
 
             XmlDataDocument XDoc = new XmlDataDocument();
             XDoc.XmlResolver = null;
