@@ -449,7 +449,6 @@ namespace RMS
             Hashtable objHT = new Hashtable();
             Excel.Application Appl = (Excel.Application)ExcelApp;
             DataTable Out_sheets_table = new DataTable("RMSSheets");
-            Excel.Workbook aobjSpc = Appl.ActiveWorkbook;
 
             int j, n_A;
             j = OutSheetList.Items.Count;
@@ -504,7 +503,6 @@ namespace RMS
             Hashtable objHT = new Hashtable();
             Excel.Application Appl = (Excel.Application)ExcelApp;
             DataTable Out_sheets_table = new DataTable("RMSSheets");
-            Excel.Workbook aobjSpc = Appl.ActiveWorkbook;
 
             int j, n_A;
             j = SheetList.Items.Count;
