@@ -24,7 +24,7 @@ namespace AlarmManagementSystem
             {
                 // The alarm number is compared as text, so a caller must pass it formatted the way
                 // ToString formats alno.
-                if ((((alarmNo == ((ALREC)record).alno.ToString()) && (areaName == record.areaname)) && (objectName == record.objectname)) && (stationName == record.stationname))
+                if ((((alarmNo == record.alno.ToString()) && (areaName == record.areaname)) && (objectName == record.objectname)) && (stationName == record.stationname))
                 {
                     record.MessageState = SMSState.Sms_Deleted;
                     return num;
@@ -43,7 +43,7 @@ namespace AlarmManagementSystem
             int num = 0;
             foreach (ALREC_AMS record in this)
             {
-                if ((((alarmNo == ((ALREC)record).alno.ToString()) && (areaName == record.areaname)) && (objectName == record.objectname)) && (stationName == record.stationname))
+                if ((((alarmNo == record.alno.ToString()) && (areaName == record.areaname)) && (objectName == record.objectname)) && (stationName == record.stationname))
                 {
                     return num;
                 }
@@ -79,12 +79,12 @@ namespace AlarmManagementSystem
             {
                 if (listId == record.ListID)
                 {
-                    if ((record as ALREC).state == AlmMask.ALMMASK_UNACK_SUPPRESS)
+                    if (record.state == AlmMask.ALMMASK_UNACK_SUPPRESS)
                     {
                         record.SetAcknowledgedBy("AMS");
-                        (record as ALREC).state = AlmMask.ALMMASK_ACK_SUPPRESS;
+                        record.state = AlmMask.ALMMASK_ACK_SUPPRESS;
                         record.MessageState = SMSState.Sms_Handled;
-                        (record as ALREC).ack_time = (IGSSTIME) DateTime.Now.ToUniversalTime();
+                        record.ack_time = (IGSSTIME) DateTime.Now.ToUniversalTime();
                         // MaxValue means no send time, so the record no longer counts as sent.
                         record.FirstSent = DateTime.MaxValue;
                         return record;
@@ -105,20 +105,20 @@ namespace AlarmManagementSystem
             foreach (ALREC_AMS record in this)
             {
                 num++;
-                if (((((alarm as ALREC).alno == (record as ALREC).alno) && (alarm.areaname == record.areaname)) && (alarm.objectname == record.objectname)) && (alarm.stationname == record.stationname))
+                if ((((alarm.alno == record.alno) && (alarm.areaname == record.areaname)) && (alarm.objectname == record.objectname)) && (alarm.stationname == record.stationname))
                 {
                     // Captured before any state change, so the return value reflects the state the
                     // record had before the merge.
-                    bool flag = false;
+                    bool wasAcknowledged = false;
                     if (record.MessageState == SMSState.Sms_Acknowledged)
                     {
-                        flag = true;
+                        wasAcknowledged = true;
                     }
                     // LastSeen is refreshed on every match, including exact repeats.
                     record.LastSeen = DateTime.Now;
                     // Same start time and same state means the station resent an alarm it already
                     // sent, so nothing else changes.
-                    if (((alarm as ALREC).beg_time == (record as ALREC).beg_time) && ((alarm as ALREC).state == (record as ALREC).state))
+                    if ((alarm.beg_time == record.beg_time) && (alarm.state == record.state))
                     {
                         return -2;
                     }
@@ -126,9 +126,9 @@ namespace AlarmManagementSystem
                     // after both the last acknowledgement and the last start. With 10 minutes, a
                     // start 11 minutes after both re-raises; a start 5 minutes after either only
                     // updates the record.
-                    if ((TimeSpan.FromMinutes((double) theForm.getConguration().IgnoreHandledWithin) < ((DateTime) (alarm as ALREC).beg_time - (DateTime) (record as ALREC).ack_time)) && (TimeSpan.FromMinutes((double) theForm.getConguration().IgnoreHandledWithin) < ((DateTime) (alarm as ALREC).beg_time - (DateTime) (record as ALREC).beg_time)))
+                    if ((TimeSpan.FromMinutes(theForm.getConguration().IgnoreHandledWithin) < ((DateTime) alarm.beg_time - (DateTime) record.ack_time)) && (TimeSpan.FromMinutes(theForm.getConguration().IgnoreHandledWithin) < ((DateTime) alarm.beg_time - (DateTime) record.beg_time)))
                     {
-                        if ((alarm as ALREC).state != AlmMask.ALMMASK_UNACK_SUPPRESS)
+                        if (alarm.state != AlmMask.ALMMASK_UNACK_SUPPRESS)
                         {
                             record.MessageState = SMSState.Sms_Unacknowledged;
                         }
@@ -138,41 +138,41 @@ namespace AlarmManagementSystem
                             record.FirstSent = DateTime.MaxValue;
                             record.LevelSent = SMSSendLevel.Sent_Never;
                         }
-                        (record as ALREC).ack_time = (alarm as ALREC).ack_time;
-                        (record as ALREC).beg_time = (alarm as ALREC).beg_time;
-                        (record as ALREC).end_time = (alarm as ALREC).end_time;
+                        record.ack_time = alarm.ack_time;
+                        record.beg_time = alarm.beg_time;
+                        record.end_time = alarm.end_time;
                         record.driverID = alarm.driverID;
                         record.color = alarm.color;
                         record.priority = alarm.priority;
                         record.username = alarm.username;
-                        (record as ALREC).state = (alarm as ALREC).state;
+                        record.state = alarm.state;
                         record.value = alarm.value;
                         record.valuetext = alarm.valuetext;
-                        (record as ALREC).worst = (alarm as ALREC).worst;
+                        record.worst = alarm.worst;
                         record.worsttext = alarm.worsttext;
-                        theForm.addLogEntry(Resources.Station_ + alarm.stationname + Resources._ReRaisesAlarm_ + (alarm as ALREC).alno + " - " + alarm.objectname + Resources._in_ + alarm.areaname, null);
-                        MainForm.Log.logEvent(2, "Station: " + alarm.stationname + " re-raises alarm: " + (alarm as ALREC).alno + " - " + alarm.objectname + Resources._in_ + alarm.areaname, new object[0]);
-                        if (flag)
+                        theForm.addLogEntry(Resources.Station_ + alarm.stationname + Resources._ReRaisesAlarm_ + alarm.alno + " - " + alarm.objectname + Resources._in_ + alarm.areaname, null);
+                        MainForm.Log.logEvent(2, "Station: " + alarm.stationname + " re-raises alarm: " + alarm.alno + " - " + alarm.objectname + Resources._in_ + alarm.areaname, new object[0]);
+                        if (wasAcknowledged)
                         {
                             return -1;
                         }
                         return num;
                     }
-                    if ((alarm as ALREC).state != AlmMask.ALMMASK_UNACK_SUPPRESS)
+                    if (alarm.state != AlmMask.ALMMASK_UNACK_SUPPRESS)
                     {
-                        if (((alarm as ALREC).state == AlmMask.ALMMASK_ACK) && ((record.AckByOperator == null) && theForm.getConguration().SendOnAcknowledge))
+                        if ((alarm.state == AlmMask.ALMMASK_ACK) && ((record.AckByOperator == null) && theForm.getConguration().SendOnAcknowledge))
                         {
                             record.MessageState = SMSState.Sms_Acknow_Owner;
                             record.AckByOperator = "IGSS";
                         }
-                        (record as ALREC).state = (alarm as ALREC).state;
+                        record.state = alarm.state;
                         // An update that is not a re-raise greys the record out.
                         record.color = Color.FromArgb(20, 20, 20);
                         // 0x7cf is 1999. An earlier acknowledgement time is taken as unset and
                         // does not overwrite the stored one.
-                        if (((DateTime) (alarm as ALREC).ack_time).Year > 0x7cf)
+                        if (((DateTime) alarm.ack_time).Year > 0x7cf)
                         {
-                            (record as ALREC).ack_time = (alarm as ALREC).ack_time;
+                            record.ack_time = alarm.ack_time;
                         }
                         if (alarm.username.Length > 0)
                         {
@@ -181,14 +181,14 @@ namespace AlarmManagementSystem
                     }
                     record.value = alarm.value;
                     record.valuetext = alarm.valuetext;
-                    (record as ALREC).worst = (alarm as ALREC).worst;
+                    record.worst = alarm.worst;
                     record.worsttext = alarm.worsttext;
                     return num;
                 }
             }
             // A new alarm is queued only when it is unacknowledged and a send delay is configured.
             // Otherwise it is marked for immediate handling.
-            if ((alarm as ALREC).state != AlmMask.ALMMASK_UNACK_SUPPRESS)
+            if (alarm.state != AlmMask.ALMMASK_UNACK_SUPPRESS)
             {
                 alarm.MessageState = SMSState.Sms_Unacknowledged;
             }

@@ -218,17 +218,17 @@ namespace AlarmManagementSystem
                 ToolStripMenuItem[] aMSitemBkup = new ToolStripMenuItem[AMSOperators.Count];
                 ToolStripMenuItem[] aMSitemRef = new ToolStripMenuItem[AMSOperators.Count];
                 int i = 0;
-                foreach (Operator az in AMSOperators)
+                foreach (Operator op in AMSOperators)
                 {
-                    aMSitemOperator[i] = new ToolStripMenuItem(az.Name);
+                    aMSitemOperator[i] = new ToolStripMenuItem(op.Name);
                     aMSitemOperator[i].Click += new System.EventHandler(toolStripOperator_Click);
                     aMSitemOperator[i].Tag = "operator";
 
-                    aMSitemBkup[i] = new ToolStripMenuItem(az.Name);
+                    aMSitemBkup[i] = new ToolStripMenuItem(op.Name);
                     aMSitemBkup[i].Click += new System.EventHandler(toolStripOperator_Click);
                     aMSitemBkup[i].Tag = "backup";
 
-                    aMSitemRef[i] = new ToolStripMenuItem(az.Name);
+                    aMSitemRef[i] = new ToolStripMenuItem(op.Name);
                     aMSitemRef[i].Click += new System.EventHandler(toolStripOperator_Click);
                     aMSitemRef[i].Tag = "reference";
                     i++;
@@ -517,21 +517,21 @@ namespace AlarmManagementSystem
             }
             // When there are no operators this loop does not run, so it never touches the missing
             // role sub-items.
-            foreach (Operator az in AMSOperators)
+            foreach (Operator op in AMSOperators)
             {
                 // The item name is the operator ID, while the click handlers look up the operator
                 // by the text passed to addOperator.
-                aMSitemOperator[i] = new ButtonItem(az.IDe.ToString(), az.Name);
+                aMSitemOperator[i] = new ButtonItem(op.IDe.ToString(), op.Name);
                 aMSitemOperator[i].Image = imageList1.Images[4];
                 aMSitemOperator[i].Click += new System.EventHandler(buttonItemOperator_Click);
                 buttonAddOperator.SubItems[0].SubItems.Add(aMSitemOperator[i]);
 
-                aMSitemBkup[i] = new ButtonItem(az.IDe.ToString(), az.Name);
+                aMSitemBkup[i] = new ButtonItem(op.IDe.ToString(), op.Name);
                 aMSitemBkup[i].Image = imageList1.Images[5];
                 aMSitemBkup[i].Click += new System.EventHandler(buttonItemBackup_Click);
                 buttonAddOperator.SubItems[1].SubItems.Add(aMSitemBkup[i]);
 
-                aMSitemRef[i] = new ButtonItem(az.IDe.ToString(), az.Name);
+                aMSitemRef[i] = new ButtonItem(op.IDe.ToString(), op.Name);
                 aMSitemRef[i].Image = imageList1.Images[6];
                 aMSitemRef[i].Click += new System.EventHandler(buttonItemReference_Click);
                 buttonAddOperator.SubItems[2].SubItems.Add(aMSitemRef[i]);
@@ -656,13 +656,13 @@ namespace AlarmManagementSystem
             if (dayView1.SelectedAppointment != null)
             {
                 Operator foundOp=null;
-                foreach (Operator az in AMSOperators)
+                foreach (Operator op in AMSOperators)
                 {
                     // The first operator whose name matches exactly is used; an unknown name adds
                     // nothing but still marks the configuration dirty.
-                    if (az.Name.Equals(operatorName))
+                    if (op.Name.Equals(operatorName))
                     {
-                        foundOp = az;
+                        foundOp = op;
                         break;
                     }
                 }
@@ -678,11 +678,11 @@ namespace AlarmManagementSystem
 
         public string getOperatorName(long OperatorID)
         {
-            foreach (Operator az in AMSOperators)
+            foreach (Operator op in AMSOperators)
             {
-                if (az.IDe.Equals(OperatorID))
+                if (op.IDe.Equals(OperatorID))
                 {
-                    return az.Name;
+                    return op.Name;
                 }
             }
             // Null means no operator has this ID.
@@ -696,12 +696,12 @@ namespace AlarmManagementSystem
             // a copy, and if it is a class every entry is the same object.
             OperatorAndType tempOperator = new OperatorAndType();
             OperatorType opt;
-            foreach (Operator az in AMSOperators)
+            foreach (Operator op in AMSOperators)
             {
-                opt = theTypeIsOperatorOnDuty(az.Name);
+                opt = theTypeIsOperatorOnDuty(op.Name);
                 if (opt != OperatorType.UNKNOWN)
                 {
-                    tempOperator.op = az;
+                    tempOperator.op = op;
                     tempOperator.type = opt;
                     tempList.Add(tempOperator);
                 }
@@ -715,12 +715,12 @@ namespace AlarmManagementSystem
             List<OperatorAndType> tempList = new List<OperatorAndType>();
             OperatorAndType tempOperator = new OperatorAndType();
             OperatorType opt;
-            foreach (Operator az in AMSOperators)
+            foreach (Operator op in AMSOperators)
             {
-                opt = theTypeWasOperatorOnDuty(az);
+                opt = theTypeWasOperatorOnDuty(op);
                 if (opt != OperatorType.UNKNOWN)
                 {
-                    tempOperator.op = az;
+                    tempOperator.op = op;
                     tempOperator.type = opt;
                     tempList.Add(tempOperator);
                 }

@@ -856,7 +856,7 @@ namespace AlarmManagementSystem
             List<CalendarSetup> calendarSets = new List<CalendarSetup>();
 
             bool openDirectly = false;
-            if (((ButtonItem)buttonOpenCalendarForm).ToString() == sender.ToString())
+            if (buttonOpenCalendarForm.ToString() == sender.ToString())
             {
                 openDirectly = true;
             }

@@ -40,10 +40,10 @@ namespace AlarmManagementSystem
                             // The window is one day on each side of the chosen date, enough to
                             // catch the occurrence on that date. The loop stops at the first
                             // match, so a recurring shift is added only once.
-                            List<DateTime> array = RecurrenceCore.CalculateDatesInInterval(appointment.m_Recurrence, date.AddDays(-1), date.AddDays(1));
-                            foreach (DateTime time2 in array)
+                            List<DateTime> occurrences = RecurrenceCore.CalculateDatesInInterval(appointment.m_Recurrence, date.AddDays(-1), date.AddDays(1));
+                            foreach (DateTime occurrence in occurrences)
                             {
-                                if (time2.Date == date.Date)
+                                if (occurrence.Date == date.Date)
                                 {
                                     DayAppointments.Add(appointment);
                                     break;
@@ -173,47 +173,47 @@ namespace AlarmManagementSystem
         public Period toogleCalendar(string name)
         {
             Period period = null;
-            string b = name.Trim().ToLower();
+            string key = name.Trim().ToLower();
 
-            foreach (Period period2 in AMSCalendars)
+            foreach (Period candidate in AMSCalendars)
             {
-                if (period2.SmsName.Trim().ToLower() == b)
+                if (candidate.SmsName.Trim().ToLower() == key)
                 {
-                    period = period2;
+                    period = candidate;
                     break;
                 }
             }
 
             if (period == null)
             {
-                foreach (Period period3 in AMSCalendars)
+                foreach (Period candidate in AMSCalendars)
                 {
-                    if (period3.Name.Trim().ToLower() == b)
+                    if (candidate.Name.Trim().ToLower() == key)
                     {
-                        period = period3;
+                        period = candidate;
                         break;
                     }
                 }
             }
             if (period == null)
             {
-                b = stripToSimple(b);
-                foreach (Period period4 in AMSCalendars)
+                key = stripToSimple(key);
+                foreach (Period candidate in AMSCalendars)
                 {
-                    if (period4.SmsName.Trim().ToLower() == b)
+                    if (candidate.SmsName.Trim().ToLower() == key)
                     {
-                        period = period4;
+                        period = candidate;
                         break;
                     }
                 }
 
                 if (period == null)
                 {
-                    foreach (Period period5 in AMSCalendars)
+                    foreach (Period candidate in AMSCalendars)
                     {
-                        if (period5.Name.Trim().ToLower() == b)
+                        if (candidate.Name.Trim().ToLower() == key)
                         {
-                            period = period5;
+                            period = candidate;
                             break;
                         }
                     }
@@ -324,7 +324,6 @@ namespace AlarmManagementSystem
         public string generateOperatorDutySms(Operator op, bool setOperatorMessageTime)
         {
             string str = "";
-            bool flag = setOperatorMessageTime;
             // The window starts five minutes in the past, so a duty that has only just begun is
             // still listed. It ends at 23:59 on the day after tomorrow, covering three calendar
             // days.
@@ -344,16 +343,16 @@ namespace AlarmManagementSystem
                 // calendar are also skipped. Appointments with no calendar are always included.
                 if (!appointment.Paused && (appointment.InCalendar == null || appointment.InCalendar.Active) && appointment.Operators != null && appointment.Operators.Count != 0)
                 {
-                    bool flag2 = false;
-                    foreach (Operator op2 in appointment.Operators)
+                    bool hasOperator = false;
+                    foreach (Operator dutyOperator in appointment.Operators)
                     {
-                        if (op2 == op)
+                        if (dutyOperator == op)
                         {
-                            flag2 = true;
+                            hasOperator = true;
                         }
                     }
 
-                    if (flag2)
+                    if (hasOperator)
                     {
                         if (appointment.m_Recurrence == null)
                         {
@@ -372,12 +371,12 @@ namespace AlarmManagementSystem
                             {
                                 if (!IsDateSpecialInCalendar(appointment.StartDate, appointment.InCalendar))
                                 {
-                                    Appointment appointment2 = new Appointment(appointment);
-                                    appointment2.StartDate = appointment2.StartDate.Date.AddTicks(appointment.m_Recurrence.RangeStartTime.Ticks);
+                                    Appointment firstOccurrence = new Appointment(appointment);
+                                    firstOccurrence.StartDate = firstOccurrence.StartDate.Date.AddTicks(appointment.m_Recurrence.RangeStartTime.Ticks);
 
-                                    if (appointment2.StartDate < appointment2.EndDate && appointment2.StartDate >= start && appointment2.StartDate <= end)
+                                    if (firstOccurrence.StartDate < firstOccurrence.EndDate && firstOccurrence.StartDate >= start && firstOccurrence.StartDate <= end)
                                     {
-                                        filteredAppointments.Add(appointment2);
+                                        filteredAppointments.Add(firstOccurrence);
                                     }
                                 }
                             }
@@ -391,28 +390,28 @@ namespace AlarmManagementSystem
 
                             if (appointment.m_Recurrence != null)
                             {
-                                List<DateTime> list2 = new List<DateTime>();
+                                List<DateTime> dates = new List<DateTime>();
                                 // Occurrences are generated for today through today plus three
                                 // days. The occurrence on RangeStartDate is skipped because the
                                 // branch above already handled it.
-                                list2 = RecurrenceCore.CalculateDatesInInterval(appointment.m_Recurrence, DateTime.Today.Date, DateTime.Today.Date.AddDays(3.0));
+                                dates = RecurrenceCore.CalculateDatesInInterval(appointment.m_Recurrence, DateTime.Today.Date, DateTime.Today.Date.AddDays(3.0));
 
-                                foreach (DateTime time in list2)
+                                foreach (DateTime time in dates)
                                 {
                                     if (time.Date != appointment.m_Recurrence.RangeStartDate)
                                     {
-                                        Appointment appointment3 = new Appointment(appointment);
-                                        appointment3.StartDate = time.Date.AddHours(appointment.StartDate.Hour).AddMinutes(appointment.StartDate.Minute);
+                                        Appointment occurrence = new Appointment(appointment);
+                                        occurrence.StartDate = time.Date.AddHours(appointment.StartDate.Hour).AddMinutes(appointment.StartDate.Minute);
                                         // On the last day of an end-by-time recurrence, the
                                         // occurrence ends at RangeEndTime instead of the usual end
                                         // time.
-                                        if (appointment3.m_Recurrence.RangeEndTime != TimeSpan.Zero && appointment3.m_Recurrence.RangeType == Recurrence.Range.EndByTime && appointment3.m_Recurrence.RangeEndDate == time.Date)
+                                        if (occurrence.m_Recurrence.RangeEndTime != TimeSpan.Zero && occurrence.m_Recurrence.RangeType == Recurrence.Range.EndByTime && occurrence.m_Recurrence.RangeEndDate == time.Date)
                                         {
-                                            appointment3.EndDate = time.Date.AddTicks(appointment3.m_Recurrence.RangeEndTime.Ticks);
+                                            occurrence.EndDate = time.Date.AddTicks(occurrence.m_Recurrence.RangeEndTime.Ticks);
                                         }
                                         else
                                         {
-                                            appointment3.EndDate = time.Date.AddHours(appointment.EndDate.Hour).AddMinutes(appointment.EndDate.Minute);
+                                            occurrence.EndDate = time.Date.AddHours(appointment.EndDate.Hour).AddMinutes(appointment.EndDate.Minute);
                                         }
 
                                         // A shift that crosses midnight is split into two pieces.
@@ -422,39 +421,39 @@ namespace AlarmManagementSystem
                                         // separately.
                                         if (appointment.StartDate.Date.AddDays(1.0) == appointment.EndDate.Date)
                                         {
-                                            Appointment item = new Appointment(appointment3);
-                                            Appointment appointment5 = new Appointment(appointment3);
-                                            item.EndDate = appointment3.StartDate.Date.AddMinutes(1439.0);
-                                            appointment5.StartDate = appointment3.EndDate.Date.AddDays(1.0);
-                                            appointment5.EndDate = appointment3.EndDate.AddDays(1.0);
+                                            Appointment firstPiece = new Appointment(occurrence);
+                                            Appointment secondPiece = new Appointment(occurrence);
+                                            firstPiece.EndDate = occurrence.StartDate.Date.AddMinutes(1439.0);
+                                            secondPiece.StartDate = occurrence.EndDate.Date.AddDays(1.0);
+                                            secondPiece.EndDate = occurrence.EndDate.AddDays(1.0);
 
 
                                             // Special days in the calendar drop the whole
                                             // occurrence, including both pieces of a split one.
-                                            if (IsDateSpecialInCalendar(appointment3.StartDate, appointment3.InCalendar))
+                                            if (IsDateSpecialInCalendar(occurrence.StartDate, occurrence.InCalendar))
                                             {
                                                 continue;
                                             }
 
-                                            if (item.StartDate >= start && item.StartDate <= end && item.StartDate < item.EndDate)
+                                            if (firstPiece.StartDate >= start && firstPiece.StartDate <= end && firstPiece.StartDate < firstPiece.EndDate)
                                             {
-                                                filteredAppointments.Add(item);
+                                                filteredAppointments.Add(firstPiece);
                                             }
 
-                                            if (appointment5.StartDate >= start && appointment5.StartDate <= end && appointment5.StartDate < appointment5.EndDate)
+                                            if (secondPiece.StartDate >= start && secondPiece.StartDate <= end && secondPiece.StartDate < secondPiece.EndDate)
                                             {
-                                                filteredAppointments.Add(appointment5);
+                                                filteredAppointments.Add(secondPiece);
                                             }
 
                                             continue;
                                         }
 
-                                        if (IsDateSpecialInCalendar(appointment3.StartDate, appointment3.InCalendar))
+                                        if (IsDateSpecialInCalendar(occurrence.StartDate, occurrence.InCalendar))
                                             continue;
 
-                                        if (appointment3.StartDate >= start && appointment3.StartDate <= end && appointment3.StartDate < appointment3.EndDate)
+                                        if (occurrence.StartDate >= start && occurrence.StartDate <= end && occurrence.StartDate < occurrence.EndDate)
                                         {
-                                            filteredAppointments.Add(appointment3);
+                                            filteredAppointments.Add(occurrence);
                                         }
                                     }
                                 }
@@ -540,7 +539,7 @@ namespace AlarmManagementSystem
 
                     // The heading is added only when the caller asked to set the message time and
                     // at least one duty was found. Otherwise the result can be an empty string.
-                    if (flag && (primaryOperatorTodayStr.Length > 0 || primaryOperatorTomeorowStr.Length > 0 || primaryOperatorDayAfterTomeorowStr.Length > 0))
+                    if (setOperatorMessageTime && (primaryOperatorTodayStr.Length > 0 || primaryOperatorTomeorowStr.Length > 0 || primaryOperatorDayAfterTomeorowStr.Length > 0))
                     {
                         str = Resources.SmsYourDutyOn + "\n" + Resources.SmsYourDuties + ":";
                     }
@@ -769,13 +768,13 @@ namespace AlarmManagementSystem
             }
             else if (sender.GetType() == typeof(Operator))
             {
-                Operator operator2 = (Operator) sender;
+                Operator pausedOperator = (Operator) sender;
                 PauseForm form = new PauseForm();
                 // The flag stays set while the modal dialog is open, because ShowDialog blocks
                 // until the pause ends.
                 pausedActive = true;
-                form.Minuttes = (int) operator2.PauseTime.TotalMinutes;
-                form.OperatorName = operator2.ToString();
+                form.Minuttes = (int) pausedOperator.PauseTime.TotalMinutes;
+                form.OperatorName = pausedOperator.ToString();
                 form.ShowDialog();
                 pausedActive = false;
                 addLogEntry("pause over", null);

@@ -32,7 +32,7 @@ namespace AlarmManagementSystem
             // The fixed mutex name makes every process that creates this logger share one lock on
             // the log file.
             MutexSecurity security = new MutexSecurity();
-            m_mutex = mySystem.myCreateMutex(security, false, "AMSV1_EVENTLOG_MUTEX");
+            m_mutex = mySystem.myCreateMutex(security, false, Defines.MUTEX_AMSLOG);
         }
 
         private void updateFilePath()
@@ -126,7 +126,7 @@ namespace AlarmManagementSystem
             {
                 // Waits at most 10 seconds. On timeout this returns false and the caller skips its
                 // file work.
-                success = m_mutex.WaitOne(10000, false);
+                success = m_mutex.WaitOne(Defines.TIMEOUT_DBGLOG, false);
             }
             catch(AbandonedMutexException ex)
             {

@@ -9,9 +9,9 @@ namespace IGSSdefines
         {
             // The fixed sizes cap the indexes: 5 date and 5 value criteria, 2 string criteria, and
             // 40 type texts. The array slots start out null.
-            dateval = new COMBOENTRY[5];
-            Integerval = new COMBOENTRY[5];
-            charval = new COMBOENTRY[2];
+            dateval = new COMBOENTRY[Defines.MAXDATEITEMS];
+            Integerval = new COMBOENTRY[Defines.MAXINTEGERITEMS];
+            charval = new COMBOENTRY[Defines.MAXTEXTITEMS];
             mtypetexts = new string[40];
         }
         public COMBOENTRY[] dateval;
@@ -31,8 +31,8 @@ namespace IGSSdefines
         {
             // Each alarm list holds 21 property entries, each created up front so the slots are
             // never null.
-            property = new ALMLISTCOMBOENTRYPROP[21];
-            for (int i = 0; i < 21; i++)
+            property = new ALMLISTCOMBOENTRYPROP[Defines.MAXPROPERTYITEMS];
+            for (int i = 0; i < Defines.MAXPROPERTYITEMS; i++)
                 property[i] = new ALMLISTCOMBOENTRYPROP();
         }
     }
@@ -43,8 +43,8 @@ namespace IGSSdefines
             : base()
         {
             // Each maintenance list holds the same 21 pre-created property entries.
-            property = new MNTLISTCOMBOENTRYPROP[21];
-            for (int i = 0; i < 21; i++)
+            property = new MNTLISTCOMBOENTRYPROP[Defines.MAXPROPERTYITEMS];
+            for (int i = 0; i < Defines.MAXPROPERTYITEMS; i++)
                 property[i] = new MNTLISTCOMBOENTRYPROP();
         }
     }

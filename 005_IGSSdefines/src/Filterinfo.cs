@@ -155,7 +155,7 @@ namespace IGSSdefines
 		{
 			// Conditions beyond the tenth are dropped silently, so a filter never holds more than
 			// ten.
-			if (conditions.Count < 10)
+			if (conditions.Count < Defines.MAXCONDITIONS)
 				conditions.Add(cond);
 		}
 

@@ -60,7 +60,7 @@ namespace IGSSdefines
 
         public static IGSSANAVAL operator -(IGSSANAVAL x, IGSSANAVAL y)
         {
-            return (IGSSANAVAL)(double)(x.Value - y.Value);
+            return (IGSSANAVAL)(x.Value - y.Value);
         }
 
         /// <summary>
@@ -68,14 +68,13 @@ namespace IGSSdefines
         /// </summary>
         public static IGSSANAVAL operator --(IGSSANAVAL x)
         {
-            double ret = x.Value;
             x.Value--;
-            return (IGSSANAVAL)(double)x.Value;
+            return (IGSSANAVAL)x.Value;
         }
 
         public static IGSSANAVAL operator +(IGSSANAVAL x, IGSSANAVAL y)
         {
-            return (IGSSANAVAL)(double)(x.Value + y.Value);
+            return (IGSSANAVAL)(x.Value + y.Value);
         }
 
         public static bool operator !=(IGSSANAVAL x, IGSSANAVAL y)
@@ -110,7 +109,7 @@ namespace IGSSdefines
 
         public static IGSSANAVAL operator *(IGSSANAVAL x, IGSSANAVAL y)
         {
-            return (IGSSANAVAL)(double)(x.Value * y.Value);
+            return (IGSSANAVAL)(x.Value * y.Value);
         }
 
         /// <summary>
@@ -120,7 +119,7 @@ namespace IGSSdefines
         {
             if (y.Value != 0d)
             {
-                return (IGSSANAVAL)(double)(x.Value / y.Value);
+                return (IGSSANAVAL)(x.Value / y.Value);
             }
             else
             {
@@ -216,27 +215,23 @@ namespace IGSSdefines
                 if (ndec < 0)
                 {
                     System.String fmt = "e" + (len - 8).ToString();
-                    System.Double dbl = (double)this.val;
-                    ret = dbl.ToString(fmt);
+                    ret = this.val.ToString(fmt);
                     ret = ret.PadLeft(len - 1);
                 }
                 else
                 {
-                    NUMFMT nmf = numFmt;
-                    switch (nmf)
+                    switch (numFmt)
                     {
                         case NUMFMT.DECIMAL:
                             System.String fmt = "f" + ndec.ToString();
-                            System.Double dbl = (double)this.val;
-                            ret = dbl.ToString(fmt);
+                            ret = this.val.ToString(fmt);
                             // When fixed notation overflows, the format falls back to len-6
                             // significant digits, and "****" is shown when even that does not fit.
                             // Decimal output is padded to len-1.
                             if (ret.Length > len)
                             {
                                 fmt = "g" + (len - 6).ToString();
-                                System.Double dbl2 = (double)this.val;
-                                ret = dbl2.ToString(fmt);
+                                ret = this.val.ToString(fmt);
                                 if (ret.Length > len)
                                 {
                                     ret = "****";
@@ -246,7 +241,7 @@ namespace IGSSdefines
                             break;
                         case NUMFMT.EXPONENT:
                             fmt = "e" + (len - 8).ToString();
-                            ret = ((double)this.val).ToString(fmt);
+                            ret = this.val.ToString(fmt);
                             ret = ret.PadLeft(len);
                             break;
                         case NUMFMT.INTEGER:

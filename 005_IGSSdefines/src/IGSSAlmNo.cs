@@ -66,7 +66,7 @@ namespace IGSSdefines
 
         public static implicit operator int(IGSSALMNO g)
         {
-            return (int)g.alno;
+            return g.alno;
         }
 
         #region Added due to .Net 2.0 compleining over equals and GetHashCode when equality operator ==!= is overloaded

@@ -93,7 +93,7 @@ namespace IGSSdefines
         /// </summary>
         public static implicit operator System.Drawing.Color(IgssColorRef cr)
         {
-            return System.Drawing.Color.FromArgb(255, (int)(byte)cr.Red, (int)(byte)cr.Green, (int)(byte)cr.Blue);
+            return System.Drawing.Color.FromArgb(255, cr.Red, cr.Green, cr.Blue);
         }
 
         public System.Drawing.Color GetColor()

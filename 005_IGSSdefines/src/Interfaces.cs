@@ -1176,7 +1176,7 @@ namespace IGSSdefines
 		public override bool Equals(object o)
 		{
 			// False when o is null or is not an IGSSTIME.
-			return o is IGSSTIME && ((IGSSTIME)this).uvalue == ((IGSSTIME)o).uvalue;
+			return o is IGSSTIME && uvalue == ((IGSSTIME)o).uvalue;
 		} 
 	
 		/// <summary>
@@ -1275,14 +1275,14 @@ namespace IGSSdefines
 			uint winGssTick = GetTickCount();
 			if( winGssTick >= dwOldCount )
 			{
-				dwTimeDif = (uint) winGssTick - dwOldCount;
+				dwTimeDif = winGssTick - dwOldCount;
 			}
 			else
 			{
 				// The tick count wraps at 2^31-1 because GetTickCount keeps only 31 bits. Example:
 				// dwOldCount 2147483000 and current tick 100 give 2147483647 - 2147483000 + 100 =
 				// 747. A gap of a full wrap or more cannot be told apart from a short one.
-				dwTimeDif = ((1u<<31)-1) - (uint) dwOldCount + (uint) winGssTick;
+				dwTimeDif = ((1u<<31)-1) - dwOldCount + winGssTick;
 			}
 
 			return dwTimeDif;
@@ -1295,9 +1295,8 @@ namespace IGSSdefines
 		/// <returns></returns>
 		public static IGSSTIME zeroIGSSTime()
 		{
-			long value=0;
 			// 0 in file time is the right representation of universal epoch
-			System.DateTime zt= System.DateTime.FromFileTime(value);
+			System.DateTime zt= System.DateTime.FromFileTime(0);
 			return (IGSSTIME)zt.ToUniversalTime();
 		}
 

@@ -106,7 +106,7 @@ namespace IGSSonline
     /// at run time.
     /// </summary>
     [ComImport()]
-    [TypeLibType(((short)(4160)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     [Guid("5B381A71-3BA0-11D4-90F8-00105A48FF0C")]
     public interface IDIGSSALARMS : System.Collections.IEnumerable
     {
@@ -127,11 +127,11 @@ namespace IGSSonline
         IGSSALARM get__Item([MarshalAs(UnmanagedType.Struct), In()] object AlarmID);
         /// <summary>
         /// DispId -4 is the standard enumerator slot. The custom marshaler wraps the returned
-        /// IEnumVARIANT as an IEnumerator so foreach works. TypeLibFunc(1) marks it restricted,
+        /// IEnumVARIANT as an IEnumerator so foreach works. FRestricted marks it restricted,
         /// which hides it from type browsers.
         /// </summary>
         [DispId(-4)]
-        [TypeLibFunc(((short)(1)))]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, Cust" +
             "omMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a" +
@@ -140,7 +140,7 @@ namespace IGSSonline
     }
     [ComImport()]
     [Guid("D79C35D9-3B81-11D4-90F8-00105A48FF0C")]
-    [TypeLibType(((short)(4160)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     [DefaultMember("_Value")]
     public interface IDIGSSATOM
     {
@@ -153,7 +153,7 @@ namespace IGSSonline
         void UpdateAll([MarshalAs(UnmanagedType.Struct), In()] object Value, [In()] int OPCQuality, [In()] int IGSSQuality, [In()] System.DateTime Time);
     }
     [ComImport()]
-    [TypeLibType(((short)(4160)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     [Guid("D79C35DC-3B81-11D4-90F8-00105A48FF0C")]
     public interface IDIGSSATOMS : System.Collections.IEnumerable
     {
@@ -162,7 +162,7 @@ namespace IGSSonline
         [return: MarshalAs(UnmanagedType.Interface)]
         IGSSATOM get__Item([MarshalAs(UnmanagedType.Struct), In()] object AtomID);
         [DispId(-4)]
-        [TypeLibFunc(((short)(1)))]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, Cust" +
             "omMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a" +
@@ -170,7 +170,7 @@ namespace IGSSonline
         System.Collections.IEnumerator GetEnumerator();
     }
     [ComImport()]
-    [TypeLibType(((short)(4160)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     [Guid("846148FC-36EF-11D4-90F7-00105A48FF0C")]
     public interface IDIGSSDB
     {
@@ -227,7 +227,7 @@ namespace IGSSonline
         int HasAccessRightsUser([MarshalAs(UnmanagedType.BStr), In()] string UserName, [ComAliasName("IGSSonline.SYSACCRIGHTS"), In()] SYSACCRIGHTS right);
     }
     [ComImport()]
-    [TypeLibType(((short)(4160)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     [Guid("5B381A76-3BA0-11D4-90F8-00105A48FF0C")]
     public interface IDIGSSLOG
     {
