@@ -564,17 +564,17 @@ namespace AuditTrail
                 // Any other column moves to the front ascending and the rest keep their order,
                 // e.g. clicking the column of field 3 in {1,2,3,4,5} gives {3,1,2,4,5}.
                 int i = 0;
-                int[] temp = new int[5];
+                int[] newOrder = new int[5];
 
-                temp[i++] = key;
+                newOrder[i++] = key;
                 for (int j = 0; j < 5; j++)
                 {
                     if (Math.Abs(m_sortOrder[j]) != key)
                     {
-                        temp[i++] = m_sortOrder[j];
+                        newOrder[i++] = m_sortOrder[j];
                     }
                 }
-            m_sortOrder = temp;
+            m_sortOrder = newOrder;
             }
 
             BrowseItem sel = selectedItem();

@@ -587,11 +587,11 @@ namespace AuditTrail
                 byte[] settings = Win32.myGetPrivateProfileBinary(helpfile, "PRINTDEVMODE", Win32.REGISTRY_DESTINATION.USERCONFIG);
                 if (settings != null)
                 {
-                    IntPtr x = Printer.GetHdevIntPtr(settings);
-                    m_printSettings.SetHdevmode(x);
-                    m_pageSettings.SetHdevmode(x);
-                    Printer.GlobalUnlock(x);
-                    Printer.GlobalFree(x);
+                    IntPtr devMode = Printer.GetHdevIntPtr(settings);
+                    m_printSettings.SetHdevmode(devMode);
+                    m_pageSettings.SetHdevmode(devMode);
+                    Printer.GlobalUnlock(devMode);
+                    Printer.GlobalFree(devMode);
                 }
             }
 
@@ -601,10 +601,10 @@ namespace AuditTrail
                 byte[] settings = Win32.myGetPrivateProfileBinary(helpfile, "PRINTDEVNAMES", Win32.REGISTRY_DESTINATION.USERCONFIG);
                 if (settings != null)
                 {
-                    IntPtr y = Printer.GetHdevIntPtr(settings);
-                    m_printSettings.SetHdevnames(y);
-                    Printer.GlobalUnlock(y);
-                    Printer.GlobalFree(y);
+                    IntPtr devNames = Printer.GetHdevIntPtr(settings);
+                    m_printSettings.SetHdevnames(devNames);
+                    Printer.GlobalUnlock(devNames);
+                    Printer.GlobalFree(devNames);
                 }
             }
 
@@ -640,9 +640,9 @@ namespace AuditTrail
                 // the printer name are kept without it.
                 try
                 {
-                    IntPtr x = m_printSettings.GetHdevmode();
-                    pageSetupDialog.PageSettings.CopyToHdevmode(x);
-                    Win32.myWritePrivateProfileBinary(helpfile, "PRINTDEVMODE", Printer.GetHdevByteArray(x), Win32.REGISTRY_DESTINATION.USERCONFIG);
+                    IntPtr devMode = m_printSettings.GetHdevmode();
+                    pageSetupDialog.PageSettings.CopyToHdevmode(devMode);
+                    Win32.myWritePrivateProfileBinary(helpfile, "PRINTDEVMODE", Printer.GetHdevByteArray(devMode), Win32.REGISTRY_DESTINATION.USERCONFIG);
                 }
                 catch (NotImplementedException)
                 {
@@ -699,14 +699,13 @@ namespace AuditTrail
                 // different documents.
                 m_gridPrinter.ThePrintDocument1 = pdoc;
 
-                bool hasMorePages = m_gridPrinter.DrawDataGridView(e.Graphics);
-                e.HasMorePages = hasMorePages;
+                e.HasMorePages = m_gridPrinter.DrawDataGridView(e.Graphics);
             }
             catch (Exception ex)
             {
                 // An error on one page shows a message and leaves HasMorePages false, which ends
                 // the job.
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
         #endregion
@@ -830,11 +829,11 @@ namespace AuditTrail
         {
             noteAddButton.Enabled = (Win32.getCurrentUserIDEx() != 0);
 
-            bool isDefault = (string) viewsSavedCombo.SelectedItem == m_activeFilter.m_filterName;
+            bool isActiveView = (string) viewsSavedCombo.SelectedItem == m_activeFilter.m_filterName;
 
-            viewsUpdateButton.Enabled = isDefault;
-            viewsDeleteButton.Enabled = isDefault;
-            viewsMakeDefaultButton.Enabled = isDefault;
+            viewsUpdateButton.Enabled = isActiveView;
+            viewsDeleteButton.Enabled = isActiveView;
+            viewsMakeDefaultButton.Enabled = isActiveView;
         }
 
         /// <summary>
@@ -1051,9 +1050,7 @@ namespace AuditTrail
 
             // Done
 
-            bool isChanged = !theFilter.isEqual(checkFilter);
-
-            return isChanged;
+            return !theFilter.isEqual(checkFilter);
         }
 
         /// <summary>

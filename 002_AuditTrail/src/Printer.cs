@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
-// Joined from 004_DashBoard/src/Printer.cs, built once here for both programs.
+// Built once here for both programs, the audit trail and the dashboard.
 namespace AuditTrail {
     public class Printer {
 
@@ -44,8 +44,8 @@ namespace AuditTrail {
         public static IntPtr GetHdevIntPtr(byte[] ba) {
             // GMEM_ZEROINIT zeroes the block, and exactly ba.Length bytes are copied into it.
             IntPtr handle = Printer.GlobalAlloc(GMEM_MOVEABLE | GMEM_ZEROINIT, ba.Length);
-            IntPtr step2_lock = Printer.GlobalLock(handle);
-            System.Runtime.InteropServices.Marshal.Copy(ba, 0, step2_lock, ba.Length);
+            IntPtr data = Printer.GlobalLock(handle);
+            System.Runtime.InteropServices.Marshal.Copy(ba, 0, data, ba.Length);
             return handle;
         }
     }

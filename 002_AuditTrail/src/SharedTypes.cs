@@ -2,8 +2,7 @@ using System;
 using AuditTrailLib;
 using IGSS_ATOMIX = IGSSdefines.IGSS_ATOMIX;
 
-// Joined from 004_DashBoard/src/MainForm.4.cs: the record types that both the audit trail and the
-// dashboard use, built once here.
+// The record types that both the audit trail and the dashboard use, built once here.
 namespace AuditTrail {
 
     /// <summary>

@@ -650,7 +650,7 @@ namespace AuditTrail
             // gives 120 * 3 = 360 steps.
             int minutes = (int)dt.TotalMinutes;
             // progress steps.
-            int progressEnd = (int)minutes * oans.Count;
+            int progressEnd = minutes * oans.Count;
             // progress message.
             string pgrsLog = string.Format(Properties.Resources.IDS_PGRS_LOG, pgrsPrefix);
             // A span under one minute gives progressEnd 0, so the bar has no length.
@@ -781,7 +781,7 @@ namespace AuditTrail
 			// including non-BCL ones.
 			int minutes = (int)dt.TotalMinutes;
 			// progress steps.
-			int progressEnd = (int)minutes * oans.Count;
+			int progressEnd = minutes * oans.Count;
 			// progress message.
 			string pgrsLog = string.Format(Properties.Resources.IDS_PGRS_BCL, pgrsPrefix);
 			// Items whose source is not BCL are passed over inside the loop.
@@ -961,7 +961,7 @@ namespace AuditTrail
 			// The progress unit is whole minutes of the span, multiplied by all selected items.
 			int minutes = (int)dt.TotalMinutes;
 			// progress steps.
-			int progressEnd = (int)minutes * oans.Count;
+			int progressEnd = minutes * oans.Count;
 			// progress message.
 			string pgrsLog = string.Format(Properties.Resources.IDS_PGRS_HDM, pgrsPrefix);
 			// All three commands share the single HDM connection, which formatHdmCmd opens when

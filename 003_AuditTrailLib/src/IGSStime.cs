@@ -630,8 +630,7 @@ namespace AuditTrailLib
 		{
 			get
 			{
-				IGSSTIME dt = new IGSSTIME(1753,1,1);
-				return dt;
+				return new IGSSTIME(1753,1,1);
 			}
 		}
 

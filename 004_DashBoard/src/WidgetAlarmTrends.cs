@@ -875,7 +875,7 @@ namespace DashBoard
 			DataRow[] found = table.Select(Query);
 			// Comparison-period rows for the same filter. They only add to elements already found
 			// in the current period; elements seen only in the comparison period are dropped.
-			DataRow[] deleteme = m_almAllTable.Select(Query);
+			DataRow[] compareRows = m_almAllTable.Select(Query);
 
 			dataItem existingItem, newItem;
 
@@ -899,7 +899,7 @@ namespace DashBoard
 				}
 			}
 
-			foreach (DataRow row in deleteme)
+			foreach (DataRow row in compareRows)
 			{
 				existingItem = dlist.Find(d => d.name == row["ENAME"].ToString());
 				if (existingItem != null)
@@ -936,7 +936,7 @@ namespace DashBoard
 			}
 
 			DataRow[] found = table.Select(Query);
-			DataRow[] deleteme = m_almAllTable.Select(Query);
+			DataRow[] compareRows = m_almAllTable.Select(Query);
 
 			dataItem existingItem, newItem;
 
@@ -960,7 +960,7 @@ namespace DashBoard
 				}
 			}
 
-			foreach (DataRow row in deleteme)
+			foreach (DataRow row in compareRows)
 			{
 				existingItem = dlist.Find(d => d.name == row["ALMNO"].ToString());
 				if (existingItem != null)
@@ -991,7 +991,7 @@ namespace DashBoard
 				Query = "DIAGRAM = '" + Diagram + "'";
 
 			DataRow[] found = table.Select(Query);
-			DataRow[] deleteme = m_almAllTable.Select(Query);
+			DataRow[] compareRows = m_almAllTable.Select(Query);
 
 			dataItem existingItem, newItem;
 
@@ -1015,7 +1015,7 @@ namespace DashBoard
 				}
 			}
 
-			foreach (DataRow row in deleteme)
+			foreach (DataRow row in compareRows)
 			{
 				existingItem = dlist.Find(d => d.name == row["ENAME"].ToString());
 				if (existingItem != null)
@@ -1046,7 +1046,7 @@ namespace DashBoard
 				Query = "DIAGRAM = '" + Diagram + "'";
 
 			DataRow[] found = table.Select(Query);
-			DataRow[] deleteme = m_almAllTable.Select(Query);
+			DataRow[] compareRows = m_almAllTable.Select(Query);
 
 			dataItem existingItem, newItem;
 
@@ -1070,7 +1070,7 @@ namespace DashBoard
 				}
 			}
 
-			foreach (DataRow row in deleteme)
+			foreach (DataRow row in compareRows)
 			{
 				existingItem = dlist.Find(d => d.name == row["ALMNO"].ToString());
 				if (existingItem != null)
@@ -1316,7 +1316,7 @@ namespace DashBoard
 			int beforeM = m_beforeTimeFilter.Minutes;
 			int afterH = m_afterTimeFilter.Hours;
 			int afterM = m_afterTimeFilter.Minutes;
-			int stxIn = 0;
+			int rowIndex = 0;
 
 			// Before and after filter must be the other way round
 			bool twistByRule = (m_useBeforeTimeFilter && m_useAfterTimeFilter && (m_beforeTimeFilter.TotalSeconds > m_afterTimeFilter.TotalSeconds));
@@ -1379,11 +1379,11 @@ namespace DashBoard
 
 				// Mark rows outside the filter for deletion
 				if (!match)
-					rowIndexes.Add(stxIn);
+					rowIndexes.Add(rowIndex);
 
 				// cleanup and setup for next row
 				match = false;
-				stxIn++;
+				rowIndex++;
 			}
 
 			// Clear the selected rows
@@ -1398,8 +1398,7 @@ namespace DashBoard
 		/// <returns>DataTable</returns>
 		private DataTable filterPriority(DataTable table)
 		{
-			DataTable blah = new DataTable();
-			return blah;
+			return new DataTable();
 		}
 
 		/// <summary>

@@ -237,10 +237,10 @@ namespace DashBoard
 		private void WidgetAuditTrail_Load(object sender, EventArgs e)
 		{
 			// Load the default filter file
-			string wwwroot = Win32.getReportPath();
+			string reportPath = Win32.getReportPath();
 			// getReportPath is assumed to end in a separator, because the file name is appended
 			// with no separator added.
-			m_fileName = wwwroot + "AuditTrail.FILTERS";
+			m_fileName = reportPath + "AuditTrail.FILTERS";
 			// The watcher below is pointed at this same path, so m_fileName must be set before the
 			// watcher is created.
 			m_filterFile = new AuditTrailFilterFile(m_fileName);

@@ -2480,7 +2480,7 @@ namespace DashBoard
                 g.DrawLine(new Pen(Color.FromArgb(125, Color.White)), 3, 2, 13, 2);
                 g.DrawLine(new Pen(Color.FromArgb(125, Color.White)), 2, 2, 2, 13);
 
-                ((ButtonItem)MainForm.app.colorPickerGraph).Image = bmp;
+                MainForm.app.colorPickerGraph.Image = bmp;
                 g.Dispose();
             }
 

@@ -595,13 +595,13 @@ namespace DashBoard
 
 		public override int pagesNeeded(PrintPageEventArgs args, float headerHeight, float footerHeight)
 		{
-			float y = printWidgetHeader(args.Graphics, 0, args.MarginBounds.Left, args.MarginBounds.Width, true);
-			float y2 = printColumnHeader(args.Graphics, 0, args.MarginBounds.Left, args.MarginBounds.Width, true);
-			float y3 = printColumn(args.Graphics, 0, 0, args.MarginBounds.Left, args.MarginBounds.Width, true);
+			float widgetHeaderHeight = printWidgetHeader(args.Graphics, 0, args.MarginBounds.Left, args.MarginBounds.Width, true);
+			float columnHeaderHeight = printColumnHeader(args.Graphics, 0, args.MarginBounds.Left, args.MarginBounds.Width, true);
+			float rowHeight = printColumn(args.Graphics, 0, 0, args.MarginBounds.Left, args.MarginBounds.Width, true);
 			// These two formulas must stay identical to the ones in print(), or pages and rows
 			// will not line up.
-			int rowsAtFirst = (int)((args.MarginBounds.Height - headerHeight - footerHeight - y - y2) / y3)-1;
-			int rowsNextPage = (int)((args.MarginBounds.Height - footerHeight - y2) / y3)-1;
+			int rowsAtFirst = (int)((args.MarginBounds.Height - headerHeight - footerHeight - widgetHeaderHeight - columnHeaderHeight) / rowHeight)-1;
+			int rowsNextPage = (int)((args.MarginBounds.Height - footerHeight - columnHeaderHeight) / rowHeight)-1;
 			int rowsLeft = this.getRowCount() - rowsAtFirst;
 			return 1 + (int)(Math.Ceiling((float)rowsLeft / (float)rowsNextPage));
 		}
@@ -612,11 +612,11 @@ namespace DashBoard
 		/// </summary>
 		public override bool print(int page, PrintPageEventArgs args, float headerHeight, float footerHeight)
 		{
-			float y = printWidgetHeader(args.Graphics, 0, args.MarginBounds.Left, args.MarginBounds.Width, true);
-			float y2 = printColumnHeader(args.Graphics, 0, args.MarginBounds.Left, args.MarginBounds.Width, true);
-			float y3 = printColumn(args.Graphics, 0, 0, args.MarginBounds.Left, args.MarginBounds.Width, true);
-			int rowsAtFirst = (int)((args.MarginBounds.Height - headerHeight - footerHeight - y - y2) / y3)-1;
-			int rowsNextPage = (int)((args.MarginBounds.Height - footerHeight - y2) / y3)-1;
+			float widgetHeaderHeight = printWidgetHeader(args.Graphics, 0, args.MarginBounds.Left, args.MarginBounds.Width, true);
+			float columnHeaderHeight = printColumnHeader(args.Graphics, 0, args.MarginBounds.Left, args.MarginBounds.Width, true);
+			float rowHeight = printColumn(args.Graphics, 0, 0, args.MarginBounds.Left, args.MarginBounds.Width, true);
+			int rowsAtFirst = (int)((args.MarginBounds.Height - headerHeight - footerHeight - widgetHeaderHeight - columnHeaderHeight) / rowHeight)-1;
+			int rowsNextPage = (int)((args.MarginBounds.Height - footerHeight - columnHeaderHeight) / rowHeight)-1;
 			
 			float curY = (float)args.MarginBounds.Top;
 			int startRow;

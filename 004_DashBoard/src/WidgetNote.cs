@@ -388,10 +388,10 @@ namespace DashBoard
         public override int pagesNeeded(PrintPageEventArgs args, float headerHeight, float footerHeight)
         {
             int pages = 0;
-            float hap = printWidgetHeader(args.Graphics, 0, args.MarginBounds.Left, args.MarginBounds.Width, true);
+            float widgetHeaderHeight = printWidgetHeader(args.Graphics, 0, args.MarginBounds.Left, args.MarginBounds.Width, true);
             // The first page loses the page header, the widget header and the footer; later pages
             // lose only the footer.
-            Rectangle top = new Rectangle(args.MarginBounds.Left, (int)(args.MarginBounds.Top + headerHeight + footerHeight + hap), args.MarginBounds.Width, (int)(args.MarginBounds.Height - headerHeight - footerHeight - hap));
+            Rectangle top = new Rectangle(args.MarginBounds.Left, (int)(args.MarginBounds.Top + headerHeight + footerHeight + widgetHeaderHeight), args.MarginBounds.Width, (int)(args.MarginBounds.Height - headerHeight - footerHeight - widgetHeaderHeight));
             Rectangle rest = new Rectangle(args.MarginBounds.Left, (int)(args.MarginBounds.Top + footerHeight), args.MarginBounds.Width, (int)(args.MarginBounds.Height - footerHeight));
             PrintPageEventArgs topArgs = new PrintPageEventArgs(args.Graphics, top, args.PageBounds, args.PageSettings);
             PrintPageEventArgs restArgs = new PrintPageEventArgs(args.Graphics, rest, args.PageBounds, args.PageSettings);
@@ -417,8 +417,8 @@ namespace DashBoard
         }
         public override bool print(int page, PrintPageEventArgs args, float headerHeight, float footerHeight)
         {
-            float hap = printWidgetHeader(args.Graphics, 0, args.MarginBounds.Left, args.MarginBounds.Width, true);
-            Rectangle top = new Rectangle(args.MarginBounds.Left, (int)(args.MarginBounds.Top + headerHeight + hap), args.MarginBounds.Width, (int)(args.MarginBounds.Height - headerHeight - footerHeight - hap));
+            float widgetHeaderHeight = printWidgetHeader(args.Graphics, 0, args.MarginBounds.Left, args.MarginBounds.Width, true);
+            Rectangle top = new Rectangle(args.MarginBounds.Left, (int)(args.MarginBounds.Top + headerHeight + widgetHeaderHeight), args.MarginBounds.Width, (int)(args.MarginBounds.Height - headerHeight - footerHeight - widgetHeaderHeight));
             Rectangle rest = new Rectangle(args.MarginBounds.Left, args.MarginBounds.Top, args.MarginBounds.Width, (int)(args.MarginBounds.Height - footerHeight));
             PrintPageEventArgs topArgs = new PrintPageEventArgs(args.Graphics, top, args.PageBounds, args.PageSettings);
             PrintPageEventArgs restArgs = new PrintPageEventArgs(args.Graphics, rest, args.PageBounds, args.PageSettings);

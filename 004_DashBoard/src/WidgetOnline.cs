@@ -545,8 +545,7 @@ namespace DashBoard
 		//! return current elelement id to use
 		//
 		private IGSSOBJOAN getCurOan() {
-			IGSSOBJOAN oan = m_oan;
-			return oan;
+			return m_oan;
 		}
 
 		//

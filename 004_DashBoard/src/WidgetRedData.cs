@@ -199,7 +199,7 @@ namespace DashBoard
             string retval = "";
             // coloumn is a display position; m_activeColumns maps it to an index in m_listFormat.
             LISTCOLUMN f = m_listFormat[m_activeColumns[coloumn]];
-            HISTREC rcd = (HISTREC)m_recs[row];
+            HISTREC rcd = m_recs[row];
             // Rows whose element has no Element object show blank cells rather than failing.
             Element e = m_curElms[rcd.oan].e;
             if (e != null)

@@ -498,14 +498,14 @@ namespace DashBoard
         // signs. Example: {1,2,3,4,5}, a click on column 2 gives {3,1,2,4,5}, and a second click
         // gives {-3,1,2,4,5}.
         int i    = 0;
-        int[] sO = new int[ 5 ];
-        sO[ i++ ] = key;
+        int[] newOrder = new int[ 5 ];
+        newOrder[ i++ ] = key;
         for ( int j = 0; j < 5; j++ )
           {
           if ( Math.Abs( m_sortOrder[ j ] ) != key ) 
-            sO[ i++ ] = m_sortOrder[ j ];
+            newOrder[ i++ ] = m_sortOrder[ j ];
           }
-        m_sortOrder = sO;
+        m_sortOrder = newOrder;
         }
       // Sorting reorders m_items in place, and Refresh makes the virtual list fetch its rows again
       // by index. The selected item stays selected at its new row.
