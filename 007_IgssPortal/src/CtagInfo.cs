@@ -65,7 +65,7 @@ namespace IgssPortal
 
 					area = "";
 
-					descr = IgssAccess.getAlmTitle( (int)ValInt );
+					descr = IgssAccess.getAlmTitle( ValInt );
 				}
 				else // This is tag rec
 				{

@@ -300,11 +300,11 @@ using System.Resources;
 			this.PanelDateTimeControlBrowse.Visible=false;
 
 			DateTime OldDate=(DateTime)ViewState["SelectedDate"];
-			DateTime tmp2=Calendar1.SelectedDate;
+			DateTime pickedDate=Calendar1.SelectedDate;
 
 			// The calendar only picks a day, so the time of day is carried over from the stored
 			// value. For example, stored 10:20:30 with 5 May picked gives 5 May 10:20:30.
-			ViewState["SelectedDate"]=new DateTime(tmp2.Year,tmp2.Month,tmp2.Day,OldDate.Hour,OldDate.Minute,OldDate.Second);
+			ViewState["SelectedDate"]=new DateTime(pickedDate.Year,pickedDate.Month,pickedDate.Day,OldDate.Hour,OldDate.Minute,OldDate.Second);
 	
 			dateToControls();
 		}

@@ -165,7 +165,6 @@ namespace IgssPortal
 						IDictionaryEnumerator Enumerator = btn.SelTags.GetEnumerator();
 						while( Enumerator.MoveNext())
 						{
-							string key = Enumerator.Key.ToString();
 							Session[Enumerator.Key.ToString()] = Enumerator.Value;
 						}
 					}
@@ -297,13 +296,13 @@ namespace IgssPortal
 			// link or its text ends the list, so any later entries are ignored.
 			for(int i = 0 ; i < 10 ; i++)
 			{
-				string lK  = IgssAccess.getPrivateProfileString("UserLinks", "Link_"+i.ToString(),"");
-				string TXt = IgssAccess.getPrivateProfileString("UserLinks", "Text_"+i.ToString(),"");
+				string link  = IgssAccess.getPrivateProfileString("UserLinks", "Link_"+i.ToString(),"");
+				string text = IgssAccess.getPrivateProfileString("UserLinks", "Text_"+i.ToString(),"");
 
-				if( ( lK.Length <= 0 ) || ( TXt.Length <= 0 ) )
+				if( ( link.Length <= 0 ) || ( text.Length <= 0 ) )
 					break;
 
-				linkList.Add(new CfrontPageLink  (  TXt, lK ));
+				linkList.Add(new CfrontPageLink  (  text, link ));
 			}
 
 			if( !IsPostBack )
@@ -364,7 +363,7 @@ namespace IgssPortal
 				ListConfShowAlm.DataSource  = ShowAlmList;
 				ListConfShowAlm.DataBind();
 
-				if( (bool)pEntry.bShow )
+				if( pEntry.bShow )
 					ListConfShowAlm.Items[0].Selected = true;
 			}
 
@@ -831,7 +830,7 @@ namespace IgssPortal
 			}
 
 			// Only TAGS, HIST and MRE get a destination; any other type leaves dest empty.
-			PortalUtilServerWorker.CuserProfileEntry  pEntry = new PortalUtilServerWorker.CuserProfileEntry (selQucikType, name, dest, 4, null);
+			PortalUtilServerWorker.CuserProfileEntry  pEntry = new PortalUtilServerWorker.CuserProfileEntry (selQucikType, name, dest, (int)OPENBY.USERLIST, null);
 
 			//Check for overwrite
 			for(int i = 0 ; i < lst.Count ; i++ )
@@ -1175,11 +1174,8 @@ namespace IgssPortal
 						{
 							PortalUtilServerWorker.USERLISTSEL USEL = new PortalUtilServerWorker.USERLISTSEL();
 
-							int    _oan      = dr.GetInt32(0);
-							int    _atom     = dr.GetInt32(1);
-
-							USEL.oan  = _oan;
-							USEL.atom = _atom;
+							USEL.oan  = dr.GetInt32(0);
+							USEL.atom = dr.GetInt32(1);
 
 							PendingObjects.Add(USEL);
 						}

@@ -19,8 +19,8 @@ namespace IgssPortal
 			
 			// Column 2 may hold a non-string value such as DBNull; only a string is copied,
 			// anything else leaves the description empty.
-			object foo = dr.GetValue(2);
-			Type tp = foo.GetType();
+			object descrValue = dr.GetValue(2);
+			Type tp = descrValue.GetType();
 			if (tp.Equals(area.GetType()))
 			{
 				descr = dr.GetString(2);

@@ -105,17 +105,17 @@ namespace IgssPortal
 				OdbcCommand cmd1 = new OdbcCommand(query, odbcConn1);
 				odbcConn1.Open();
 				OdbcDataReader odbcRdr1 = cmd1.ExecuteReader();	
-				string foo;
-				int bar;
+				string text;
+				int value;
 			
 				try
 				{
 					while(odbcRdr1.Read())
 					{
-						foo = odbcRdr1.GetString(0);
-						bar = odbcRdr1.GetInt32(1);
+						text = odbcRdr1.GetString(0);
+						value = odbcRdr1.GetInt32(1);
 
-						comboList.Add(new CselSingleField(foo, bar));
+						comboList.Add(new CselSingleField(text, value));
 					}
 				}
 				finally 
@@ -169,7 +169,7 @@ namespace IgssPortal
 			
 			// Element types are 256 digital, 512 analogue, 1024 counter, 2048 tabular and 4096
 			// string; an unknown type or atom gives an empty name.
-			switch ((int)etype)
+			switch (etype)
 			{
 				case 256:	// Digital
 					switch (atom)
@@ -260,10 +260,10 @@ namespace IgssPortal
 
 			atom = getAtomName(etype,at,LocRM);
 
-			switch ((int)etype)
+			switch (etype)
 			{
 				case 256:	// Digital
-					switch ((int)at)
+					switch (at)
 					{
 						case 0:		// Command
 							ret = strval;

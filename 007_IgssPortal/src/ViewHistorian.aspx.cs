@@ -1192,7 +1192,7 @@ namespace IgssPortal
 
 
 			// The end counts as "now" only when it equals the value last stored in EndNow.
-			CuserProfileEntry newCpe = new CuserProfileEntry (VIEWTYPE.Basic, EditQuick.Text, "ViewHistorian.aspx", 4, uls, startTime, endTime, endTime == EndNow, EvtLog, EvtAlm, EvtBcl, EvtUsr, ListQuickOption.Items[0].Selected);
+			CuserProfileEntry newCpe = new CuserProfileEntry (VIEWTYPE.Basic, EditQuick.Text, "ViewHistorian.aspx", (int)OPENBY.USERLIST, uls, startTime, endTime, endTime == EndNow, EvtLog, EvtAlm, EvtBcl, EvtUsr, ListQuickOption.Items[0].Selected);
 
 
 

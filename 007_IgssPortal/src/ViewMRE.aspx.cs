@@ -153,11 +153,11 @@ namespace IgssPortal
         {
             string connString = "DSN=" + IgssAccess.getODBCdsn(this);
 
-            OdbcConnection nwindConn = new OdbcConnection(connString);
+            OdbcConnection conn = new OdbcConnection(connString);
 
             ArrayList list = new ArrayList();
-			OdbcCommand cmd = new OdbcCommand(qry, nwindConn);
-			nwindConn.Open();
+			OdbcCommand cmd = new OdbcCommand(qry, conn);
+			conn.Open();
 
 			string s1, s2;
 			OdbcDataReader reader=cmd.ExecuteReader();
@@ -173,7 +173,7 @@ namespace IgssPortal
 			finally
 			{
 				reader.Close();
-				nwindConn.Close();
+				conn.Close();
 			}
 			return list;
 		}
@@ -297,10 +297,10 @@ namespace IgssPortal
 			{
 				string connString = "DSN=" + IgssAccess.getODBCdsn(this);
 
-				OdbcConnection nwindConn = new OdbcConnection(connString);
+				OdbcConnection conn = new OdbcConnection(connString);
 
-				OdbcCommand cmd = new OdbcCommand(qry, nwindConn);
-				nwindConn.Open();
+				OdbcCommand cmd = new OdbcCommand(qry, conn);
+				conn.Open();
 
 				OdbcDataReader reader=cmd.ExecuteReader();
 				try
@@ -322,7 +322,7 @@ namespace IgssPortal
 				finally
 				{
 					reader.Close();
-					nwindConn.Close();
+					conn.Close();
 				}
 			}
 			return qryData;
@@ -453,8 +453,7 @@ namespace IgssPortal
 					// flag is cleared below so that a plain reload goes back to the options.
 					if((bool)(Session["StartedFromOptions"]))
 					{
-						ArrayList _Data=queryData();
-						ListData.DataSource = _Data;
+						ListData.DataSource = queryData();
 
                         
 						ListData.LabelField="objStr";

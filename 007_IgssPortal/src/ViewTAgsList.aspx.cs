@@ -447,7 +447,7 @@ namespace IgssPortal {
 				int recCount = 0;
 				string lastArea = "";
 				string lastEname = "";
-				string stmp;
+				string rowArea;
 				// Must be set before the read loop, because getAlarms reads profile[0].
 				profile = (ArrayList)Session["Profile"];
 
@@ -463,17 +463,17 @@ namespace IgssPortal {
 						// means the previous object is finished; its alarms are inserted at that
 						// point, right after its own tag rows.
 						recCount++;
-						stmp = m_DataReader.GetString(0);
-						String stmp2 = m_DataReader.GetString(1);
-						if (stmp != lastArea || stmp2 != lastEname) {
+						rowArea = m_DataReader.GetString(0);
+						String rowEname = m_DataReader.GetString(1);
+						if (rowArea != lastArea || rowEname != lastEname) {
 							// The empty lastArea check skips the first row, since no object has
 							// been read yet.
 							if (lastArea != "") {
 								getAlarms(lastArea, lastEname, outputList, LocRM);
 							}
 						}
-						lastArea = stmp;
-						lastEname = stmp2;
+						lastArea = rowArea;
+						lastEname = rowEname;
 						outputList.Add(new CtagInfo(m_DataReader, LocRM, false, false));
 						if (openby != OPENBY.USERLIST) {
 							USERLISTSEL up = new USERLISTSEL();
@@ -672,24 +672,24 @@ namespace IgssPortal {
 						LblAlmInfoAlmno.Text = m_DataReader.GetInt32(2).ToString();
 						tim = m_DataReader.GetDateTime(3);
 						tim = Utilities.toLocalTime(tim);
-						int tmpi = m_DataReader.GetInt32(4);
+						int ms = m_DataReader.GetInt32(4);
 						// Milliseconds are padded to three digits so 7 shows as ".007", not ".7".
-						LblAlmInfoBeg.Text = tim.ToString() + "." + tmpi.ToString("D3");
+						LblAlmInfoBeg.Text = tim.ToString() + "." + ms.ToString("D3");
 						// Acknowledge and end times are NULL while the alarm is still
 						// unacknowledged or active, and are then shown as blank.
 						if (!m_DataReader.IsDBNull(5)) {
 							tim = m_DataReader.GetDateTime(5);
 							tim = Utilities.toLocalTime(tim);
-							tmpi = m_DataReader.GetInt32(6);
-							LblAlmInfoAck.Text = tim.ToString() + "." + tmpi.ToString("D3");
+							ms = m_DataReader.GetInt32(6);
+							LblAlmInfoAck.Text = tim.ToString() + "." + ms.ToString("D3");
 						} else {
 							LblAlmInfoAck.Text = "";
 						}
 						if (!m_DataReader.IsDBNull(7)) {
 							tim = m_DataReader.GetDateTime(7);
 							tim = Utilities.toLocalTime(tim);
-							tmpi = m_DataReader.GetInt32(8);
-							LblAlmInfoEnd.Text = tim.ToString() + "." + tmpi.ToString("D3");
+							ms = m_DataReader.GetInt32(8);
+							LblAlmInfoEnd.Text = tim.ToString() + "." + ms.ToString("D3");
 						} else {
 							LblAlmInfoEnd.Text = "";
 						}

@@ -43,7 +43,7 @@ namespace IgssPortal
 			Session.Add("OAN","");
 
 			// -1 means no report format has been chosen yet.
-			Session.Add("RepFmt",(int)-1);
+			Session.Add("RepFmt",-1);
 
 			Session.Add("SelTagList",null);						// selected tags from trend summary
 			Session.Add("OpenBy",OPENBY.NAME);					// Report summary list open by area,time or name
@@ -88,7 +88,7 @@ namespace IgssPortal
 			Session.Add("ErrMsg1","");
 			Session.Add("ErrMsg2","");
 
-			Session.Add("Counter",(int)1);
+			Session.Add("Counter",1);
 		}
 
 		protected void Application_BeginRequest(Object sender, EventArgs e)

@@ -92,14 +92,14 @@ namespace IgssUpdateStarter
             progressUpdate.Maximum = m_downloadList.Count;
             progressUpdate.Value = 0;
 
-            StartTransfer temp = new StartTransfer();
-            temp.StartDelegate = new StartDelegate(Transfer);
-            temp.EndDelegate += new EndDelegate(DoneTransfer);
+            StartTransfer startTransfer = new StartTransfer();
+            startTransfer.StartDelegate = new StartDelegate(Transfer);
+            startTransfer.EndDelegate += new EndDelegate(DoneTransfer);
             // The transfer runs off the UI thread so the dialog keeps painting. As a background
             // thread, it does not keep the process alive once the main thread exits.
-            Thread tmp = new Thread(new ThreadStart(temp.StartTheTransfer));
-            tmp.IsBackground = true;
-            tmp.Start();
+            Thread transferThread = new Thread(new ThreadStart(startTransfer.StartTheTransfer));
+            transferThread.IsBackground = true;
+            transferThread.Start();
         }
 
         /// <summary>
@@ -126,8 +126,7 @@ namespace IgssUpdateStarter
         private bool Transfer()
         {
             string url = "";
-            int sleep = 0;
-            HandleErrorCallback handleerror = new HandleErrorCallback(HandleError);
+            int errorCount = 0;
             Log log = Log.GetLogger();
             try
             {
@@ -145,7 +144,7 @@ namespace IgssUpdateStarter
             m_http.m_reportException = new ReportException(InvokeShowException);
             m_http.CreateBackupDir();
 
-            return m_http.TransferFiles(m_downloadList, Path.Combine(Reg.GetPath("V8.00.00"), "updates"), url, ref sleep);
+            return m_http.TransferFiles(m_downloadList, Path.Combine(Reg.GetPath("V8.00.00"), "updates"), url, ref errorCount);
         }
 
         public void SetVal(int val)

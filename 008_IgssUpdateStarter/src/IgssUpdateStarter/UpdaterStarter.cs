@@ -148,8 +148,8 @@ namespace IgssUpdateStarter
                 const int WAIT = 600;
                 double sleeptime = 100.0;
                 TimeSpan ts = new TimeSpan(0);
-                List<IGSS.Update.Core.localhost.UpdateList> tmpUpdateList = new List<UpdateList>();
-                updater.StartCheckVersion(m_ServerVersion, tmpUpdateList);
+                List<IGSS.Update.Core.localhost.UpdateList> localFileList = new List<UpdateList>();
+                updater.StartCheckVersion(m_ServerVersion, localFileList);
 
                 // Wait for it to finish
                 while (updater.DoneCheck == false && updater.Stopped == false)

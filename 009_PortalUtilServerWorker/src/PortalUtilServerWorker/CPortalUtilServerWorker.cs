@@ -176,10 +176,10 @@ namespace PortalUtilServerWorker {
           for (int i=cnt; i<maxCount; i++) {
             switch (type) {
             case HDMDATATYPE.HOUR:
-              dt = begTime.AddHours ((double)i);
+              dt = begTime.AddHours (i);
               break;
             case HDMDATATYPE.DAY:
-              dt = begTime.AddDays ((double)i);
+              dt = begTime.AddDays (i);
               break;
             case HDMDATATYPE.MONTH:
               dt = begTime.AddMonths (i);

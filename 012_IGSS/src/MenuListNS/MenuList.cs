@@ -54,11 +54,9 @@ namespace MenuListNS
 		// IXmlSerializable members
 		public void WriteXml(XmlWriter writer)
 		{
-			string key;
 			// Writes each entry as its own MenuList element in key order, with no wrapper.
-			foreach (System.String key_loopVariable in Dictionary.Keys)
+			foreach (System.String key in Dictionary.Keys)
 			{
-				key = key_loopVariable;
 				Serializer.Serialize(writer,Dictionary[key]);
 			}
 		}

@@ -77,9 +77,7 @@ namespace Igss.Utilities
 		private static byte[] MD5hash(byte[] data)
 		{
 			MD5 md5 = new MD5CryptoServiceProvider();
-			byte[] tmp = md5.ComputeHash(data);
-
-			return(tmp);
+			return(md5.ComputeHash(data));
 		}
 			
 		/// <summary>
@@ -91,7 +89,7 @@ namespace Igss.Utilities
 		public string CutPath(string root, string path)
 		{
 		
-			int lenth = 0;
+			int start = 0;
 			int pos = 0;
 			string sub;
 			char[] strSub = new char[256];
@@ -102,16 +100,16 @@ namespace Igss.Utilities
 				pos = path.IndexOf(root);
 				// If root is missing, pos is -1 and the cut starts at root.Length, leaving the
 				// start of path.
-				lenth = pos + root.Length + 1;
-				if(lenth < path.Length)
+				start = pos + root.Length + 1;
+				if(start < path.Length)
 				{
-					path.CopyTo(lenth, strSub, 0, path.Length - lenth);
+					path.CopyTo(start, strSub, 0, path.Length - start);
 				}
 				else
 				{
 					return("");
 				}
-				sub = new string(strSub, 0, path.Length-lenth);
+				sub = new string(strSub, 0, path.Length-start);
 				return(sub);
 			}
 			else

@@ -236,7 +236,7 @@ namespace IGSS.Update.Core
 				if ( null != callbacks.updatelabel )
 					callbacks.updatelabel( aList.name, aList.size, m_bytes, m_rate, LABELINFO.DECOMPRESSING );
 
-				m_log.WriteLogFile(2, "Unzipping");
+				m_log.WriteLogFile((int)LOGLEVEL.INFORMATION, "Unzipping");
 
 				if ( File.Exists( localFileName ) )
 					File.Delete( localFileName );
@@ -253,7 +253,7 @@ namespace IGSS.Update.Core
 				}
 
 				Build newbuild = new Build();
-				try{ m_log.WriteLogFile(2, "Version of localfile: " + Build.GetLocalBuildNo(localFileName) ); }
+				try{ m_log.WriteLogFile((int)LOGLEVEL.INFORMATION, "Version of localfile: " + Build.GetLocalBuildNo(localFileName) ); }
 				catch{}
 
 				// Check if .reg-file
@@ -304,7 +304,7 @@ namespace IGSS.Update.Core
 				if ( null != callbacks.updatelabel )
 					callbacks.updatelabel( aList.name, aList.size, m_bytes, m_rate, LABELINFO.INSTALLING );
 
-				m_log.WriteLogFile(2, "call BackupAndCopyFile");
+				m_log.WriteLogFile((int)LOGLEVEL.INFORMATION, "call BackupAndCopyFile");
 
 				// Backup old file
 				if ( BackupAndCopyFile( aList , TargetPath, ref GlobalError ) )
@@ -331,9 +331,9 @@ namespace IGSS.Update.Core
 				if ( aList.path.Length != 0 )
 					strSourceFile += (@"\" + aList.path.TrimEnd('\\'));
 
-				m_log.WriteLogFile(2, "Creating directory");
+				m_log.WriteLogFile((int)LOGLEVEL.INFORMATION, "Creating directory");
 				IOHelper.CreateDir(strSourceFile);
-				m_log.WriteLogFile(2, "after create directory");
+				m_log.WriteLogFile((int)LOGLEVEL.INFORMATION, "after create directory");
 				//remove old file if there was one
 				File.Delete( m_BackupDir+"\\"+ aList.path + aList.name );
 
@@ -341,7 +341,7 @@ namespace IGSS.Update.Core
 
 				if ( File.Exists(strDestFile) )
 				{
-					m_log.WriteLogFile(2, "Making backup");
+					m_log.WriteLogFile((int)LOGLEVEL.INFORMATION, "Making backup");
 					string srcfilepath = System.IO.Path.Combine( m_BackupDir,aList.path );
 					string srcfilename = System.IO.Path.Combine( srcfilepath,aList.name );
 
@@ -372,7 +372,7 @@ namespace IGSS.Update.Core
 						// m_strGssPath = c:/IGSSv70/
 
 						//copy the new file to the right place
-						m_log.WriteLogFile(2, "overwriting file");
+						m_log.WriteLogFile((int)LOGLEVEL.INFORMATION, "overwriting file");
 
 						IOHelper.CreateDir(this.m_strGssPath + aList.path);
 
@@ -479,8 +479,7 @@ namespace IGSS.Update.Core
 					 ,"portalutilserver"
 					 ,"igssopcserver"
 											 };
-			string[] currProcesses = processes;
-			foreach ( string proc in currProcesses )
+			foreach ( string proc in processes )
 			{
 				System.Diagnostics.Process[] procs = System.Diagnostics.Process.GetProcessesByName( proc );
 				if ( procs.Length > 0 )

@@ -218,7 +218,7 @@ namespace IGSS.Update.Core
 									Log.GetLogger().WriteLogFile(-1, "Could not create short cut: " + e.Message);
 									success = false;
 								}
-								Log.GetLogger().WriteLogFile( 2, "Successfully inserted menuitem to " + item.path );
+								Log.GetLogger().WriteLogFile( (int)LOGLEVEL.INFORMATION, "Successfully inserted menuitem to " + item.path );
 							}
 						}
 					}

@@ -195,7 +195,7 @@ namespace IGSS.Update.Core
                         else
                         {
                             m_log.WriteLogFile((int)LOGLEVEL.INFORMATION, "getting md5sum of " + file.ToString());
-                            string m_FileMd5sum = CheckMd5sum(serverFileList, file, localFileList);
+                            CheckMd5sum(serverFileList, file, localFileList);
                         }
                     }
                     else 
@@ -769,7 +769,7 @@ namespace IGSS.Update.Core
             if (numFormat.Length > 0)
                 readable = size.ToString(numFormat, nfi) + " " + order[i];
             else
-                readable = ((long)size).ToString(CultureInfo.InvariantCulture) + " " + order[i];
+                readable = size.ToString(CultureInfo.InvariantCulture) + " " + order[i];
 
             return readable;
         }
