@@ -143,37 +143,7 @@ namespace RMS
                             LOG_Grid.Rows[i].Cells[6].Value = "String";
                             break;
                     }
-                    // Only the first non-empty DRM column counts, in the order Avg, Min, Max, Sum,
-                    // Actual, Changes, Difference. A row with both DRM_AVG and DRM_SUM set shows
-                    // "Average". Column 4 is hidden.
-                    if (ds.Tables[0].Rows[y]["DRM_AVG"].ToString() != "")
-                    {
-                        LOG_Grid.Rows[i].Cells[4].Value ="Average";
-                    }
-                    else if (ds.Tables[0].Rows[y]["DRM_MIN"].ToString() != "")
-                    {
-                        LOG_Grid.Rows[i].Cells[4].Value = "Minimum";
-                    }
-                    else if (ds.Tables[0].Rows[y]["DRM_MAX"].ToString() != "")
-                    {
-                        LOG_Grid.Rows[i].Cells[4].Value = "Maximum";
-                    }
-                    else if (ds.Tables[0].Rows[y]["DRM_SUM"].ToString() != "")
-                    {
-                        LOG_Grid.Rows[i].Cells[4].Value = "Sum";
-                    }
-                    else if (ds.Tables[0].Rows[y]["DRM_ACT"].ToString() != "")
-                    {
-                        LOG_Grid.Rows[i].Cells[4].Value = "Actual";
-                    }
-                    else if (ds.Tables[0].Rows[y]["DRM_CHG"].ToString() != "")
-                    {
-                        LOG_Grid.Rows[i].Cells[4].Value = "Changes";
-                    }
-                    else if (ds.Tables[0].Rows[y]["DRM_DIF"].ToString() != "")
-                    {
-                        LOG_Grid.Rows[i].Cells[4].Value = "Difference";
-                    }
+                    m_SetReduction(LOG_Grid.Rows[i], ds.Tables[0].Rows[y]);
                     
                     // Get the unit text
                     string strUnitText = "";
@@ -416,6 +386,44 @@ namespace RMS
             return strReduction;
         }
 
+        /// <summary>
+        /// Sets the hidden reduction column of a grid row from the DRM columns of its data row.
+        /// </summary>
+        private static void m_SetReduction(DataGridViewRow gridRow, DataRow row)
+        {
+            // Only the first non-empty DRM column counts, in the order Avg, Min, Max, Sum,
+            // Actual, Changes, Difference. A row with both DRM_AVG and DRM_SUM set shows
+            // "Average". Column 4 is hidden.
+            if (row["DRM_AVG"].ToString() != "")
+            {
+                gridRow.Cells[4].Value ="Average";
+            }
+            else if (row["DRM_MIN"].ToString() != "")
+            {
+                gridRow.Cells[4].Value = "Minimum";
+            }
+            else if (row["DRM_MAX"].ToString() != "")
+            {
+                gridRow.Cells[4].Value = "Maximum";
+            }
+            else if (row["DRM_SUM"].ToString() != "")
+            {
+                gridRow.Cells[4].Value = "Sum";
+            }
+            else if (row["DRM_ACT"].ToString() != "")
+            {
+                gridRow.Cells[4].Value = "Actual";
+            }
+            else if (row["DRM_CHG"].ToString() != "")
+            {
+                gridRow.Cells[4].Value = "Changes";
+            }
+            else if (row["DRM_DIF"].ToString() != "")
+            {
+                gridRow.Cells[4].Value = "Difference";
+            }
+        }
+
         private void m_Populate_Grid_After_Filter()
         {
             if (match_record.Count > 0)
@@ -463,34 +471,7 @@ namespace RMS
                             LOG_Grid.Rows[y].Cells[6].Value = "String";
                             break;
                     }
-                    if (dtFiltered.Rows[i]["DRM_AVG"].ToString() != "")
-                    {
-                        LOG_Grid.Rows[y].Cells[4].Value = "Average";
-                    }
-                    else if (dtFiltered.Rows[i]["DRM_MIN"].ToString() != "")
-                    {
-                        LOG_Grid.Rows[y].Cells[4].Value = "Minimum";
-                    }
-                    else if (dtFiltered.Rows[i]["DRM_MAX"].ToString() != "")
-                    {
-                        LOG_Grid.Rows[y].Cells[4].Value = "Maximum";
-                    }
-                    else if (dtFiltered.Rows[i]["DRM_SUM"].ToString() != "")
-                    {
-                        LOG_Grid.Rows[y].Cells[4].Value = "Sum";
-                    }
-                    else if (dtFiltered.Rows[i]["DRM_ACT"].ToString() != "")
-                    {
-                        LOG_Grid.Rows[y].Cells[4].Value = "Actual";
-                    }
-                    else if (dtFiltered.Rows[i]["DRM_CHG"].ToString() != "")
-                    {
-                        LOG_Grid.Rows[y].Cells[4].Value = "Changes";
-                    }
-                    else if (dtFiltered.Rows[i]["DRM_DIF"].ToString() != "")
-                    {
-                        LOG_Grid.Rows[y].Cells[4].Value = "Difference";
-                    }
+                    m_SetReduction(LOG_Grid.Rows[y], dtFiltered.Rows[i]);
                     // Get the unit text
                     string strUnitText = "";
                     string strUnitNumber = dtFiltered.Rows[i]["Unit"].ToString();
