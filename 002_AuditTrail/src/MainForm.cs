@@ -1621,15 +1621,7 @@ namespace AuditTrail
                     m_filterFile = checkFile;
 
                     // Update combo
-                    if (InvokeRequired)
-                    {
-                        AuditTrailFilterFile.invokePopulateToCombobox d = m_filterFile.populateToCombobox;
-                        Invoke(d, viewsSavedCombo, m_activeFilter, true);
-                    }
-                    else
-                    {
-                        m_filterFile.populateToCombobox(viewsSavedCombo, m_activeFilter, true);
-                    }
+                    m_filterFile.populateToCombobox(viewsSavedCombo, m_activeFilter, true);
 
                     m_ignoreFilterEvents--;
                 }
