@@ -107,9 +107,9 @@ namespace IGSSdefines
 		/// <returns></returns>
 		public IGSSDIGVAL GetIgssDigval(int index)
 		{
-			// Convert.ToUInt32 throws OverflowException for negative column values rather than
-			// reinterpreting the bits, so masks with bit 31 set cannot be read this way.
-			IGSSDIGVAL u = (IGSSDIGVAL)Convert.ToUInt32(Reader.GetInt32(index));
+			// The column holds the 32 bits as a signed int; a value with bit 31 set reads as negative
+			// and is taken back bit for bit.
+			IGSSDIGVAL u = (IGSSDIGVAL)unchecked((uint)Reader.GetInt32(index));
 			return u;
 		}
 		/// <summary>
@@ -119,7 +119,7 @@ namespace IGSSdefines
 		/// <returns></returns>
 		public IGSSDIGMASK GetIgssDigmask(int index)
 		{
-			IGSSDIGMASK u = (IGSSDIGMASK)Convert.ToUInt32(Reader.GetInt32(index));
+			IGSSDIGMASK u = (IGSSDIGMASK)unchecked((uint)Reader.GetInt32(index));
 			return u;
 		}
 		/// <summary>
@@ -139,7 +139,7 @@ namespace IGSSdefines
 		/// <returns></returns>
 		public DRVNODE GetDrvnode(int index)
 		{
-			DRVNODE u = (DRVNODE)Convert.ToUInt32(Reader.GetInt32(index));
+			DRVNODE u = (DRVNODE)unchecked((uint)Reader.GetInt32(index));
 			return u;
 		}
 		/// <summary>
@@ -308,7 +308,7 @@ namespace IGSSdefines
 		{
 			// A negative stored int throws here instead of wrapping. The result is unpacked by the
 			// implicit uint conversion.
-			return (IGSSQUALITY)Convert.ToUInt32(Reader.GetInt32(index));
+			return (IGSSQUALITY)unchecked((uint)Reader.GetInt32(index));
 		}
 		/// <summary>
 		/// Get the column from the current reader postion at <paramref name="index"/> as an reduction value
@@ -474,7 +474,7 @@ namespace IGSSdefines
 		/// <returns></returns>
 		public DRVERRRC GetDrvErrRc(int index)
 		{
-			return (DRVERRRC)Convert.ToUInt32(Reader.GetInt32(index));
+			return (DRVERRRC)unchecked((uint)Reader.GetInt32(index));
 		}
 		/// <summary>
 		/// Get the column from the current reader postion at <paramref name="index"/> as a drv sub ere code
@@ -483,7 +483,7 @@ namespace IGSSdefines
 		/// <returns></returns>
 		public DRVSUBERRRC GetDrvSubErrRc(int index)
 		{
-			return (DRVSUBERRRC)Convert.ToUInt32(Reader.GetInt32(index));
+			return (DRVSUBERRRC)unchecked((uint)Reader.GetInt32(index));
 		}
 		/// <summary>
 		/// Get the column from the current reader postion at <paramref name="index"/> as drv driver id.
@@ -492,7 +492,7 @@ namespace IGSSdefines
 		/// <returns></returns>
 		public DRVDRVID GetUdrvdrvid(int index)
 		{
-			return (DRVDRVID)Convert.ToUInt32(Reader.GetInt32(index));
+			return (DRVDRVID)unchecked((uint)Reader.GetInt32(index));
 		}
 	}
 
@@ -1729,17 +1729,16 @@ namespace IGSSdefines
 		public static void AddUtcOffset(ref IGSSTIME time,bool tolocal)
 		{
 			DateTime dt=(DateTime)time;
-			TimeSpan ts=dt-(dt.ToUniversalTime());
+			TimeSpan ts=dt.ToLocalTime()-dt;
 			if(tolocal)
 			{
-				// ts is local minus UTC. For a local-kind time in UTC+2, tolocal subtracts two
-				// hours, and the opposite branch adds them. For a Utc-kind value, ts is zero and
-				// nothing changes.
-				dt=dt.AddMinutes(-1.0*ts.TotalMinutes);
+				// ts is local minus UTC at this instant: in UTC+2, tolocal adds two hours and the
+				// opposite branch subtracts them.
+				dt=dt.AddMinutes(ts.TotalMinutes);
 			}
 			else
 			{
-				dt=dt.AddMinutes(ts.TotalMinutes);							
+				dt=dt.AddMinutes(-1.0*ts.TotalMinutes);							
 			}
 			time=(IGSSTIME)dt;
 		}
@@ -1750,16 +1749,16 @@ namespace IGSSdefines
 		public IGSSTIME AddUtcOffset(bool tolocal)
 		{
 			DateTime dt=uvalue;
-			TimeSpan ts=dt-(dt.ToUniversalTime());
+			TimeSpan ts=dt.ToLocalTime()-dt;
 			if(tolocal)
 			{
 				// This is the same offset rule as the static overload, applied to a copy and
 				// returned instead of updating a ref argument.
-				dt=dt.AddMinutes(-1.0*ts.TotalMinutes);
+				dt=dt.AddMinutes(ts.TotalMinutes);
 			}
 			else
 			{
-				dt=dt.AddMinutes(ts.TotalMinutes);							
+				dt=dt.AddMinutes(-1.0*ts.TotalMinutes);							
 			}
 			return (IGSSTIME)dt;
 		}

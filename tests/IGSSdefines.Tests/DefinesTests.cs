@@ -37,6 +37,41 @@ namespace IGSSdefines.Tests
         }
 
         [Fact]
+        public void TimeMovesToLocalAndBackByTheZoneOffset()
+        {
+            string tz = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Europe/Copenhagen");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                // noon UTC in January is 13:00 in Copenhagen
+                IGSSTIME t = new DateTime(2024, 1, 10, 12, 0, 0);
+                IGSSTIME.AddUtcOffset(ref t, true);
+                Assert.Equal(new DateTime(2024, 1, 10, 13, 0, 0), (DateTime)t);
+                Assert.Equal(new DateTime(2024, 1, 10, 12, 0, 0), (DateTime)t.AddUtcOffset(false));
+                IGSSTIME utc = new DateTime(2024, 1, 10, 12, 0, 0, DateTimeKind.Utc);
+                Assert.Equal(new DateTime(2024, 1, 10, 13, 0, 0), (DateTime)utc.AddUtcOffset(true));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", tz);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
+
+        [Fact]
+        public void StoredDigitalValuesKeepTheirTopBit()
+        {
+            System.Data.DataTable table = new System.Data.DataTable();
+            table.Columns.Add("VAL", typeof(int));
+            table.Rows.Add(unchecked((int)0x80000001));
+            IgssDataReader reader = new IgssDataReader(table.CreateDataReader());
+            Assert.True(reader.Read());
+            Assert.Equal(0x80000001u, reader.GetIgssDigval(0).Value);
+            Assert.Equal(0x80000001u, reader.GetIgssDigmask(0).Value);
+        }
+
+        [Fact]
         public void QualityPacksAndUnpacksWithoutOverlap()
         {
             uint packed = new IGSSQUALITY(1, 6, 3, true, 1, 0);
