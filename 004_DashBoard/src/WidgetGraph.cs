@@ -86,7 +86,7 @@ namespace DashBoard
             {
                 foreach (PlotXAxis axis in plot1.XAxes)
                 {
-                    if (value)
+                    if (!value)
                     {
                         axis.ScaleDisplay.TextFormatting.Style = TextFormatDoubleStyle.DateTimeLocal;
                     }
@@ -96,7 +96,7 @@ namespace DashBoard
                     }
                 }
 
-                if (value)
+                if (!value)
                 {
                     plotSlide.XAxes[0].ScaleDisplay.TextFormatting.Style = TextFormatDoubleStyle.DateTimeLocal;
                 }
@@ -2301,6 +2301,7 @@ namespace DashBoard
                 else
                 {
                     plot1.Channels[ci.id.ToString()].YAxisName = this.plot1.YAxes[0].Name;
+                    plotSlide.Channels[ci.id.ToString()].YAxisName = this.plotSlide.YAxes[0].Name;
                     removeYAxis(ci);
 
                     MainForm.app.numericMinY.Value = (decimal)m_yMinimum;

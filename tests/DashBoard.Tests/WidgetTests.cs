@@ -209,6 +209,42 @@ namespace DashBoard.Tests
         }
 
         [Fact]
+        public void GraphTimesFollowTheUtcOptionAndACurveLeavesItsOwnAxis()
+        {
+            WidgetGraph graph = JobTests.insert<WidgetGraph>(m_form, "butGraphWidget_Click");
+            drop(graph, "WidgetGraph_DragOver", "WidgetGraph_DragDrop", "TT101", (IGSS_ATOMIX) 0, DR.AVG, DATASOURCE.BCL);
+            refresh();
+            Iocomp.Instrumentation.Plotting.Plot overview = Ui.Get<Iocomp.Instrumentation.Plotting.Plot>(graph, "plotSlide");
+
+            // noon UTC in January, shown in Copenhagen an hour later
+            double noon = new DateTime(2024, 1, 10, 12, 0, 0).ToOADate();
+            string tz = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Europe/Copenhagen");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                m_form.checkUTC.Checked = true;
+                Assert.Equal("12:00:00", graph.plot1.XAxes[0].ScaleDisplay.TextFormatting.format(noon));
+                Assert.Equal("12:00:00", overview.XAxes[0].ScaleDisplay.TextFormatting.format(noon));
+                m_form.checkUTC.Checked = false;
+                Assert.Equal("13:00:00", graph.plot1.XAxes[0].ScaleDisplay.TextFormatting.format(noon));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", tz);
+                TimeZoneInfo.ClearCachedData();
+            }
+
+            // the user ticks and unticks the curve's own axis
+            Ui.Call(m_form.checkOwnAxis, "UserToggle");
+            Assert.Equal(2, overview.YAxes.Count);
+            Ui.Call(m_form.checkOwnAxis, "UserToggle");
+            Assert.Equal(1, overview.YAxes.Count);
+            Assert.Equal(graph.plot1.YAxes[0].Name, graph.plot1.Channels[0].YAxisName);
+            Assert.Equal(overview.YAxes[0].Name, overview.Channels[0].YAxisName);
+        }
+
+        [Fact]
         public void TheGraphsViewSpanSurvivesDeselectingAndSelectingIt()
         {
             WidgetGraph graph = JobTests.insert<WidgetGraph>(m_form, "butGraphWidget_Click");
