@@ -545,6 +545,7 @@ namespace IgssPortal {
 				userListLength = 200;
 			}
 
+			Session["OpenBy"] = OPENBY.NAME;
 			readControls();
 			string area  = (string)Session["TagArea"];
 			string ename = (string)Session["TagEname"];

@@ -78,6 +78,21 @@ namespace IgssPortal.Tests
 		}
 
 		[Fact]
+		public void TagsFoundByNameGoIntoTheOwnList()
+		{
+			Browser b = new Browser(portal).Login("Operator", "oper").Click("Tags").Click("By name");
+			// another mode is picked, then the browser goes back to the name form
+			string html = b.Html, address = b.Address;
+			b.Click("By own list");
+			b.Html = html;
+			b.Address = address;
+			b.Click("Add to list", "ComboArea", b.Option("ComboArea", "*"), "EditObjName", "TT*");
+			b.Click("By own list");
+			Assert.Contains("TT101 @ Plant", b.Text);
+			b.Click("Home").Click("Log out");
+		}
+
+		[Fact]
 		public void QuickButtonByGroupReopensTheGroupsTags()
 		{
 			Browser b = new Browser(portal).Login("Operator", "oper");
