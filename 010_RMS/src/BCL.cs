@@ -87,7 +87,7 @@ namespace RMS
                 }
                 // The grid always shows at least 20 rows, and the extra rows stay blank. With more
                 // than 20 objects, each object gets its own row.
-                if (ds.Tables[0].Rows.Count < 20)
+                if (ds.Tables[0].Rows.Count <= 20)
                 {
                     BCL_Grid.RowCount = 20;
                 }
@@ -257,8 +257,8 @@ namespace RMS
                 DataGridViewComboBoxColumn Reduction = new DataGridViewComboBoxColumn();
                 Reduction.Name = Utilities.GetString("IDS_TXT_REDUCTION");
 
-                // Reduction choices are the localized texts, but m_FindReduction maps only the
-                // English names to columns.
+                // Reduction choices are the localized texts, which m_FindReduction maps to columns
+                // as well as the English names.
                 Reduction.Items.Add(Utilities.GetString("DR_AVG"));
                 Reduction.Items.Add(Utilities.GetString("DR_MIN"));
                 Reduction.Items.Add(Utilities.GetString("DR_MAX"));
@@ -361,8 +361,8 @@ namespace RMS
         }
 
         /// <summary>
-        /// Maps an English reduction name to its DRM_* column. Any other text is returned unchanged
-        /// and used as the column name.
+        /// Maps an English or shown reduction name to its DRM_* column. Any other text is returned
+        /// unchanged and used as the column name.
         /// </summary>
         private string m_FindReduction(string strReduction)
         {
@@ -388,6 +388,9 @@ namespace RMS
                     break;
                 case "Difference":
                     strReduction = "DRM_DIF";
+                    break;
+                default:
+                    strReduction = Utilities.GetReductionColumn(strReduction);
                     break;
             }
             return strReduction;
@@ -430,7 +433,7 @@ namespace RMS
                         // The rows are cleared before resizing so that no cells are left over from
                         // the earlier list.
                         BCL_Grid.Rows.Clear();
-                        if (dt.Rows.Count < 20)
+                        if (dt.Rows.Count <= 20)
                         {
                             BCL_Grid.RowCount = 20;
                         }

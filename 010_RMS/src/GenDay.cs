@@ -107,7 +107,7 @@ namespace RMS
 
                 // The grid gets at least 20 rows. Padding rows have a null first cell, which the
                 // row handlers test so they ignore those rows.
-                if (ds.Tables[0].Rows.Count < 20)
+                if (ds.Tables[0].Rows.Count <= 20)
                 {
                     GenDay_Grid.RowCount = 20;
                 }
@@ -402,7 +402,8 @@ namespace RMS
         }
 
         /// <summary>
-        /// Maps an English reduction name to its DB column. Any other text is returned unchanged.
+        /// Maps an English or shown reduction name to its DB column. Any other text is returned
+        /// unchanged.
         /// </summary>
         private string m_FindReduction(string strReduction)
         {
@@ -430,6 +431,7 @@ namespace RMS
                     strReduction = "DRM_DIF";
                     break;
                 default:
+                    strReduction = Utilities.GetReductionColumn(strReduction);
                     break;
             }
             return strReduction;
@@ -476,7 +478,7 @@ namespace RMS
                 // remain below the matches.
                 GenDay_Grid.Rows.Clear();
 
-                if (dtMatch.Rows.Count < 20)
+                if (dtMatch.Rows.Count <= 20)
                 {
                     GenDay_Grid.RowCount = 20;
                 }

@@ -409,8 +409,8 @@ namespace RMS
         }
 
         /// <summary>
-        /// Maps an English reduction name to its DRM_ column name. Input that does not match is
-        /// returned unchanged.
+        /// Maps an English or shown reduction name to its DRM_ column name. Input that does not
+        /// match is returned unchanged.
         /// </summary>
         private string m_FindReduction(string strReduction)
         {
@@ -436,6 +436,9 @@ namespace RMS
                     break;
                 case "Difference":
                     strReduction = "DRM_DIF";
+                    break;
+                default:
+                    strReduction = Utilities.GetReductionColumn(strReduction);
                     break;
             }
             return strReduction;

@@ -482,8 +482,8 @@ namespace RMS
         /// <returns></returns>
         private String m_FindReduction(String strReduction)
         {
-            // Only the English reduction names are mapped; any other text is returned unchanged
-            // and used as the column name.
+            // The English and the shown reduction names are mapped; any other text is returned
+            // unchanged and used as the column name.
             switch (strReduction)
             {
                 case "Average":
@@ -513,6 +513,9 @@ namespace RMS
 
                 case "Difference":
                     strReduction = "DRM_DIF";
+                    break;
+                default:
+                    strReduction = Utilities.GetReductionColumn(strReduction);
                     break;
             }
             return strReduction;

@@ -1960,10 +1960,12 @@ namespace RMS
                     drPeriodStop = AddStopTimeAndValue(dtTemp, drPeriodStart, dtStopPeriod, strFilter,strIntervalDate);
                 }
                 System.DateTime Date = System.DateTime.Now;                 
-                // Spans are added to a midnight base and only the time fields are printed.
-                // Example: 1:30:00 plus 0:45:10 prints "2:15:10". Fields are not zero-padded, so 2
-                // h 5 min 3 s prints "2:5:3".
+                // Spans are added to a midnight base and printed as hours, minutes and seconds
+                // since it, whole days counted in the hours. Example: 1:30:00 plus 0:45:10 prints
+                // "2:15:10", 20:00:00 plus 5:00:00 prints "25:0:0". Fields are not zero-padded, so
+                // 2 h 5 min 3 s prints "2:5:3".
                 DateTime dtTime = new DateTime(Date.Year, System.DateTime.Now.Month, 1, 0, 0, 0);
+                DateTime dtBase = dtTime;
                 if (drPeriodStart.Length > 0 && drPeriodStop.Length > 0)
                 {
                     for (int rowCount = 0; rowCount < drPeriodStart.Length; rowCount++)
@@ -1982,9 +1984,9 @@ namespace RMS
                     }
                 }
                 if (strObjInterval != "0")
-                    arrObjectDBValue[n_indexRedOrSubRedCount - 1]["DVAL"] = dtTime.Hour + ":" + dtTime.Minute + ":" + dtTime.Second;
+                    arrObjectDBValue[n_indexRedOrSubRedCount - 1]["DVAL"] = (int)(dtTime - dtBase).TotalHours + ":" + dtTime.Minute + ":" + dtTime.Second;
                 else
-                    SubReductionValues[0]["DVAL"] = dtTime.Hour + ":" + dtTime.Minute + ":" + dtTime.Second;
+                    SubReductionValues[0]["DVAL"] = (int)(dtTime - dtBase).TotalHours + ":" + dtTime.Minute + ":" + dtTime.Second;
             }
             else if (strSubRed == "Start time")
             {
@@ -2088,7 +2090,7 @@ namespace RMS
 
          /// <summary>
          /// Pairs starts and stops by index and keeps only positive spans. Each span is formatted
-         /// as h:m:s from the TimeSpan parts, next to its start time. The start time is converted
+         /// as h:m:s, whole days counted in the hours, next to its start time. The start time is converted
          /// to local time unless UTC is set. Example: start 08:00:00, stop 09:30:15 gives
          /// "1:30:15".
          /// </summary>
@@ -2125,7 +2127,7 @@ namespace RMS
                             DataRow durationValues = dt.NewRow();
                             if (!UTC)
                                 dStart = dStart.ToLocalTime();
-                            durationValues["DVAL"] = ts.Hours + ":" + ts.Minutes + ":" + ts.Seconds;
+                            durationValues["DVAL"] = (int)ts.TotalHours + ":" + ts.Minutes + ":" + ts.Seconds;
                             durationValues["DATE"] = dStart.ToString();
                             dt.Rows.Add(durationValues);
                         }
@@ -2624,6 +2626,9 @@ namespace RMS
        /// </summary>
        private void PrintOK_Click(object sender, EventArgs e)
         {
+            // The button's DialogResult (OK in the designer) is already on the form; only a valid
+            // range sets it again below.
+            DialogResult = DialogResult.None;
             try
             {
                 Cursor.Current = Cursors.WaitCursor;

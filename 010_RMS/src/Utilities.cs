@@ -132,6 +132,17 @@ namespace RMS
         }
 
         /// <summary>
+        /// The DRM_* column of a reduction method's shown name; any other text is returned unchanged.
+        /// </summary>
+        public static string GetReductionColumn(string strReduction)
+        {
+            for (int n = 0; n < ReductionNames.Length; n++)
+                if (strReduction == GetString(ReductionNames[n]))
+                    return ReductionColumns[n];
+            return strReduction;
+        }
+
+        /// <summary>
         /// A date written in US format, shown as a short date in the user's culture (the date pickers' text).
         /// </summary>
         public static string GetCurrent_Culture_DateString(string strUSDate)

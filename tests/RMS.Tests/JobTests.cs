@@ -116,5 +116,13 @@ namespace RMS.Tests
             Assert.Equal("0.75", Reduce("Difference"));
             Assert.Equal(2.607, Convert.ToDouble(Reduce("StDev")), 3);
         }
+
+        [Fact]
+        public void DurationSumOfPeriods_CountsWholeDays()
+        {
+            // P101 runs 6 hours of every 12 over the 72 hours: 36 hours in all
+            RMSREPORTS.m_DATASOURCETABLEVALUE("Log data", "0", "P101", "Period(s)", "=1", "Duration(sum period)", "", "", false, false, true, "Plant", "1", "0", "");
+            Assert.Equal("36:0:0", RMSREPORTS.arrObjectDBValue[0]["DVAL"].ToString());
+        }
     }
 }

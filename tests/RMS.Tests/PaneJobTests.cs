@@ -51,10 +51,16 @@ namespace RMS.Tests
 
         private static LOG Tab(DataGridView grid)
         {
+            return (LOG)Pane(grid);
+        }
+
+        /// <summary>The list's own tab of the pane (LOG, BCL, GenHour, ...).</summary>
+        private static UserControl Pane(Control grid)
+        {
             Control c = grid;
-            while (!(c is LOG))
+            while (!(c is UserControl))
                 c = c.Parent;
-            return (LOG)c;
+            return (UserControl)c;
         }
 
         private static int Objects(DataGridView grid)
@@ -64,6 +70,18 @@ namespace RMS.Tests
                 if (row.Cells[0].Value != null && row.Cells[0].Value.ToString() != "")
                     n++;
             return n;
+        }
+
+        /// <summary>Filter by form: the user types a pattern into the object cell, then applies it.</summary>
+        private static void FilterBy(Control tab, string filterGrid, string pattern)
+        {
+            Host.Raise(tab, "FilterByForm_Click", EventArgs.Empty);
+            DataGridView filter = Host.Find<DataGridView>(tab, filterGrid);
+            filter.CurrentCell = filter.Rows[0].Cells[0];
+            filter.BeginEdit(true);
+            filter.EditingControl.Text = pattern;
+            filter.EndEdit();
+            Host.Raise(tab, "ApplyFilter_Click", EventArgs.Empty);
         }
 
         [Fact]
@@ -77,20 +95,56 @@ namespace RMS.Tests
             Assert.True(Objects(Host.Find<DataGridView>(pane, "GenDay_Grid")) > 0);
             Assert.True(Objects(Host.Find<DataGridView>(pane, "GenMonth_Grid")) > 0);
 
-            // filter by form: the user types a pattern into the object cell, then applies it
             LOG control = Tab(log);
-            Host.Raise(control, "FilterByForm_Click", EventArgs.Empty);
-            DataGridView filter = Host.Find<DataGridView>(control, "Log_Filter");
-            filter.CurrentCell = filter.Rows[0].Cells[0];
-            filter.BeginEdit(true);
-            filter.EditingControl.Text = "P*";
-            filter.EndEdit();
-            Host.Raise(control, "ApplyFilter_Click", EventArgs.Empty);
+            FilterBy(control, "Log_Filter", "P*");
             Assert.Equal(2, Objects(log));
             Assert.True(Row(log, "P101") >= 0 && Row(log, "PT102") >= 0);
             Host.Raise(control, "ExcludeFilter_Click", EventArgs.Empty);
             Assert.Equal(6, Objects(log));
 
+            Assert.Equal("", Host.Unexpected);
+        }
+
+        private static void Sql(string sql)
+        {
+            using (System.Data.Odbc.OdbcConnection con = new System.Data.Odbc.OdbcConnection("dsn=IGSS"))
+            {
+                con.Open();
+                new System.Data.Odbc.OdbcCommand(sql, con).ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>The object lists are kept for the session: they are read again after this.</summary>
+        private static void ForgetLists()
+        {
+            Type db = typeof(Utilities).Assembly.GetType("RMS.DBAccess");
+            db.GetField("dsBCLData").SetValue(null, null);
+            db.GetField("dsGetHDMData").SetValue(null, null);
+        }
+
+        [Fact]
+        public void FilterMatchingTwentyObjects_ListsThemAll()
+        {
+            string[] grids = { "BCL_Grid", "GenDay_Grid" };
+            string[] filters = { "BCL_filter", "DayFilter" };
+            try
+            {
+                for (int n = 1; n <= 20; n++)
+                    Sql("INSERT INTO SUPERCONF VALUES (" + (100 + n) + ", 512, 'Plant', 'Z" + n.ToString("00") + "', 'Zone', 1, 0, 0, 0, 0, 0, 0, 1, 1, 1, 2, 2, NULL)");
+                ForgetLists();
+                for (int n = 0; n < grids.Length; n++)
+                {
+                    DataGridView grid = Host.Find<DataGridView>(pane, grids[n]);
+                    Host.Raise(Pane(grid), "ExcludeFilter_Click", EventArgs.Empty);
+                    FilterBy(Pane(grid), filters[n], "Z*");
+                    Assert.Equal(20, Objects(grid));
+                }
+            }
+            finally
+            {
+                Sql("DELETE FROM SUPERCONF WHERE OAN > 100");
+                ForgetLists();
+            }
             Assert.Equal("", Host.Unexpected);
         }
 
@@ -202,11 +256,24 @@ namespace RMS.Tests
             TextWriter stdout = Console.Out;
             StringWriter printed = new StringWriter();
             Console.SetOut(printed);
-            Host.WhenShown<RMSREPORTS>(ConfirmRange);
+            // a stop before the start is refused and the dialog stays for the user's correction
+            bool kept = false;
+            Host.WhenShown<RMSREPORTS>(delegate(RMSREPORTS dialog)
+            {
+                DateTimePicker stop = Host.Field<DateTimePicker>(dialog, "StopTimer");
+                DateTime right = stop.Value;
+                stop.Value = Host.Field<DateTimePicker>(dialog, "StartTimer").Value.AddDays(-1);
+                Host.WhenShown<Form>(delegate(Form message) { message.Close(); });
+                dialog.PrintOK.PerformClick();
+                kept = dialog.DialogResult != DialogResult.OK;
+                stop.Value = right;
+                dialog.PrintOK.PerformClick();
+            });
             Host.Raise(pane, "ActionpanePrint_Click", EventArgs.Empty);
             Console.SetOut(stdout);
 
             Assert.Equal("", Host.Unexpected);
+            Assert.True(kept);
             Assert.StartsWith("Excel - REPORTS.xls - Print Preview", previewed);
             Assert.StartsWith("PrintOut REPORTS.xls", printed.ToString());
         }
