@@ -1789,9 +1789,8 @@ namespace RmsMenu
                 Microsoft.Office.Interop.Excel.Worksheet ActiveSheet = (Microsoft.Office.Interop.Excel.Worksheet)((Microsoft.Office.Interop.Excel._Workbook)((Microsoft.Office.Interop.Excel._Application)app).ActiveWorkbook).Sheets[1];
                 string[] grid_data = new string[8];
                 Hashtable AdditionalParameter = new Hashtable();
-                // Title, header and logo are drawn only when a call begins with this flag set. A
-                // block begun inside the loop below gets its frame on the next call, when the next
-                // section is processed.
+                // Title, header and logo are drawn when a call begins with this flag set, and for a
+                // block begun inside the loop below as soon as its rows are set.
                 if (bCallHeaderDesign == true)
                 {
                     this.m_TitleDesign(app);
@@ -1877,6 +1876,11 @@ namespace RmsMenu
 
                                     break;
                             }
+                            // The new block's title, header and logo, at the rows just set.
+                            this.m_TitleDesign(app);
+                            this.m_HeaderDesign(app);
+                            this.SelLogoForDetailReport(app);
+                            bCallHeaderDesign = false;
                         }
                         RmsMenuUtilities.SetUSCulture();
                         ActiveSheet.Cells[n_Row, n_Pos] = drObjDetails[i]["ElemName"].ToString();

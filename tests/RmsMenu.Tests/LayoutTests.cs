@@ -51,5 +51,24 @@ namespace RmsMenu.Tests
             Assert.Equal("Total", RmsHost.Cell(book, "Sheet1", 33, 1));
             Assert.StartsWith("Object:FT103", Comment(book, 33, 4));
         }
+
+        [Fact]
+        public void Columnar_ABlockOfMoreThanEightElementsGetsItsTitle()
+        {
+            RmsHost.Init();
+            // seven more elements in the last section: its last two begin a second block
+            string mdb = RmsHost.Q(RmsHost.IgssHome + "/config/Plant.MDB");
+            RmsHost.Run("bash", "-c " + RmsHost.Q("sqlite3 " + mdb + " \"INSERT INTO ReportElements SELECT 6, 'Plant', 'TT101', 0, 1, 1, 'Supply temperature', 'degC', 1 FROM (VALUES (1), (2), (3), (4), (5), (6), (7))\""));
+            try
+            {
+                XmlDocument book = RmsHost.Workbook(JobTests.BuildStandardTemplate("Columnar blocks", true, true));
+                Assert.Equal("TT101", RmsHost.Cell(book, "Sheet1", 41, 2));
+                Assert.Equal("Daily Report", RmsHost.Cell(book, "Sheet1", 37, 5));
+            }
+            finally
+            {
+                RmsHost.Run("bash", "-c " + RmsHost.Q("sqlite3 " + mdb + " \"DELETE FROM ReportElements WHERE SectionID = 6 AND ElemName = 'TT101'\""));
+            }
+        }
     }
 }
