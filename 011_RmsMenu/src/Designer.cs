@@ -1807,7 +1807,6 @@ namespace RmsMenu
                         if (n_Pos == 10)
                         {
                             n_Pos = 2;
-                            bCallHeaderDesign = true;
                             switch (strReportType)
                             {
                                 case "Daily":
@@ -1880,7 +1879,6 @@ namespace RmsMenu
                             this.m_TitleDesign(app);
                             this.m_HeaderDesign(app);
                             this.SelLogoForDetailReport(app);
-                            bCallHeaderDesign = false;
                         }
                         RmsMenuUtilities.SetUSCulture();
                         ActiveSheet.Cells[n_Row, n_Pos] = drObjDetails[i]["ElemName"].ToString();
