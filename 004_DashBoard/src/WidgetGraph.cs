@@ -1992,6 +1992,7 @@ namespace DashBoard
                 MainForm.app.timeSpanCurve.Value = TimeSpan.Zero;
                 MainForm.app.numCurveWidth.Value = 1;
                 MainForm.app.numericValOffset.Value = 0;
+                MainForm.app.checkOwnAxis.Checked = false;
                 MainForm.app.btnCurveStyleSelected.Image = MainForm.app.btnCurveSolid.Image;
             }
         }

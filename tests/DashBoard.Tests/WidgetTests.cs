@@ -242,6 +242,13 @@ namespace DashBoard.Tests
             Assert.Equal(1, overview.YAxes.Count);
             Assert.Equal(graph.plot1.YAxes[0].Name, graph.plot1.Channels[0].YAxisName);
             Assert.Equal(overview.YAxes[0].Name, overview.Channels[0].YAxisName);
+
+            // the last curve, on its own axis, is deleted; the Y settings then go to the graph
+            Ui.Call(m_form.checkOwnAxis, "UserToggle");
+            Ui.Call(graph, "butDelGraphObj_Click", null, EventArgs.Empty);
+            Assert.False(m_form.checkOwnAxis.Checked);
+            m_form.checkAutoAdjustY.Checked = !m_form.checkAutoAdjustY.Checked;
+            Assert.Equal(m_form.checkAutoAdjustY.Checked, Ui.Get<bool>(graph, "m_yAutoAxis"));
         }
 
         [Fact]
