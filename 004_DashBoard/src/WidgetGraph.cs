@@ -2000,6 +2000,7 @@ namespace DashBoard
         private void enableControls()
         {
             MainForm.app.butDelGraphObj.Enabled = MainForm.app.comboGraphObj.SelectedIndex >= 0;
+            MainForm.app.checkOwnAxis.Enabled = MainForm.app.comboGraphObj.SelectedIndex >= 0;
         }
 
         private bool removeElm(CurveInfo ci)

@@ -247,6 +247,7 @@ namespace DashBoard.Tests
             Ui.Call(m_form.checkOwnAxis, "UserToggle");
             Ui.Call(graph, "butDelGraphObj_Click", null, EventArgs.Empty);
             Assert.False(m_form.checkOwnAxis.Checked);
+            Assert.False(m_form.checkOwnAxis.Enabled);
             m_form.checkAutoAdjustY.Checked = !m_form.checkAutoAdjustY.Checked;
             Assert.Equal(m_form.checkAutoAdjustY.Checked, Ui.Get<bool>(graph, "m_yAutoAxis"));
         }
